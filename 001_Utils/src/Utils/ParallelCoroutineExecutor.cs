@@ -1,0 +1,121 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Utils
+{
+    /// <summary>
+    /// Starts every added coroutine at once and fills a shared result object as each one completes.
+    /// It completes when the last one finishes, and cancels or fails all of them as soon as one is
+    /// canceled or fails.
+    /// </summary>
+    public class ParallelCoroutineExecutor<T> : CoroutineBase<T>
+    {
+        private MonoBehaviour executor;
+        private List<ICoroutine> coroutines = new List<ICoroutine>();
+        private T ret = default(T);
+
+        public ParallelCoroutineExecutor(MonoBehaviour executor, CancellationTokenSource cts, T resultObject) : base(cts)
+        {
+            this.executor = executor;
+            this.ret = resultObject;
+        }
+
+        public ParallelCoroutineExecutor(MonoBehaviour executor, T resultObject)
+        {
+            this.executor = executor;
+            this.ret = resultObject;
+        }
+
+        IEnumerator RunInParallel(Action<T> onComplete, CancellationToken cancellationToken)
+        {
+            // With nothing added, there is no completion callback to wait for, so completion is
+            // reported straight away with the initial result object.
+            if (coroutines.Count == 0)
+            {
+                onComplete(ret);
+            } else
+            {
+                // ToList takes a snapshot because a coroutine that completes synchronously removes
+                // itself from the list during the loop.
+                foreach (var coroutine in coroutines.ToList())
+                {
+                    coroutine.Run(executor);
+                }
+                // Only polls for cancellation. Completion itself is signalled from the
+                // per-coroutine handlers registered in Add.
+                while (coroutines.Count != 0)
+                {
+                    if (cancellationToken.IsCancellationRequested)
+                    {
+                        DoOnCanceled();
+                        yield break;
+                    }
+                    yield return new WaitForEndOfFrame();
+                }
+            }
+        }
+
+        protected override CoroutineDelegate<T> CoroutineFunction()
+        {
+            return this.RunInParallel;
+        }
+
+        public override void Run(MonoBehaviour executor)
+        {
+            this.executor = executor;
+            base.Run(executor);
+        }
+
+        /// <summary>
+        /// Add must be called before Run. fillResult writes a child's output into the shared result
+        /// object, and the last child to finish triggers DoOnComplete.
+        /// </summary>
+        public ParallelCoroutineExecutor<T> Add<TInput>(ICoroutine<TInput> coroutine, Action<TInput, T> fillResult)
+        {
+            coroutines.Add(coroutine);
+            coroutine.SubscribeOnComplete((x) =>
+            {
+                fillResult(x, ret);
+                coroutines.Remove(coroutine);
+                if (coroutines.Count == 0)
+                {
+                    DoOnComplete(ret);
+                }
+            }).SubscribeOnCanceled(SpecifiOnCanceledHandler).SubscribeOnError(SpecificOnErrorHandler);
+            return this;
+        }
+
+        /// <summary>
+        /// Unsubscribes before cancelling so the chained cancellations do not re-enter this handler
+        /// while the list is being walked.
+        /// </summary>
+        private void SpecifiOnCanceledHandler()
+        {
+            foreach (var coroutine in coroutines)
+            {
+                coroutine.OnCanceled -= SpecifiOnCanceledHandler;
+                coroutine.CancellationTokenSource.Cancel();
+            }
+            coroutines.Clear();
+            DoOnCanceled();
+        }
+
+        /// <summary>
+        /// Stops the remaining siblings and reports only this first error. The handler is removed
+        /// first so that siblings failing afterwards do not call it again.
+        /// </summary>
+        private void SpecificOnErrorHandler(Exception e)
+        {
+            foreach (var coroutine in coroutines)
+            {
+                coroutine.OnError  -= SpecificOnErrorHandler;
+                coroutine.CancellationTokenSource.Cancel();
+            }
+            coroutines.Clear();
+            DoOnError(e);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Has no members, so adding it to an object adds no behaviour.
+/// </summary>
+public class FB_Share: MonoBehaviour 
+{
+}
