@@ -148,26 +148,32 @@ namespace AdPlatform
         {
             var request = context.Request;
             var response = context.Response;
-            string body;
-            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
-
-            int status;
             try
             {
-                status = Answer(request, response, body);
-            }
-            catch (Exception e)
-            {
-                status = 500;
-                WriteJson(response, status, Error(e.Message, "error"));
-            }
+                string body;
+                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                {
+                    body = reader.ReadToEnd();
+                }
 
-            Log?.Invoke(request.HttpMethod + " " + request.Url.AbsolutePath + " -> " + status
-                + (body.Length > 0 ? " " + body : ""));
-            response.Close();
+                int status;
+                try
+                {
+                    status = Answer(request, response, body);
+                }
+                catch (Exception e) when (!(e is HttpListenerException || e is IOException))
+                {
+                    status = WriteJson(response, 500, Error(e.Message, "error"));
+                }
+
+                Log?.Invoke(request.HttpMethod + " " + request.Url.AbsolutePath + " -> " + status
+                    + (body.Length > 0 ? " " + body : ""));
+                response.Close();
+            }
+            catch (Exception e) when (e is HttpListenerException || e is IOException || e is ObjectDisposedException)
+            {
+                // The caller went away or the server stopped.
+            }
         }
 
         int Answer(HttpListenerRequest request, HttpListenerResponse response, string body)
