@@ -7,11 +7,6 @@ using System.Collections.Generic;
 
 namespace Utils
 {
-    /// <summary>
-    /// The step must call complete with its result; ct lets it stop early on its own.
-    /// </summary>
-    public delegate IEnumerator CoroutineDelegate<T>(Action<T> complete, CancellationToken ct);
-	public delegate IEnumerator PipedCoroutineDelegate<T, TNext>(Action<T> complete, CancellationToken ct, TNext next);
 
     public abstract class CoroutineBase<T> : ICoroutine<T>
     {

@@ -25,5 +25,18 @@ namespace Renranix
         /// under the old name from matching.
         /// </summary>
         Net = 5,
+
+        Main = 6,
+        Runtime = 7,
+        Internal = 8,
+        CreateSessionInfo = 9,
+        Engagement = 10,
+        Ad = 11,
+        Log = 12,
+        Assets = 13,
+        UI = 14,
+        Serialization = 15,
+        None = 16,
+        ResourceManagement = 17,
     }
 }

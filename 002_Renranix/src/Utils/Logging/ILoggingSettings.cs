@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Utils.Logging
 {
-    [XCore.IncludeToDocs]
+    [Utils.IncludeToDocs]
     public interface ILoggingSettings
     {
         /// <summary>

@@ -24,9 +24,6 @@ namespace Utils.Logging
             this.logHandler = logHandler;
             this.loggingSettings = loggingSettings;
             globalPrefix = defaultPrefix;
-            // This writes through to the shared settings, so building a logger resets the
-            // threshold to Log for every logger that uses them.
-            filterLogType = LogType.Log;
             defaultTag = String.Empty;
         }
 

@@ -1,0 +1,123 @@
+// Stands in for UnityEngine.Application: a standalone player on this machine (no browser, no store).
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+        WebGLPlayer = 17
+    }
+
+    public enum SystemLanguage
+    {
+        English = 10,
+        Unknown = 42
+    }
+
+    public static class Application
+    {
+        public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
+
+        private static readonly string root = Path.Combine(Path.GetTempPath(), "UnityPlayer-" + Environment.ProcessId);
+
+        static Application()
+        {
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => DeleteFolders();
+        }
+
+        /// <summary>The setter is stand-in only: the host or a test says which device the player is.</summary>
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
+
+        /// <summary>Stand-in only: the last URL given to OpenURL.</summary>
+        public static string lastOpenedURL { get; private set; }
+
+        public static bool isEditor
+        {
+            get { return false; }
+        }
+
+        public static bool isPlaying
+        {
+            get { return true; }
+        }
+
+        public static bool isMobilePlatform
+        {
+            get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; }
+        }
+
+        public static string version
+        {
+            get { return "1.0"; }
+        }
+
+        /// <summary>No store installed the stand-in player.</summary>
+        public static string installerName
+        {
+            get { return string.Empty; }
+        }
+
+        public static SystemLanguage systemLanguage
+        {
+            get { return SystemLanguage.English; }
+        }
+
+        public static string dataPath
+        {
+            get { return Folder("Data"); }
+        }
+
+        public static string persistentDataPath
+        {
+            get { return Folder("PersistentData"); }
+        }
+
+        public static string temporaryCachePath
+        {
+            get { return Folder("Cache"); }
+        }
+
+        private static string Folder(string name)
+        {
+            string path = Path.Combine(root, name);
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        internal static void DeleteFolders()
+        {
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+        }
+
+        /// <summary>No browser: the URL is printed and kept in lastOpenedURL.</summary>
+        public static void OpenURL(string url)
+        {
+            lastOpenedURL = url;
+            Console.Out.WriteLine("OpenURL: " + url);
+        }
+
+        /// <summary>Answers at once with an id made from this machine's id.</summary>
+        public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)
+        {
+            string id = SystemInfo.deviceUniqueIdentifier;
+            delegateMethod(new Guid(Convert.FromHexString(id.Substring(0, 32))).ToString(), true, string.Empty);
+            return true;
+        }
+
+        internal static void Reset()
+        {
+            platform = RuntimePlatform.LinuxPlayer;
+            lastOpenedURL = null;
+            DeleteFolders();
+        }
+    }
+}

@@ -1,0 +1,72 @@
+// Stands in for UnityEngine.RectTransform: anchors, pivot and size of a UI rectangle (no layout pass).
+namespace UnityEngine
+{
+    public sealed class RectTransform : Transform
+    {
+        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
+        public Vector2 pivot = new Vector2(0.5f, 0.5f);
+        public Vector2 sizeDelta = new Vector2(100f, 100f);
+
+        /// <summary>The pivot's place relative to the anchors' reference point; it moves localPosition, as in Unity.</summary>
+        public Vector2 anchoredPosition
+        {
+            get { return (Vector2)localPosition - AnchorReference(); }
+            set
+            {
+                Vector2 p = value + AnchorReference();
+                localPosition = new Vector3(p.x, p.y, localPosition.z);
+            }
+        }
+
+        public Vector3 anchoredPosition3D
+        {
+            get { Vector2 p = anchoredPosition; return new Vector3(p.x, p.y, localPosition.z); }
+            set { anchoredPosition = value; localPosition = new Vector3(localPosition.x, localPosition.y, value.z); }
+        }
+
+        public Rect rect
+        {
+            get
+            {
+                Vector2 size = sizeDelta + Vector2.Scale(ParentSize(), anchorMax - anchorMin);
+                return new Rect(-Vector2.Scale(pivot, size), size);
+            }
+        }
+
+        public Vector2 offsetMin
+        {
+            get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); }
+            set
+            {
+                Vector2 offset = value - offsetMin;
+                sizeDelta -= offset;
+                anchoredPosition += Vector2.Scale(offset, Vector2.one - pivot);
+            }
+        }
+
+        public Vector2 offsetMax
+        {
+            get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); }
+            set
+            {
+                Vector2 offset = value - offsetMax;
+                sizeDelta += offset;
+                anchoredPosition += Vector2.Scale(offset, pivot);
+            }
+        }
+
+        private Vector2 ParentSize()
+        {
+            return parent is RectTransform p ? p.rect.size : Vector2.zero;
+        }
+
+        private Vector2 AnchorReference()
+        {
+            if (!(parent is RectTransform p)) return Vector2.zero;
+            Rect parentRect = p.rect;
+            Vector2 anchor = anchorMin + Vector2.Scale(anchorMax - anchorMin, pivot);
+            return parentRect.position + Vector2.Scale(parentRect.size, anchor);
+        }
+    }
+}

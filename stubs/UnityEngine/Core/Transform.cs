@@ -1,0 +1,250 @@
+// Stands in for UnityEngine.Transform: the hierarchy and local/world position, rotation and scale.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        private Transform m_Parent;
+        internal readonly List<Transform> children = new List<Transform>();
+        private Vector3 m_LocalPosition = Vector3.zero;
+        private Quaternion m_LocalRotation = Quaternion.identity;
+        private Vector3 m_LocalScale = Vector3.one;
+
+        public Vector3 localPosition
+        {
+            get { return m_LocalPosition; }
+            set { m_LocalPosition = value; }
+        }
+
+        public Quaternion localRotation
+        {
+            get { return m_LocalRotation; }
+            set { m_LocalRotation = value; }
+        }
+
+        public Vector3 localScale
+        {
+            get { return m_LocalScale; }
+            set { m_LocalScale = value; }
+        }
+
+        public Vector3 localEulerAngles
+        {
+            get { return m_LocalRotation.eulerAngles; }
+            set { m_LocalRotation = Quaternion.Euler(value); }
+        }
+
+        public Vector3 position
+        {
+            get { return m_Parent == null ? m_LocalPosition : m_Parent.localToWorldMatrix.MultiplyPoint3x4(m_LocalPosition); }
+            set { m_LocalPosition = m_Parent == null ? value : m_Parent.worldToLocalMatrix.MultiplyPoint3x4(value); }
+        }
+
+        public Quaternion rotation
+        {
+            get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
+            set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+        }
+
+        public Vector3 eulerAngles
+        {
+            get { return rotation.eulerAngles; }
+            set { rotation = Quaternion.Euler(value); }
+        }
+
+        /// <summary>The product of the scales up the hierarchy (rotation skew is left out, as Unity's "lossy" says).</summary>
+        public Vector3 lossyScale
+        {
+            get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
+        }
+
+        public Vector3 forward
+        {
+            get { return rotation * Vector3.forward; }
+            set { rotation = Quaternion.LookRotation(value); }
+        }
+
+        public Vector3 up
+        {
+            get { return rotation * Vector3.up; }
+        }
+
+        public Vector3 right
+        {
+            get { return rotation * Vector3.right; }
+        }
+
+        public Matrix4x4 localToWorldMatrix
+        {
+            get
+            {
+                Matrix4x4 local = Matrix4x4.TRS(m_LocalPosition, m_LocalRotation, m_LocalScale);
+                return m_Parent == null ? local : m_Parent.localToWorldMatrix * local;
+            }
+        }
+
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get { return localToWorldMatrix.inverse; }
+        }
+
+        public Vector3 TransformPoint(Vector3 position) { return localToWorldMatrix.MultiplyPoint3x4(position); }
+        public Vector3 InverseTransformPoint(Vector3 position) { return worldToLocalMatrix.MultiplyPoint3x4(position); }
+        public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
+        public Vector3 InverseTransformDirection(Vector3 direction) { return Quaternion.Inverse(rotation) * direction; }
+
+        public void Translate(Vector3 translation, Space relativeTo = Space.Self)
+        {
+            position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
+        }
+
+        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        {
+            Quaternion turn = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * turn;
+            else rotation = turn * rotation;
+        }
+
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self)
+        {
+            Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
+        }
+
+        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        {
+            Vector3 direction = worldPosition - position;
+            if (direction != Vector3.zero) rotation = Quaternion.LookRotation(direction, worldUp);
+        }
+
+        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
+        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
+
+        public Transform parent
+        {
+            get { return m_Parent; }
+            set { SetParent(value, true); }
+        }
+
+        public Transform root
+        {
+            get { return m_Parent == null ? this : m_Parent.root; }
+        }
+
+        public void SetParent(Transform parent)
+        {
+            SetParent(parent, true);
+        }
+
+        /// <summary>With worldPositionStays the world position, rotation and scale are kept; else the local ones.</summary>
+        public void SetParent(Transform parent, bool worldPositionStays)
+        {
+            if (parent == m_Parent) return;
+            Vector3 worldPosition = position, worldScale = lossyScale;
+            Quaternion worldRotation = rotation;
+            bool wasActive = gameObject.activeInHierarchy;
+            if (m_Parent != null) m_Parent.children.Remove(this);
+            m_Parent = parent;
+            if (parent != null) parent.children.Add(this);
+            if (worldPositionStays)
+            {
+                position = worldPosition;
+                rotation = worldRotation;
+                Vector3 parentScale = parent == null ? Vector3.one : parent.lossyScale;
+                m_LocalScale = new Vector3(Divide(worldScale.x, parentScale.x), Divide(worldScale.y, parentScale.y), Divide(worldScale.z, parentScale.z));
+            }
+            PlayerLoop.ActivityChanged(gameObject, wasActive);
+        }
+
+        private static float Divide(float a, float b)
+        {
+            return b == 0f ? a : a / b;
+        }
+
+        public int childCount
+        {
+            get { return children.Count; }
+        }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
+        /// <summary>A child by name, or by a path "a/b" below this one; inactive children are found too.</summary>
+        public Transform Find(string n)
+        {
+            Transform current = this;
+            foreach (string part in n.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                current = current.children.Find(c => c.name == part);
+                if (current == null) return null;
+            }
+            return current;
+        }
+
+        public int GetSiblingIndex()
+        {
+            return m_Parent == null ? 0 : m_Parent.children.IndexOf(this);
+        }
+
+        public void SetSiblingIndex(int index)
+        {
+            if (m_Parent == null) return;
+            m_Parent.children.Remove(this);
+            m_Parent.children.Insert(Mathf.Clamp(index, 0, m_Parent.children.Count), this);
+        }
+
+        public void SetAsFirstSibling() { SetSiblingIndex(0); }
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+
+        public bool IsChildOf(Transform parent)
+        {
+            for (Transform t = this; t != null; t = t.m_Parent)
+            {
+                if (t == parent) return true;
+            }
+            return false;
+        }
+
+        /// <summary>Walks the live list by index, as Unity does.</summary>
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < children.Count; i++)
+            {
+                yield return children[i];
+            }
+        }
+
+        internal IEnumerable<Transform> SelfAndDescendants()
+        {
+            yield return this;
+            foreach (Transform child in children.ToArray())
+            {
+                foreach (Transform t in child.SelfAndDescendants()) yield return t;
+            }
+        }
+
+        /// <summary>Puts another transform (a RectTransform) in this one's place, keeping the hierarchy and values.</summary>
+        internal void ReplaceWith(Transform other)
+        {
+            other.m_Parent = m_Parent;
+            other.children.AddRange(children);
+            foreach (Transform child in children) child.m_Parent = other;
+            if (m_Parent != null) m_Parent.children[m_Parent.children.IndexOf(this)] = other;
+            other.m_LocalPosition = m_LocalPosition;
+            other.m_LocalRotation = m_LocalRotation;
+            other.m_LocalScale = m_LocalScale;
+            gameObject.Attach(other);
+            destroyed = true;
+        }
+    }
+
+    public enum Space
+    {
+        World = 0,
+        Self = 1
+    }
+}

@@ -1,0 +1,11 @@
+// The player stand-in has global state: no test runs in parallel with another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Tests that drive the player loop; each calls PlayerHost.Reset first.</summary>
+    [Xunit.CollectionDefinition("Player")]
+    public class PlayerCollection
+    {
+    }
+}
