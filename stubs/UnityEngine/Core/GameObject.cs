@@ -45,6 +45,8 @@ namespace UnityEngine
 
         public int layer { get; set; }
 
+        public bool isStatic { get; set; }
+
         public string tag { get; set; } = "Untagged";
 
         public GameObject gameObject
