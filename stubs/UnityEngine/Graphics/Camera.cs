@@ -1,0 +1,364 @@
+// Stand-in for Unity's Camera, Graphics and GL: nothing is drawn. Camera.Render clears its target
+// RenderTexture to the background colour and raises the render callbacks and messages in Unity's
+// order, so a host or a test can hand the camera what it "sees" (Graphics.Blit in onPreRender).
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags
+    {
+        Skybox = 1,
+        Color = 2,
+        SolidColor = 2,
+        Depth = 3,
+        Nothing = 4,
+    }
+
+    public enum RenderingPath
+    {
+        UsePlayerSettings = -1,
+        VertexLit = 0,
+        Forward = 1,
+        DeferredLighting = 2,
+        DeferredShading = 3,
+    }
+
+    public enum DepthTextureMode
+    {
+        None = 0,
+        Depth = 1,
+        DepthNormals = 2,
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        public delegate void CameraCallback(Camera cam);
+
+        public static CameraCallback onPreCull;
+        public static CameraCallback onPreRender;
+        public static CameraCallback onPostRender;
+
+        private float? customAspect;
+        private Matrix4x4? customProjection;
+
+        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
+        public Color backgroundColor { get; set; } = new Color(0.192156866f, 0.3019608f, 0.4745098f, 0f);
+        public int cullingMask { get; set; } = -1;
+        public float fieldOfView { get; set; } = 60f;
+        public float nearClipPlane { get; set; } = 0.3f;
+        public float farClipPlane { get; set; } = 1000f;
+        public bool orthographic { get; set; }
+        public float orthographicSize { get; set; } = 5f;
+        public float depth { get; set; }
+        public RenderTexture targetTexture { get; set; }
+        public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
+        public DepthTextureMode depthTextureMode { get; set; }
+        public bool useOcclusionCulling { get; set; } = true;
+        public bool allowHDR { get; set; }
+        public bool allowMSAA { get; set; } = true;
+        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+
+        /// <summary>Stand-in only: the shader and tag given to SetReplacementShader (null after Reset).</summary>
+        public Shader replacementShader { get; private set; }
+
+        /// <summary>Stand-in only: the tag given to SetReplacementShader.</summary>
+        public string replacementTag { get; private set; }
+
+        /// <summary>The camera being rendered, during its callbacks.</summary>
+        public static Camera current { get; private set; }
+
+        /// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
+        public static Camera main
+        {
+            get
+            {
+                return FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
+            }
+        }
+
+        public static Camera[] allCameras
+        {
+            get { return FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
+        }
+
+        public static int allCamerasCount
+        {
+            get { return allCameras.Length; }
+        }
+
+        public int pixelWidth
+        {
+            get { return targetTexture != null ? targetTexture.width : Screen.width; }
+        }
+
+        public int pixelHeight
+        {
+            get { return targetTexture != null ? targetTexture.height : Screen.height; }
+        }
+
+        public float aspect
+        {
+            get { return customAspect ?? (pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f); }
+            set { customAspect = value; }
+        }
+
+        public void ResetAspect()
+        {
+            customAspect = null;
+        }
+
+        public Matrix4x4 projectionMatrix
+        {
+            get { return customProjection ?? BuildProjection(); }
+            set { customProjection = value; }
+        }
+
+        public void ResetProjectionMatrix()
+        {
+            customProjection = null;
+        }
+
+        /// <summary>World to camera space (Unity's convention: the camera looks down -z).</summary>
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get
+            {
+                Matrix4x4 flip = Matrix4x4.identity;
+                flip.m22 = -1f;
+                return flip * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
+            }
+        }
+
+        public void SetReplacementShader(Shader shader, string replacementTag)
+        {
+            replacementShader = shader;
+            this.replacementTag = replacementTag;
+        }
+
+        public void ResetReplacementShader()
+        {
+            replacementShader = null;
+            replacementTag = null;
+        }
+
+        /// <summary>
+        /// Clears the target to the background colour (for a solid-colour or skybox clear), then
+        /// raises onPreCull, OnPreCull, onPreRender, OnPreRender, OnPostRender and onPostRender.
+        /// </summary>
+        public void Render()
+        {
+            Camera previous = current;
+            current = this;
+            try
+            {
+                if (targetTexture != null && (clearFlags == CameraClearFlags.SolidColor || clearFlags == CameraClearFlags.Skybox))
+                {
+                    targetTexture.Clear(backgroundColor);
+                }
+                if (onPreCull != null)
+                {
+                    onPreCull(this);
+                }
+                Message("OnPreCull");
+                if (onPreRender != null)
+                {
+                    onPreRender(this);
+                }
+                Message("OnPreRender");
+                Message("OnPostRender");
+                if (onPostRender != null)
+                {
+                    onPostRender(this);
+                }
+            }
+            finally
+            {
+                current = previous;
+            }
+        }
+
+        public void RenderWithShader(Shader shader, string replacementTag)
+        {
+            Shader oldShader = replacementShader;
+            string oldTag = this.replacementTag;
+            SetReplacementShader(shader, replacementTag);
+            Render();
+            replacementShader = oldShader;
+            this.replacementTag = oldTag;
+        }
+
+        /// <summary>Stand-in only: renders every enabled camera on an active object, by depth, as a frame does.</summary>
+        internal static void RenderAll()
+        {
+            foreach (Camera cam in allCameras.OrderBy(c => c.depth))
+            {
+                if (cam.enabled && cam.gameObject.activeInHierarchy)
+                {
+                    cam.Render();
+                }
+            }
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            float x, y;
+            if (orthographic)
+            {
+                x = local.x / (orthographicSize * aspect);
+                y = local.y / orthographicSize;
+            }
+            else
+            {
+                float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+                x = local.x / (local.z * tan * aspect);
+                y = local.y / (local.z * tan);
+            }
+            return new Vector3((x + 1f) * 0.5f, (y + 1f) * 0.5f, local.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 viewport = WorldToViewportPoint(position);
+            return new Vector3(viewport.x * pixelWidth, viewport.y * pixelHeight, viewport.z);
+        }
+
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            float x = position.x * 2f - 1f;
+            float y = position.y * 2f - 1f;
+            Vector3 local;
+            if (orthographic)
+            {
+                local = new Vector3(x * orthographicSize * aspect, y * orthographicSize, position.z);
+            }
+            else
+            {
+                float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+                local = new Vector3(x * position.z * tan * aspect, y * position.z * tan, position.z);
+            }
+            return transform.position + transform.rotation * local;
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z));
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            return new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z);
+        }
+
+        public Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            return new Vector3(position.x * pixelWidth, position.y * pixelHeight, position.z);
+        }
+
+        private Matrix4x4 BuildProjection()
+        {
+            Matrix4x4 m = new Matrix4x4();
+            float near = nearClipPlane;
+            float far = farClipPlane;
+            if (orthographic)
+            {
+                m.m00 = 1f / (orthographicSize * aspect);
+                m.m11 = 1f / orthographicSize;
+                m.m22 = -2f / (far - near);
+                m.m23 = -(far + near) / (far - near);
+                m.m33 = 1f;
+            }
+            else
+            {
+                float f = 1f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+                m.m00 = f / aspect;
+                m.m11 = f;
+                m.m22 = -(far + near) / (far - near);
+                m.m23 = -2f * far * near / (far - near);
+                m.m32 = -1f;
+            }
+            return m;
+        }
+
+        // Sent to the enabled scripts on the camera's object, as Unity sends its render messages.
+        private void Message(string methodName)
+        {
+            foreach (MonoBehaviour b in gameObject.GetComponents<MonoBehaviour>().ToList())
+            {
+                if (b.enabled && PlayerLoop.HasMethod(b, methodName))
+                {
+                    PlayerLoop.Invoke(b, methodName, null);
+                }
+            }
+        }
+    }
+
+    public static class Graphics
+    {
+        /// <summary>
+        /// Copies the source's pixels into the destination (nearest neighbour when the sizes differ);
+        /// a null destination is the screen, which the stand-in does not keep.
+        /// </summary>
+        public static void Blit(Texture source, RenderTexture dest)
+        {
+            if (source == null || dest == null)
+            {
+                return;
+            }
+            Color32[] src = source.ReadAllPixels();
+            int sw = source.width;
+            int sh = source.height;
+            int dw = dest.width;
+            int dh = dest.height;
+            var result = new Color32[dw * dh];
+            for (int y = 0; y < dh; y++)
+            {
+                int sy = sh == dh ? y : y * sh / dh;
+                for (int x = 0; x < dw; x++)
+                {
+                    int sx = sw == dw ? x : x * sw / dw;
+                    result[y * dw + x] = src[sy * sw + sx];
+                }
+            }
+            dest.WriteAllPixels(result);
+        }
+
+        public static void Blit(Texture source, RenderTexture dest, Material mat)
+        {
+            Blit(source, dest);
+        }
+
+        public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix)
+        {
+        }
+
+        public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix, int materialIndex)
+        {
+        }
+
+        public static void DrawMeshNow(Mesh mesh, Vector3 position, Quaternion rotation)
+        {
+        }
+    }
+
+    public static class GL
+    {
+        /// <summary>Clears RenderTexture.active to the colour (the screen is not kept).</summary>
+        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor)
+        {
+            if (clearColor && RenderTexture.active != null)
+            {
+                RenderTexture.active.Clear(backgroundColor);
+            }
+        }
+
+        public static void PushMatrix()
+        {
+        }
+
+        public static void PopMatrix()
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for Unity's Light and RenderSettings: values are kept, nothing is lit.
+using UnityEngine.Rendering;
+
+namespace UnityEngine
+{
+    public enum LightType
+    {
+        Spot = 0,
+        Directional = 1,
+        Point = 2,
+        Area = 3,
+    }
+
+    public enum LightShadows
+    {
+        None = 0,
+        Hard = 1,
+        Soft = 2,
+    }
+
+    public sealed class Light : Behaviour
+    {
+        public LightType type { get; set; } = LightType.Point;
+        public LightShadows shadows { get; set; }
+        public Color color { get; set; } = Color.white;
+        public float intensity { get; set; } = 1f;
+        public float range { get; set; } = 10f;
+        public int cullingMask { get; set; } = -1;
+    }
+
+    public static class RenderSettings
+    {
+        public static Material skybox { get; set; }
+        public static AmbientMode ambientMode { get; set; } = AmbientMode.Skybox;
+        public static float ambientIntensity { get; set; } = 1f;
+        public static Color ambientLight { get; set; } = new Color(0.212f, 0.227f, 0.259f, 1f);
+        public static DefaultReflectionMode defaultReflectionMode { get; set; } = DefaultReflectionMode.Skybox;
+        public static float reflectionIntensity { get; set; } = 1f;
+        public static Light sun { get; set; }
+        public static bool fog { get; set; }
+    }
+}

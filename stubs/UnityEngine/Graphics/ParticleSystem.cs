@@ -1,0 +1,39 @@
+// Stand-in for Unity's ParticleSystem: no particles; it keeps whether it plays.
+namespace UnityEngine
+{
+    public sealed class ParticleSystem : Component
+    {
+        private bool playing;
+
+        public bool loop { get; set; } = true;
+
+        public bool isPlaying
+        {
+            get { return playing; }
+        }
+
+        public bool isStopped
+        {
+            get { return !playing; }
+        }
+
+        public void Play()
+        {
+            playing = true;
+        }
+
+        public void Stop()
+        {
+            playing = false;
+        }
+
+        public void Pause()
+        {
+            playing = false;
+        }
+
+        public void Clear()
+        {
+        }
+    }
+}

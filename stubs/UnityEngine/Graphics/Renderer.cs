@@ -1,0 +1,223 @@
+// Stand-in for Unity's renderers (Renderer, MeshRenderer, SkinnedMeshRenderer, SpriteRenderer) and the
+// UnityEngine.Rendering enums they use: nothing is drawn; materials, flags and bounds are kept.
+using UnityEngine.Rendering;
+
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode
+    {
+        Off = 0,
+        On = 1,
+        TwoSided = 2,
+        ShadowsOnly = 3,
+    }
+
+    public enum LightProbeUsage
+    {
+        Off = 0,
+        BlendProbes = 1,
+        UseProxyVolume = 2,
+    }
+
+    public enum ReflectionProbeUsage
+    {
+        Off = 0,
+        BlendProbes = 1,
+        BlendProbesAndSkybox = 2,
+        Simple = 3,
+    }
+
+    public enum AmbientMode
+    {
+        Skybox = 0,
+        Trilight = 1,
+        Flat = 3,
+        Custom = 4,
+    }
+
+    public enum DefaultReflectionMode
+    {
+        Skybox = 0,
+        Custom = 1,
+    }
+}
+
+namespace UnityEngine
+{
+    public enum MotionVectorGenerationMode
+    {
+        Camera = 0,
+        Object = 1,
+        ForceNoMotion = 2,
+    }
+
+    public class Renderer : Component
+    {
+        [SerializeField]
+        private Material[] rendererMaterials = new Material[0];
+        // Slots whose material is already this renderer's own copy (made by materials/material).
+        private bool[] instanced = new bool[0];
+        [SerializeField]
+        private bool rendererEnabled = true;
+
+        public bool enabled
+        {
+            get { return rendererEnabled; }
+            set { rendererEnabled = value; }
+        }
+
+        /// <summary>
+        /// Stand-in: visible when enabled on an active object (no culling).
+        /// </summary>
+        public bool isVisible
+        {
+            get { return rendererEnabled && gameObject.activeInHierarchy; }
+        }
+
+        public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
+        public bool receiveShadows { get; set; } = true;
+        public MotionVectorGenerationMode motionVectorGenerationMode { get; set; } = MotionVectorGenerationMode.Object;
+        public LightProbeUsage lightProbeUsage { get; set; } = LightProbeUsage.BlendProbes;
+        public ReflectionProbeUsage reflectionProbeUsage { get; set; } = ReflectionProbeUsage.BlendProbes;
+        public Transform probeAnchor { get; set; }
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public int sortingLayerID { get; set; }
+
+        public Material sharedMaterial
+        {
+            get { return rendererMaterials.Length > 0 ? rendererMaterials[0] : null; }
+            set
+            {
+                var result = rendererMaterials.Length > 0 ? (Material[])rendererMaterials.Clone() : new Material[1];
+                result[0] = value;
+                SetMaterials(result);
+            }
+        }
+
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])rendererMaterials.Clone(); }
+            set { SetMaterials(value != null ? (Material[])value.Clone() : new Material[0]); }
+        }
+
+        /// <summary>
+        /// As in Unity, the first material, copied for this renderer on first access.
+        /// </summary>
+        public Material material
+        {
+            get
+            {
+                if (rendererMaterials.Length == 0)
+                {
+                    return null;
+                }
+                Instance(0);
+                return rendererMaterials[0];
+            }
+            set { sharedMaterial = value; }
+        }
+
+        /// <summary>
+        /// As in Unity, copies of the materials owned by this renderer (made on first access); the
+        /// array itself is a copy, so changes to the slots apply only when it is assigned back.
+        /// </summary>
+        public Material[] materials
+        {
+            get
+            {
+                for (int i = 0; i < rendererMaterials.Length; i++)
+                {
+                    Instance(i);
+                }
+                return (Material[])rendererMaterials.Clone();
+            }
+            set { sharedMaterials = value; }
+        }
+
+        /// <summary>
+        /// The world-space box around the mesh (an empty box at the position without one).
+        /// </summary>
+        public Bounds bounds
+        {
+            get
+            {
+                Mesh mesh = LocalMesh();
+                if (mesh == null)
+                {
+                    return new Bounds(transform.position, Vector3.zero);
+                }
+                Bounds local = mesh.bounds;
+                Matrix4x4 m = transform.localToWorldMatrix;
+                Vector3 min = local.min;
+                Vector3 max = local.max;
+                var world = new Bounds(m.MultiplyPoint3x4(min), Vector3.zero);
+                for (int i = 1; i < 8; i++)
+                {
+                    world.Encapsulate(m.MultiplyPoint3x4(new Vector3((i & 1) != 0 ? max.x : min.x, (i & 2) != 0 ? max.y : min.y, (i & 4) != 0 ? max.z : min.z)));
+                }
+                return world;
+            }
+        }
+
+        internal virtual Mesh LocalMesh()
+        {
+            MeshFilter filter = GetComponent<MeshFilter>();
+            return filter != null ? filter.sharedMesh : null;
+        }
+
+        private void SetMaterials(Material[] value)
+        {
+            rendererMaterials = value;
+            instanced = new bool[value.Length];
+        }
+
+        private void Instance(int slot)
+        {
+            if (instanced.Length != rendererMaterials.Length)
+            {
+                instanced = new bool[rendererMaterials.Length];
+            }
+            if (instanced[slot] || rendererMaterials[slot] == null)
+            {
+                return;
+            }
+            var copy = new Material(rendererMaterials[slot]);
+            copy.name = rendererMaterials[slot].name + " (Instance)";
+            // A fresh array, so a clone sharing the old one keeps its own materials.
+            var result = (Material[])rendererMaterials.Clone();
+            result[slot] = copy;
+            var flags = (bool[])instanced.Clone();
+            flags[slot] = true;
+            rendererMaterials = result;
+            instanced = flags;
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Mesh sharedMesh { get; set; }
+
+        internal override Mesh LocalMesh()
+        {
+            return sharedMesh;
+        }
+    }
+
+    public sealed class SpriteRenderer : Renderer
+    {
+        public Sprite sprite { get; set; }
+        public Color color { get; set; } = Color.white;
+        public bool flipX { get; set; }
+        public bool flipY { get; set; }
+
+        internal override Mesh LocalMesh()
+        {
+            return null;
+        }
+    }
+}

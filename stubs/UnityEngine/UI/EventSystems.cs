@@ -1,0 +1,364 @@
+// Stand-in for UnityEngine.EventSystems: EventSystem (current), the pointer handler interfaces, event
+// data, EventTrigger and ExecuteEvents, which hands an event to the active and enabled handlers of an
+// object as Unity does (there is no pointer device: a host or a test sends the events).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler
+    {
+    }
+
+    public interface IPointerDownHandler : IEventSystemHandler
+    {
+        void OnPointerDown(PointerEventData eventData);
+    }
+
+    public interface IPointerUpHandler : IEventSystemHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+
+    public interface IPointerClickHandler : IEventSystemHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+
+    public interface IPointerEnterHandler : IEventSystemHandler
+    {
+        void OnPointerEnter(PointerEventData eventData);
+    }
+
+    public interface IPointerExitHandler : IEventSystemHandler
+    {
+        void OnPointerExit(PointerEventData eventData);
+    }
+
+    public interface ISubmitHandler : IEventSystemHandler
+    {
+        void OnSubmit(BaseEventData eventData);
+    }
+
+    public enum EventTriggerType
+    {
+        PointerEnter = 0,
+        PointerExit = 1,
+        PointerDown = 2,
+        PointerUp = 3,
+        PointerClick = 4,
+        Drag = 5,
+        Drop = 6,
+        Scroll = 7,
+        UpdateSelected = 8,
+        Select = 9,
+        Deselect = 10,
+        Move = 11,
+        InitializePotentialDrag = 12,
+        BeginDrag = 13,
+        EndDrag = 14,
+        Submit = 15,
+        Cancel = 16,
+    }
+
+    public abstract class AbstractEventData
+    {
+        protected bool m_Used;
+
+        public virtual bool used
+        {
+            get { return m_Used; }
+        }
+
+        public virtual void Use()
+        {
+            m_Used = true;
+        }
+
+        public virtual void Reset()
+        {
+            m_Used = false;
+        }
+    }
+
+    public class BaseEventData : AbstractEventData
+    {
+        public BaseEventData(EventSystem eventSystem)
+        {
+            currentInputModule = eventSystem != null ? eventSystem.GetComponent<BaseInputModule>() : null;
+        }
+
+        public BaseInputModule currentInputModule { get; private set; }
+        public GameObject selectedObject { get; set; }
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton
+        {
+            Left = 0,
+            Right = 1,
+            Middle = 2,
+        }
+
+        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
+        {
+        }
+
+        public GameObject pointerEnter { get; set; }
+        public GameObject pointerPress { get; set; }
+        public GameObject rawPointerPress { get; set; }
+        public GameObject pointerDrag { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 delta { get; set; }
+        public Vector2 pressPosition { get; set; }
+        public int pointerId { get; set; }
+        public int clickCount { get; set; }
+        public float clickTime { get; set; }
+        public InputButton button { get; set; }
+    }
+
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive()
+        {
+            return isActiveAndEnabled;
+        }
+    }
+
+    public class EventSystem : UIBehaviour
+    {
+        private static readonly List<EventSystem> systems = new List<EventSystem>();
+        private static EventSystem currentSystem;
+
+        /// <summary>The last enabled EventSystem, as in Unity; can be set.</summary>
+        public static EventSystem current
+        {
+            get { return currentSystem != null ? currentSystem : null; }
+            set { currentSystem = value; }
+        }
+
+        public GameObject currentSelectedGameObject { get; private set; }
+        public GameObject firstSelectedGameObject { get; set; }
+        public bool sendNavigationEvents { get; set; } = true;
+        public int pixelDragThreshold { get; set; } = 10;
+
+        public void SetSelectedGameObject(GameObject selected)
+        {
+            currentSelectedGameObject = selected;
+        }
+
+        public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
+        {
+            currentSelectedGameObject = selected;
+        }
+
+        /// <summary>There is no pointer device in the stand-in, so the pointer is over nothing.</summary>
+        public bool IsPointerOverGameObject()
+        {
+            return false;
+        }
+
+        public bool IsPointerOverGameObject(int pointerId)
+        {
+            return false;
+        }
+
+        protected virtual void OnEnable()
+        {
+            systems.Add(this);
+            if (currentSystem == null)
+            {
+                currentSystem = this;
+            }
+        }
+
+        protected virtual void OnDisable()
+        {
+            systems.Remove(this);
+            if (currentSystem == this)
+            {
+                currentSystem = systems.Count > 0 ? systems[0] : null;
+            }
+        }
+
+        /// <summary>Stand-in only: forgets every event system (between tests).</summary>
+        internal static void ResetAll()
+        {
+            systems.Clear();
+            currentSystem = null;
+        }
+    }
+
+    public abstract class BaseInputModule : UIBehaviour
+    {
+    }
+
+    public abstract class PointerInputModule : BaseInputModule
+    {
+    }
+
+    public class StandaloneInputModule : PointerInputModule
+    {
+    }
+
+    public abstract class BaseRaycaster : UIBehaviour
+    {
+    }
+
+    public class PhysicsRaycaster : BaseRaycaster
+    {
+    }
+
+    public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable]
+        public class TriggerEvent : UnityEvent<BaseEventData>
+        {
+        }
+
+        [Serializable]
+        public class Entry
+        {
+            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        [SerializeField]
+        private List<Entry> m_Delegates;
+
+        public List<Entry> triggers
+        {
+            get
+            {
+                if (m_Delegates == null)
+                {
+                    m_Delegates = new List<Entry>();
+                }
+                return m_Delegates;
+            }
+            set { m_Delegates = value; }
+        }
+
+        private void Execute(EventTriggerType id, BaseEventData eventData)
+        {
+            foreach (Entry entry in triggers.ToList())
+            {
+                if (entry.eventID == id && entry.callback != null)
+                {
+                    entry.callback.Invoke(eventData);
+                }
+            }
+        }
+
+        public virtual void OnPointerEnter(PointerEventData eventData)
+        {
+            Execute(EventTriggerType.PointerEnter, eventData);
+        }
+
+        public virtual void OnPointerExit(PointerEventData eventData)
+        {
+            Execute(EventTriggerType.PointerExit, eventData);
+        }
+
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+            Execute(EventTriggerType.PointerDown, eventData);
+        }
+
+        public virtual void OnPointerUp(PointerEventData eventData)
+        {
+            Execute(EventTriggerType.PointerUp, eventData);
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            Execute(EventTriggerType.PointerClick, eventData);
+        }
+
+        public virtual void OnSubmit(BaseEventData eventData)
+        {
+            Execute(EventTriggerType.Submit, eventData);
+        }
+    }
+
+    public static class ExecuteEvents
+    {
+        public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
+
+        public static EventFunction<IPointerEnterHandler> pointerEnterHandler
+        {
+            get { return (h, d) => h.OnPointerEnter(ValidateEventData<PointerEventData>(d)); }
+        }
+
+        public static EventFunction<IPointerExitHandler> pointerExitHandler
+        {
+            get { return (h, d) => h.OnPointerExit(ValidateEventData<PointerEventData>(d)); }
+        }
+
+        public static EventFunction<IPointerDownHandler> pointerDownHandler
+        {
+            get { return (h, d) => h.OnPointerDown(ValidateEventData<PointerEventData>(d)); }
+        }
+
+        public static EventFunction<IPointerUpHandler> pointerUpHandler
+        {
+            get { return (h, d) => h.OnPointerUp(ValidateEventData<PointerEventData>(d)); }
+        }
+
+        public static EventFunction<IPointerClickHandler> pointerClickHandler
+        {
+            get { return (h, d) => h.OnPointerClick(ValidateEventData<PointerEventData>(d)); }
+        }
+
+        public static EventFunction<ISubmitHandler> submitHandler
+        {
+            get { return (h, d) => h.OnSubmit(d); }
+        }
+
+        public static T ValidateEventData<T>(BaseEventData data) where T : class
+        {
+            T result = data as T;
+            if (result == null)
+            {
+                throw new ArgumentException(string.Format("Invalid type: {0} passed to event expecting {1}", data.GetType(), typeof(T)));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Calls the handler on every active and enabled component of the object that implements it;
+        /// true when there was one.
+        /// </summary>
+        public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
+        {
+            if (target == null || !target.activeInHierarchy)
+            {
+                return false;
+            }
+            var handlers = target.GetComponents<Component>()
+                .Where(c => c is T && (!(c is Behaviour) || ((Behaviour)c).isActiveAndEnabled))
+                .Cast<T>().ToList();
+            foreach (T handler in handlers)
+            {
+                functor(handler, eventData);
+            }
+            return handlers.Count > 0;
+        }
+
+        /// <summary>Sends to the nearest object from the target upwards that handles the event.</summary>
+        public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
+        {
+            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
+            {
+                if (Execute(t.gameObject, eventData, callbackFunction))
+                {
+                    return t.gameObject;
+                }
+            }
+            return null;
+        }
+    }
+}

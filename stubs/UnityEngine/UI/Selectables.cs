@@ -1,0 +1,483 @@
+// Stand-in for UnityEngine.UI's controls (Selectable, Button, Toggle, ToggleGroup, Slider, ScrollRect)
+// and layout helpers (CanvasScaler, GraphicRaycaster): state and events for real; a click is an
+// ExecuteEvents call from a host or a test (no pointer device).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
+    {
+        public enum Transition
+        {
+            None = 0,
+            ColorTint = 1,
+            SpriteSwap = 2,
+            Animation = 3,
+        }
+
+        [SerializeField]
+        private bool m_Interactable = true;
+
+        public bool interactable
+        {
+            get { return m_Interactable; }
+            set { m_Interactable = value; }
+        }
+
+        public Transition transition { get; set; } = Transition.ColorTint;
+        public Graphic targetGraphic { get; set; }
+
+        public Image image
+        {
+            get { return targetGraphic as Image; }
+            set { targetGraphic = value; }
+        }
+
+        /// <summary>Interactable, and no CanvasGroup above it (up to one that ignores its parents) says otherwise.</summary>
+        public virtual bool IsInteractable()
+        {
+            if (!m_Interactable)
+            {
+                return false;
+            }
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
+                {
+                    if (group.enabled && !group.interactable)
+                    {
+                        return false;
+                    }
+                    if (group.enabled && group.ignoreParentGroups)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return true;
+        }
+
+        public virtual void Select()
+        {
+            if (EventSystem.current != null)
+            {
+                EventSystem.current.SetSelectedGameObject(gameObject);
+            }
+        }
+
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+        }
+
+        public virtual void OnPointerUp(PointerEventData eventData)
+        {
+        }
+
+        public virtual void OnPointerEnter(PointerEventData eventData)
+        {
+        }
+
+        public virtual void OnPointerExit(PointerEventData eventData)
+        {
+        }
+    }
+
+    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable]
+        public class ButtonClickedEvent : UnityEvent
+        {
+        }
+
+        [SerializeField]
+        private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+        public ButtonClickedEvent onClick
+        {
+            get { return m_OnClick; }
+            set { m_OnClick = value; }
+        }
+
+        private void Press()
+        {
+            if (!IsActive() || !IsInteractable())
+            {
+                return;
+            }
+            m_OnClick.Invoke();
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left)
+            {
+                return;
+            }
+            Press();
+        }
+
+        public virtual void OnSubmit(BaseEventData eventData)
+        {
+            Press();
+        }
+    }
+
+    public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        public enum ToggleTransition
+        {
+            None = 0,
+            Fade = 1,
+        }
+
+        [Serializable]
+        public class ToggleEvent : UnityEvent<bool>
+        {
+        }
+
+        [SerializeField]
+        private bool m_IsOn;
+        [SerializeField]
+        private ToggleGroup m_Group;
+
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        public Graphic graphic;
+        public ToggleTransition toggleTransition = ToggleTransition.Fade;
+
+        public ToggleGroup group
+        {
+            get { return m_Group; }
+            set
+            {
+                if (m_Group != null)
+                {
+                    m_Group.UnregisterToggle(this);
+                }
+                m_Group = value;
+                if (m_Group != null && IsActive())
+                {
+                    m_Group.RegisterToggle(this);
+                    if (m_IsOn)
+                    {
+                        m_Group.NotifyToggleOn(this);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Raises onValueChanged when the value changes; turning on switches the group's others off.</summary>
+        public bool isOn
+        {
+            get { return m_IsOn; }
+            set { Set(value, true); }
+        }
+
+        /// <summary>Newer Unity's way to set the value without raising onValueChanged.</summary>
+        public void SetIsOnWithoutNotify(bool value)
+        {
+            Set(value, false);
+        }
+
+        private void Set(bool value, bool sendCallback)
+        {
+            if (m_IsOn == value)
+            {
+                return;
+            }
+            m_IsOn = value;
+            if (m_Group != null && m_Group.isActiveAndEnabled && IsActive())
+            {
+                // The last toggle on in a group that does not allow switching off stays on.
+                if (m_IsOn || (!m_Group.AnyTogglesOn() && !m_Group.allowSwitchOff))
+                {
+                    m_IsOn = true;
+                    m_Group.NotifyToggleOn(this, sendCallback);
+                }
+            }
+            if (sendCallback)
+            {
+                onValueChanged.Invoke(m_IsOn);
+            }
+        }
+
+        protected virtual void OnEnable()
+        {
+            if (m_Group != null)
+            {
+                m_Group.RegisterToggle(this);
+                if (m_IsOn)
+                {
+                    m_Group.NotifyToggleOn(this);
+                }
+            }
+        }
+
+        protected virtual void OnDisable()
+        {
+            if (m_Group != null)
+            {
+                m_Group.UnregisterToggle(this);
+            }
+        }
+
+        private void InternalToggle()
+        {
+            if (!IsActive() || !IsInteractable())
+            {
+                return;
+            }
+            isOn = !isOn;
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left)
+            {
+                return;
+            }
+            InternalToggle();
+        }
+
+        public virtual void OnSubmit(BaseEventData eventData)
+        {
+            InternalToggle();
+        }
+    }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        private readonly List<Toggle> toggles = new List<Toggle>();
+
+        [SerializeField]
+        private bool m_AllowSwitchOff;
+
+        public bool allowSwitchOff
+        {
+            get { return m_AllowSwitchOff; }
+            set { m_AllowSwitchOff = value; }
+        }
+
+        internal void RegisterToggle(Toggle toggle)
+        {
+            if (!toggles.Contains(toggle))
+            {
+                toggles.Add(toggle);
+            }
+        }
+
+        internal void UnregisterToggle(Toggle toggle)
+        {
+            toggles.Remove(toggle);
+        }
+
+        public void NotifyToggleOn(Toggle toggle)
+        {
+            NotifyToggleOn(toggle, true);
+        }
+
+        public void NotifyToggleOn(Toggle toggle, bool sendCallback)
+        {
+            foreach (Toggle other in toggles.ToList())
+            {
+                if (other == toggle)
+                {
+                    continue;
+                }
+                if (sendCallback)
+                {
+                    other.isOn = false;
+                }
+                else
+                {
+                    other.SetIsOnWithoutNotify(false);
+                }
+            }
+        }
+
+        public bool AnyTogglesOn()
+        {
+            return toggles.Any(t => t.isOn);
+        }
+
+        public IEnumerable<Toggle> ActiveToggles()
+        {
+            return toggles.Where(t => t.isOn);
+        }
+
+        public void SetAllTogglesOff()
+        {
+            bool old = m_AllowSwitchOff;
+            m_AllowSwitchOff = true;
+            foreach (Toggle toggle in toggles.ToList())
+            {
+                toggle.isOn = false;
+            }
+            m_AllowSwitchOff = old;
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable]
+        public class SliderEvent : UnityEvent<float>
+        {
+        }
+
+        [SerializeField]
+        private float m_Value;
+        [SerializeField]
+        private float m_MinValue;
+        [SerializeField]
+        private float m_MaxValue = 1f;
+        [SerializeField]
+        private bool m_WholeNumbers;
+
+        public SliderEvent onValueChanged = new SliderEvent();
+
+        public float minValue
+        {
+            get { return m_MinValue; }
+            set { m_MinValue = value; Set(m_Value, true); }
+        }
+
+        public float maxValue
+        {
+            get { return m_MaxValue; }
+            set { m_MaxValue = value; Set(m_Value, true); }
+        }
+
+        public bool wholeNumbers
+        {
+            get { return m_WholeNumbers; }
+            set { m_WholeNumbers = value; Set(m_Value, true); }
+        }
+
+        /// <summary>Clamped to the range (rounded for whole numbers); raises onValueChanged when it changes.</summary>
+        public float value
+        {
+            get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; }
+            set { Set(value, true); }
+        }
+
+        public float normalizedValue
+        {
+            get { return Mathf.Approximately(m_MinValue, m_MaxValue) ? 0f : Mathf.InverseLerp(m_MinValue, m_MaxValue, value); }
+            set { this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
+        }
+
+        public void SetValueWithoutNotify(float input)
+        {
+            Set(input, false);
+        }
+
+        private void Set(float input, bool sendCallback)
+        {
+            float newValue = Mathf.Clamp(input, Mathf.Min(m_MinValue, m_MaxValue), Mathf.Max(m_MinValue, m_MaxValue));
+            if (m_WholeNumbers)
+            {
+                newValue = Mathf.Round(newValue);
+            }
+            if (m_Value == newValue)
+            {
+                return;
+            }
+            m_Value = newValue;
+            if (sendCallback)
+            {
+                onValueChanged.Invoke(newValue);
+            }
+        }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        [Serializable]
+        public class ScrollRectEvent : UnityEvent<Vector2>
+        {
+        }
+
+        public enum MovementType
+        {
+            Unrestricted = 0,
+            Elastic = 1,
+            Clamped = 2,
+        }
+
+        [SerializeField]
+        private Vector2 m_NormalizedPosition = new Vector2(0f, 1f);
+
+        public RectTransform content;
+        public RectTransform viewport;
+        public bool horizontal = true;
+        public bool vertical = true;
+        public MovementType movementType = MovementType.Elastic;
+        public bool inertia = true;
+        public float scrollSensitivity = 1f;
+        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
+
+        public Vector2 velocity { get; set; }
+
+        public Vector2 normalizedPosition
+        {
+            get { return m_NormalizedPosition; }
+            set
+            {
+                if (m_NormalizedPosition == value)
+                {
+                    return;
+                }
+                m_NormalizedPosition = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+
+        public float horizontalNormalizedPosition
+        {
+            get { return m_NormalizedPosition.x; }
+            set { normalizedPosition = new Vector2(value, m_NormalizedPosition.y); }
+        }
+
+        public float verticalNormalizedPosition
+        {
+            get { return m_NormalizedPosition.y; }
+            set { normalizedPosition = new Vector2(m_NormalizedPosition.x, value); }
+        }
+
+        public void StopMovement()
+        {
+            velocity = Vector2.zero;
+        }
+    }
+
+    public class CanvasScaler : UIBehaviour
+    {
+        public enum ScaleMode
+        {
+            ConstantPixelSize = 0,
+            ScaleWithScreenSize = 1,
+            ConstantPhysicalSize = 2,
+        }
+
+        public enum ScreenMatchMode
+        {
+            MatchWidthOrHeight = 0,
+            Expand = 1,
+            Shrink = 2,
+        }
+
+        public ScaleMode uiScaleMode { get; set; } = ScaleMode.ConstantPixelSize;
+        public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+        public ScreenMatchMode screenMatchMode { get; set; } = ScreenMatchMode.MatchWidthOrHeight;
+        public float matchWidthOrHeight { get; set; }
+        public float scaleFactor { get; set; } = 1f;
+        public float referencePixelsPerUnit { get; set; } = 100f;
+    }
+
+    public class GraphicRaycaster : BaseRaycaster
+    {
+    }
+}
