@@ -475,6 +475,11 @@ namespace UnityEngine
             return value;
         }
 
+        internal override Object CloneObject()
+        {
+            return new Material(this);
+        }
+
         private static void Copy<T>(Dictionary<string, T> source, Dictionary<string, T> target)
         {
             target.Clear();

@@ -313,6 +313,53 @@ namespace UnityEngine
             return copy;
         }
 
+        internal override Object CloneObject()
+        {
+            Mesh copy = Copy();
+            copy.name = name;
+            return copy;
+        }
+
+        /// <summary>Stand-in only: the mesh Unity gives a primitive (a unit cube for Cube; others empty).</summary>
+        internal static Mesh Primitive(PrimitiveType type)
+        {
+            var mesh = new Mesh();
+            mesh.name = type.ToString();
+            if (type != PrimitiveType.Cube)
+            {
+                return mesh;
+            }
+            var vertices = new List<Vector3>();
+            var normals = new List<Vector3>();
+            var uvs = new List<Vector2>();
+            var indices = new List<int>();
+            Vector3[] axes = { Vector3.right, Vector3.left, Vector3.up, Vector3.down, Vector3.forward, Vector3.back };
+            foreach (Vector3 n in axes)
+            {
+                Vector3 u = Mathf.Abs(n.y) > 0.5f ? Vector3.right : Vector3.up;
+                Vector3 v = Vector3.Cross(n, u);
+                int start = vertices.Count;
+                vertices.Add((n - u - v) * 0.5f);
+                vertices.Add((n + u - v) * 0.5f);
+                vertices.Add((n + u + v) * 0.5f);
+                vertices.Add((n - u + v) * 0.5f);
+                uvs.Add(new Vector2(0f, 0f));
+                uvs.Add(new Vector2(1f, 0f));
+                uvs.Add(new Vector2(1f, 1f));
+                uvs.Add(new Vector2(0f, 1f));
+                for (int i = 0; i < 4; i++)
+                {
+                    normals.Add(n);
+                }
+                indices.AddRange(new[] { start, start + 2, start + 1, start, start + 3, start + 2 });
+            }
+            mesh.vertices = vertices.ToArray();
+            mesh.normals = normals.ToArray();
+            mesh.uv = uvs.ToArray();
+            mesh.triangles = indices.ToArray();
+            return mesh;
+        }
+
         private T[] Stream<T>(T[] value)
         {
             if (value == null)

@@ -55,7 +55,8 @@ namespace UnityEngine
     {
         [SerializeField]
         private Material[] rendererMaterials = new Material[0];
-        // Slots whose material is already this renderer's own copy (made by materials/material).
+        // Slots whose material is already this renderer's own copy (made by materials/material); a clone owns none.
+        [System.NonSerialized]
         private bool[] instanced = new bool[0];
         [SerializeField]
         private bool rendererEnabled = true;

@@ -379,6 +379,17 @@ namespace UnityEngine
             return pixels;
         }
 
+        internal override Object CloneObject()
+        {
+            var copy = new Texture2D(texWidth, texHeight, textureFormat, mipChain);
+            copy.name = name;
+            copy.filterMode = filterMode;
+            copy.wrapMode = wrapMode;
+            copy.pixels = (Color32[])pixels.Clone();
+            copy.rawData = rawData != null ? (byte[])rawData.Clone() : null;
+            return copy;
+        }
+
         internal void WriteAllPixels(Color32[] source)
         {
             for (int i = 0; i < pixels.Length; i++)
