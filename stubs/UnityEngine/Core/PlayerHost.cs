@@ -56,7 +56,7 @@ namespace UnityEngine
             for (int i = 0; i < frames; i++) Step(frameLength);
         }
 
-        /// <summary>For tests: destroys every object and resets the clock, the logger, the platform, the screen and the data folders.</summary>
+        /// <summary>For tests: destroys every object and resets the clock, the logger, the platform, the screen, the data folders and the graphics/UI stand-ins.</summary>
         public static void Reset()
         {
             PlayerLoop.Reset();
@@ -65,6 +65,7 @@ namespace UnityEngine
             Application.Reset();
             Screen.Reset();
             Handheld.Reset();
+            GfxStandInState.Reset();
             started = false;
         }
     }
