@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Renranix
@@ -15,7 +16,7 @@ namespace Renranix
         /// </summary>
         public const float MinNumOfPixelsAccauntedAsVisible = 6;
 
-        public static readonly ICollection<string> KafkaServers = new string[] { "kafka1-prod.service.example", "kafka2-prod.service.example" };
+        public static readonly ICollection<string> KafkaServers = Environment.GetEnvironmentVariable("RENRANIX_KAFKA_SERVERS")?.Split(',') ?? new string[] { "kafka1-prod.service.example", "kafka2-prod.service.example" };
         public const string ApiUrl = "https://api.service.example/api/v1/";
 
         public const string KafkaClientId = "renranix_unity_sdk";

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using Renranix.Kafka.Protocol;
 using Renranix.Kafka.Protocol.Metadata;
 using Renranix.Kafka.Protocol.Produce;
@@ -61,12 +62,12 @@ namespace Renranix.Kafka.Network
         public IAsyncResult BeginSend(Request<MetadataRequestMessage> metadataRequest, AsyncCallback callback,
                                       object state)
         {
-            return _sendMetadataDelegate.BeginInvoke(metadataRequest, callback, state);
+            return BeginInvoke(() => _sendMetadataDelegate(metadataRequest), callback, state);
         }
 
         public Response<MetadataResponseMessage> EndSendMetadataRequest(IAsyncResult asyncResult)
         {
-            return _sendMetadataDelegate.EndInvoke(asyncResult);
+            return EndInvoke<Response<MetadataResponseMessage>>(asyncResult);
         }
 
 
@@ -91,12 +92,12 @@ namespace Renranix.Kafka.Network
         public IAsyncResult BeginSend(Request<ProduceRequestMessage> produceRequest, AsyncCallback callback,
                                       object state)
         {
-            return _sendProduceDelegate.BeginInvoke(produceRequest, callback, state);
+            return BeginInvoke(() => _sendProduceDelegate(produceRequest), callback, state);
         }
 
         public Response<ProduceResponseMessage> EndSendProduceRequest(IAsyncResult asyncResult)
         {
-            return _sendProduceDelegate.EndInvoke(asyncResult);
+            return EndInvoke<Response<ProduceResponseMessage>>(asyncResult);
         }
 
         /// <summary>
@@ -233,6 +234,28 @@ namespace Renranix.Kafka.Network
             {
                 _client.Close();
             }
+        }
+
+        /// <summary>
+        /// Runs the work on the thread pool as Delegate.BeginInvoke did (not supported on .NET Core)
+        /// and calls back once it is done.
+        /// </summary>
+        private static IAsyncResult BeginInvoke<T>(Func<T> work, AsyncCallback callback, object state)
+        {
+            var task = Task.Factory.StartNew(s => work(), state);
+            if (callback != null)
+            {
+                task.ContinueWith(t => callback(t));
+            }
+            return task;
+        }
+
+        /// <summary>
+        /// Waits for the work and rethrows its exception as it was thrown, like EndInvoke.
+        /// </summary>
+        private static T EndInvoke<T>(IAsyncResult asyncResult)
+        {
+            return ((Task<T>)asyncResult).GetAwaiter().GetResult();
         }
 
         #region Nested Types

@@ -172,7 +172,7 @@ namespace Renranix.Kafka.Produce
 
 				if (retry > _settings.Retries)
 				{
-					produceAsyncResult.ProduceResult = exception == null ? new ProduceResult((ErrorCode)(topicMetadata.TopicErrorCode)) : new ProduceResult(exception);
+					produceAsyncResult.ProduceResult = exception == null ? new ProduceResult(topicMetadata.TopicErrorCode) : new ProduceResult(exception);
 					produceAsyncResult.Complete(produceAsyncResult.Callback, false);
 					return;
 				}
@@ -222,7 +222,7 @@ namespace Renranix.Kafka.Produce
 			//send batch to kafka
 			if (asyncResult.CompletedSynchronously)
 			{
-				_doSendDelegate.BeginInvoke(_doSendDelegate.EndInvoke, null);
+				ThreadPool.QueueUserWorkItem(state => _doSendDelegate());
 			}
 			else
 			{

@@ -1,0 +1,7 @@
+namespace Renranix.Kafka.Network
+{
+    internal interface IConnectionFactory
+    {
+        IConnection Create(string host, int port);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Renranix.Kafka.Produce
+{
+    internal interface IProducerFactory
+    {
+        IProducer Create();
+    }
+}
