@@ -2,11 +2,12 @@
 // answers Metadata v1 (itself as node 0, each asked topic with one partition led by node 0) and
 // Produce v2 (checks each message's CRC-32, keeps the messages, error 0 and the base offset) as the
 // producer in 004_Renranix/src/Kafka sends them, and prints each message with its value decoded
-// from MessagePack. Tests start it in-process on a free port (port 0).
+// from MessagePack as a map. Tests start it in-process on a free port (port 0).
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -280,11 +281,12 @@ namespace KafkaBroker
 
             try
             {
-                return MessagePackSerializer.ConvertToJson(value);
+                var map = MessagePackSerializer.Deserialize<Dictionary<object, object>>(value);
+                return "{" + string.Join(", ", map.Select(pair => pair.Key + ": " + (pair.Value ?? "null"))) + "}";
             }
             catch (MessagePackSerializationException)
             {
-                return value.Length + " bytes, not MessagePack";
+                return value.Length + " bytes, not a MessagePack map";
             }
         }
 
