@@ -188,18 +188,6 @@ namespace UnityEngine
             this.replacementTag = oldTag;
         }
 
-        /// <summary>Stand-in only: renders every enabled camera on an active object, by depth, as a frame does.</summary>
-        internal static void RenderAll()
-        {
-            foreach (Camera cam in allCameras.OrderBy(c => c.depth))
-            {
-                if (cam.enabled && cam.gameObject.activeInHierarchy)
-                {
-                    cam.Render();
-                }
-            }
-        }
-
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
