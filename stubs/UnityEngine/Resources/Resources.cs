@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Resources: reads the plainest description of a prefab or asset that a part
 // ships in its Resources/ folder, copied beside the program as Resources/<path>.json:
-//   prefab:   { "name", "active", "layer", "tag", "components": [ { "type": "Full.Type.Name", "enabled",
+//   prefab:   { "name" (the file name when left out), "active", "layer", "tag", "components": [ { "type": "Full.Type.Name", "enabled",
 //               "fields": { "name": value } } ], "children": [ ...same... ] }
 //   material: { "material": { "shader": "Name", "floats": { }, "colors": { "_Color": { "r","g","b","a" } } } }
 //   asset:    { "type": "Full.Type.Name", "fields": { } }   (a ScriptableObject)
@@ -49,6 +49,11 @@ namespace UnityEngine
                 using (JsonDocument document = JsonDocument.Parse(File.ReadAllText(file)))
                 {
                     asset = Read(document.RootElement);
+                }
+                if (string.IsNullOrEmpty(asset.name))
+                {
+                    // As in Unity, an asset is named after its file.
+                    asset.name = Path.GetFileName(path);
                 }
                 loaded[path] = asset;
             }
@@ -103,7 +108,7 @@ namespace UnityEngine
 
         private static GameObject Build(JsonElement node, Transform parent, List<KeyValuePair<GameObject, JsonElement>> nodes)
         {
-            string name = node.TryGetProperty("name", out JsonElement nameElement) ? nameElement.GetString() : "GameObject";
+            string name = node.TryGetProperty("name", out JsonElement nameElement) ? nameElement.GetString() : (parent == null ? "" : "GameObject");
             var go = new GameObject(name, true);
             if (node.TryGetProperty("active", out JsonElement active))
             {
