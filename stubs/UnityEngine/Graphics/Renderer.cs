@@ -1,4 +1,4 @@
-// Stand-in for Unity's renderers (Renderer, MeshRenderer, SkinnedMeshRenderer, SpriteRenderer) and the
+// Stand-in for Unity's renderers (Renderer, MeshRenderer, SpriteRenderer) and the
 // UnityEngine.Rendering enums they use: nothing is drawn; materials, flags and bounds are kept.
 using UnityEngine.Rendering;
 
@@ -197,16 +197,6 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer
     {
-    }
-
-    public class SkinnedMeshRenderer : Renderer
-    {
-        public Mesh sharedMesh { get; set; }
-
-        internal override Mesh LocalMesh()
-        {
-            return sharedMesh;
-        }
     }
 
     public sealed class SpriteRenderer : Renderer
