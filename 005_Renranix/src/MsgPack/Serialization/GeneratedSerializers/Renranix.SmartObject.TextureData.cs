@@ -149,11 +149,11 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         protected override void PackToCore(global::MsgPack.Packer packer, global::Renranix.SmartObject.TextureData objectTree) {
-            global::MsgPack.Serialization.PackHelpers.PackToArrayParameters<global::Renranix.SmartObject.TextureData> packToArrayParam = default(global::MsgPack.Serialization.PackHelpers.PackToArrayParameters<global::Renranix.SmartObject.TextureData>);
+            global::MsgPack.Serialization.PackToArrayParameters<global::Renranix.SmartObject.TextureData> packToArrayParam = default(global::MsgPack.Serialization.PackToArrayParameters<global::Renranix.SmartObject.TextureData>);
             packToArrayParam.Packer = packer;
             packToArrayParam.Target = objectTree;
             packToArrayParam.Operations = this._packOperationList;
-            global::MsgPack.Serialization.PackHelpers.PackToMapParameters<global::Renranix.SmartObject.TextureData> packMapParam = default(global::MsgPack.Serialization.PackHelpers.PackToMapParameters<global::Renranix.SmartObject.TextureData>);
+            global::MsgPack.Serialization.PackToMapParameters<global::Renranix.SmartObject.TextureData> packMapParam = default(global::MsgPack.Serialization.PackToMapParameters<global::Renranix.SmartObject.TextureData>);
             packMapParam.Packer = packer;
             packMapParam.Target = objectTree;
             packMapParam.Operations = this._packOperationTable;
@@ -172,7 +172,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfByteHash(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TextureData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string>);
+            global::MsgPack.Serialization.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string> param = default(global::MsgPack.Serialization.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer0;
@@ -191,7 +191,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfFormat(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TextureData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int>);
+            global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int> param = default(global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer1;
@@ -209,7 +209,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfHeight(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TextureData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int>);
+            global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int> param = default(global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer1;
@@ -227,7 +227,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfName(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TextureData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string>);
+            global::MsgPack.Serialization.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string> param = default(global::MsgPack.Serialization.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, string>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer0;
@@ -246,7 +246,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfRawBytes(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TextureData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, byte[]> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, byte[]>);
+            global::MsgPack.Serialization.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, byte[]> param = default(global::MsgPack.Serialization.UnpackReferenceTypeValueParameters<global::Renranix.SmartObject.TextureData, byte[]>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer2;
@@ -265,7 +265,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfWidth(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TextureData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int>);
+            global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int> param = default(global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TextureData, int>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer1;

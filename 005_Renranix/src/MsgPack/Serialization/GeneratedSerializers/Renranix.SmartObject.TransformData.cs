@@ -84,11 +84,11 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         protected override void PackToCore(global::MsgPack.Packer packer, global::Renranix.SmartObject.TransformData objectTree) {
-            global::MsgPack.Serialization.PackHelpers.PackToArrayParameters<global::Renranix.SmartObject.TransformData> packToArrayParam = default(global::MsgPack.Serialization.PackHelpers.PackToArrayParameters<global::Renranix.SmartObject.TransformData>);
+            global::MsgPack.Serialization.PackToArrayParameters<global::Renranix.SmartObject.TransformData> packToArrayParam = default(global::MsgPack.Serialization.PackToArrayParameters<global::Renranix.SmartObject.TransformData>);
             packToArrayParam.Packer = packer;
             packToArrayParam.Target = objectTree;
             packToArrayParam.Operations = this._packOperationList;
-            global::MsgPack.Serialization.PackHelpers.PackToMapParameters<global::Renranix.SmartObject.TransformData> packMapParam = default(global::MsgPack.Serialization.PackHelpers.PackToMapParameters<global::Renranix.SmartObject.TransformData>);
+            global::MsgPack.Serialization.PackToMapParameters<global::Renranix.SmartObject.TransformData> packMapParam = default(global::MsgPack.Serialization.PackToMapParameters<global::Renranix.SmartObject.TransformData>);
             packMapParam.Packer = packer;
             packMapParam.Target = objectTree;
             packMapParam.Operations = this._packOperationTable;
@@ -107,7 +107,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfposition(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TransformData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3>);
+            global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3> param = default(global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer0;
@@ -125,7 +125,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfrotation(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TransformData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Quaternion> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Quaternion>);
+            global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Quaternion> param = default(global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Quaternion>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer1;
@@ -143,7 +143,7 @@ namespace MsgPack.Serialization.GeneratedSerializers {
         }
         
         private void UnpackValueOfscale(global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.TransformData unpackingContext, int indexOfItem, int itemsCount) {
-            global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3> param = default(global::MsgPack.Serialization.UnpackHelpers.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3>);
+            global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3> param = default(global::MsgPack.Serialization.UnpackValueTypeValueParameters<global::Renranix.SmartObject.TransformData, UnityEngine.Vector3>);
             param.Unpacker = unpacker;
             param.UnpackingContext = unpackingContext;
             param.Serializer = this._serializer0;

@@ -165,13 +165,13 @@ namespace MsgPack.Serialization.GeneratedSerializers
 		
 		protected override void PackToCore( global::MsgPack.Packer packer, global::Renranix.SmartObject.Mesh3DData objectTree )
 		{
-			var packingContext = new global::MsgPack.Serialization.PackHelpers.PackToArrayParameters<global::Renranix.SmartObject.Mesh3DData>()
+			var packingContext = new global::MsgPack.Serialization.PackToArrayParameters<global::Renranix.SmartObject.Mesh3DData>()
 			{
 				Packer = packer,
 				Target = objectTree,
 				Operations = this._packOperationList
 			};
-			var packingMapContext = new global::MsgPack.Serialization.PackHelpers.PackToMapParameters<global::Renranix.SmartObject.Mesh3DData>()
+			var packingMapContext = new global::MsgPack.Serialization.PackToMapParameters<global::Renranix.SmartObject.Mesh3DData>()
 			{
 				Packer = packer,
 				Target = objectTree,
@@ -199,7 +199,7 @@ namespace MsgPack.Serialization.GeneratedSerializers
 		
 		private void UnpackValueOfVertices( global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.Mesh3DData unpackingContext, int indexOfItem, int itemsCount )
 		{
-			var unpackingParameters = new global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector3[] >()
+			var unpackingParameters = new global::MsgPack.Serialization.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector3[] >()
 			{
 				Unpacker = unpacker,
 					UnpackingContext = unpackingContext,
@@ -224,7 +224,7 @@ namespace MsgPack.Serialization.GeneratedSerializers
 		
 		private void UnpackValueOfTangents( global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.Mesh3DData unpackingContext, int indexOfItem, int itemsCount )
 		{
-			var unpackingParameters = new global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector4[] >()
+			var unpackingParameters = new global::MsgPack.Serialization.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector4[] >()
 			{
 				Unpacker = unpacker,
 					UnpackingContext = unpackingContext,
@@ -249,7 +249,7 @@ namespace MsgPack.Serialization.GeneratedSerializers
 		
 		private void UnpackValueOfTrianglesLst( global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.Mesh3DData unpackingContext, int indexOfItem, int itemsCount )
 		{
-			var unpackingParameters = new global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::System.Collections.Generic.List< int[] > >()
+			var unpackingParameters = new global::MsgPack.Serialization.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::System.Collections.Generic.List< int[] > >()
 			{
 				Unpacker = unpacker,
 					UnpackingContext = unpackingContext,
@@ -274,7 +274,7 @@ namespace MsgPack.Serialization.GeneratedSerializers
 		
 		private void UnpackValueOfUVs( global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.Mesh3DData unpackingContext, int indexOfItem, int itemsCount )
 		{
-			var unpackingParameters = new global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector2[] >()
+			var unpackingParameters = new global::MsgPack.Serialization.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector2[] >()
 			{
 				Unpacker = unpacker,
 					UnpackingContext = unpackingContext,
@@ -299,7 +299,7 @@ namespace MsgPack.Serialization.GeneratedSerializers
 		
 		private void UnpackValueOfNormals( global::MsgPack.Unpacker unpacker, global::Renranix.SmartObject.Mesh3DData unpackingContext, int indexOfItem, int itemsCount )
 		{
-			var unpackingParameters = new global::MsgPack.Serialization.UnpackHelpers.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector3[] >()
+			var unpackingParameters = new global::MsgPack.Serialization.UnpackReferenceTypeValueParameters< global::Renranix.SmartObject.Mesh3DData, global::UnityEngine.Vector3[] >()
 			{
 				Unpacker = unpacker,
 					UnpackingContext = unpackingContext,
