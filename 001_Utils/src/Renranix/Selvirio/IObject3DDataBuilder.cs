@@ -13,7 +13,7 @@ namespace Renranix.Selvirio
     public interface IObject3DDataBuilder
     {
         byte[] Object3DDataBytesFromGameObject(GameObject obj, Platform platform);
-        IEnumerator GameObjectFromObject3DDataBytes(Action<GameObject> onComplete, Utils.CancellationToken ct,
+        IEnumerator GameObjectFromObject3DDataBytes(Action<GameObject> onComplete, global::Utils.CancellationToken ct,
             byte[] bytes);
     }
 }

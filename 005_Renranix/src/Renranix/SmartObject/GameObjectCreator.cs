@@ -3,7 +3,8 @@ namespace Renranix.SmartObject
     using UnityEngine;
     using System.Collections.Generic;
     using System.Collections;
-    using Utils;
+    using global::Utils;
+    using Utils = global::Utils;
     using Logging;
     using MaterialUtility;
 
@@ -117,7 +118,7 @@ namespace Renranix.SmartObject
 
         protected virtual Texture2D CreateUnityTexture(TextureData textureData)
         {
-            var unityTexture = new Texture2D(textureData.Height, textureData.Width, (TextureFormat)textureData.Format, true);
+            var unityTexture = new Texture2D(textureData.Width, textureData.Height, (TextureFormat)textureData.Format, true);
             unityTexture.LoadRawTextureData(textureData.RawBytes);
             unityTexture.Apply();
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Utils;
-using Debug = Renranix.Logging.Debug;
 
 namespace Renranix.SmartObject
 {
