@@ -32,21 +32,16 @@ namespace Tests.SmartObject
         }
 
         [Theory]
-        [InlineData(ShaderConsts._SpecGlossMap, ShaderConsts._SpecColor, WorkflowMode.Specular, "_SPECGLOSSMAP")]
-        [InlineData(ShaderConsts._MetallicGlossMap, ShaderConsts._Metallic, WorkflowMode.Metallic, "_METALLICGLOSSMAP")]
-        [InlineData(ShaderConsts._MetallicGlossMap, null, WorkflowMode.Dielectric, null)]
-        public void WorkflowAndMapKeywordsFollowProperties(string map, string value, WorkflowMode workflow, string keyword)
+        [InlineData(ShaderNames.StandardSpecular, ShaderConsts._SpecGlossMap, WorkflowMode.Specular)]
+        [InlineData(ShaderNames.StandardMetallic, ShaderConsts._MetallicGlossMap, WorkflowMode.Metallic)]
+        [InlineData(ShaderNames.MobileDiffuseBump, null, WorkflowMode.Dielectric)]
+        public void WorkflowAndMapKeywordsFollowShaderProperties(string shader, string glossMap, WorkflowMode workflow)
         {
-            var material = new Material(Shader.Find(ShaderNames.StandardSpecular));
-            material.SetTexture(map, new Texture2D(2, 2));
+            var material = new Material(Shader.Find(shader));
             material.SetTexture(ShaderConsts._BumpMap, new Texture2D(2, 2));
-            if (value == ShaderConsts._SpecColor)
+            if (glossMap != null)
             {
-                material.SetColor(value, Color.white);
-            }
-            else if (value != null)
-            {
-                material.SetFloat(value, 1);
+                material.SetTexture(glossMap, new Texture2D(2, 2));
             }
 
             var determined = MaterialUtility.DetermineWorkflow(material);
@@ -54,8 +49,8 @@ namespace Tests.SmartObject
 
             Assert.Equal(workflow, determined);
             Assert.True(material.IsKeywordEnabled("_NORMALMAP"));
-            Assert.Equal(keyword == "_SPECGLOSSMAP", material.IsKeywordEnabled("_SPECGLOSSMAP"));
-            Assert.Equal(keyword == "_METALLICGLOSSMAP", material.IsKeywordEnabled("_METALLICGLOSSMAP"));
+            Assert.Equal(workflow == WorkflowMode.Specular, material.IsKeywordEnabled("_SPECGLOSSMAP"));
+            Assert.Equal(workflow == WorkflowMode.Metallic, material.IsKeywordEnabled("_METALLICGLOSSMAP"));
         }
     }
 }
