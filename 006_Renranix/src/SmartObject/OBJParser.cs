@@ -695,6 +695,14 @@ namespace Renranix.SmartObject
 		                        mtlhandle = g;
 		                    }
 		                }
+		                if(mtlFound)
+		                {
+		                    loadedDataToModify.Materials = new string[]{ these_mtls[mtlhandle] };
+		                }
+		            }
+		            else
+		            {
+		                loadedDataToModify.Materials = global_mtls.Select(m => m == null ? null : m.Name).ToArray();
 		            }
 		        }
 		    }

@@ -28,7 +28,7 @@ namespace Renranix.SmartObject
     {
       Key = info.GetString(sKeyKey);
       Description = info.GetString(sKeyDescription);
-      NumData = info.GetUInt32(sKeyNumData);
+      NumData = info.GetUInt64(sKeyNumData);
       StrData = info.GetString(sKeyStrData);
     }
 

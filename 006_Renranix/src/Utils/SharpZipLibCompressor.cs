@@ -44,11 +44,11 @@ namespace Renranix.Utils
 
     public Dictionary<string, byte[]> DecompressFlatZipFile(IO.Stream stream)
     {
-      ZipConstants.DefaultCodePage = Encoding.UTF8.CodePage;
+      StringCodec stringCodec = StringCodec.FromEncoding(Encoding.UTF8);
 
       Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
 
-      using (ZipInputStream s = new ZipInputStream(stream))
+      using (ZipInputStream s = new ZipInputStream(stream, stringCodec))
       {
         ZipEntry entry;
         while ((entry = s.GetNextEntry()) != null)
@@ -86,7 +86,7 @@ namespace Renranix.Utils
 
     public byte[] CompressToZipFile(Dictionary<string, byte[]> files)
     {
-      ZipConstants.DefaultCodePage = Encoding.UTF8.CodePage;
+      StringCodec stringCodec = StringCodec.FromEncoding(Encoding.UTF8);
 
       Dictionary<string, StaticDataSource> staticDataSources = null;
 
@@ -100,6 +100,7 @@ namespace Renranix.Utils
         using (IO.MemoryStream resultStream = new IO.MemoryStream())
         using (ZipFile zipFile = new ZipFile(resultStream))
         {
+          zipFile.StringCodec = stringCodec;
           zipFile.BeginUpdate();
 
           foreach (KeyValuePair<string, StaticDataSource> keyValue in staticDataSources)
