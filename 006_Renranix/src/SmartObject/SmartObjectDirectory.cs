@@ -38,6 +38,12 @@ namespace Renranix.SmartObject
     public SmartObjectDirectory(SerializationInfo info, StreamingContext context)
     {
       DirectoryRecords = (SmartObjectDirectoryRecord[])info.GetValue(sKeyRecords, typeof(SmartObjectDirectoryRecord[]));
+    }
+
+    // The records inside the array are filled in only once the whole graph is read.
+    [OnDeserialized]
+    private void OnDeserialized(StreamingContext context)
+    {
       DirectoryRecordsList = new List<SmartObjectDirectoryRecord>(DirectoryRecords);
     }
 

@@ -134,7 +134,11 @@ namespace Renranix.VirtualFileSystem
             // The serialized array is the only source of entries; filesList is rebuilt from it
             // because it is not serialized.
             this.files = (FileData[])info.GetValue("#Files", typeof(FileData[]));
+        }
 
+        // The entries inside the array are filled in only once the whole graph is read.
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context) {
             this.filesList = new List<FileData>(this.files);
         }
 
