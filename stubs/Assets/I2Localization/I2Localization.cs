@@ -1,0 +1,30 @@
+// Stands in for I2 Localization (I2.Loc.ScriptLocalization, LocalizationManager, Localize): no language sources
+// ship with the stand-in, so a term is its own translation; the current language is kept as set.
+using UnityEngine;
+
+namespace I2.Loc
+{
+    public static class ScriptLocalization
+    {
+        public static string Get(string Term)
+        {
+            return Term;
+        }
+    }
+
+    public static class LocalizationManager
+    {
+        private static string currentLanguage = "English";
+
+        public static string CurrentLanguage
+        {
+            get { return currentLanguage; }
+            set { currentLanguage = value; }
+        }
+    }
+
+    public class Localize : MonoBehaviour
+    {
+        public string mTerm = string.Empty;
+    }
+}

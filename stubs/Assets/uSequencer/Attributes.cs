@@ -1,0 +1,33 @@
+// Stands in for uSequencer's editor attributes on events (USequencerFriendlyName, USequencerEvent,
+// USequencerEventHideDuration): they only name and place an event in the editor.
+using System;
+
+namespace WellFired
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class USequencerFriendlyNameAttribute : Attribute
+    {
+        public USequencerFriendlyNameAttribute(string friendlyName)
+        {
+            FriendlyName = friendlyName;
+        }
+
+        public string FriendlyName { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class USequencerEventAttribute : Attribute
+    {
+        public USequencerEventAttribute(string eventPath)
+        {
+            EventPath = eventPath;
+        }
+
+        public string EventPath { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public class USequencerEventHideDurationAttribute : Attribute
+    {
+    }
+}
