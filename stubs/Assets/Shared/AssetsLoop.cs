@@ -29,6 +29,7 @@ internal sealed class AssetsLoop : MonoBehaviour
             Restarted();
         }
         GameObject go = new GameObject("[Assets]");
+        go.hideFlags = HideFlags.HideAndDontSave;
         DontDestroyOnLoad(go);
         instance = go.AddComponent<AssetsLoop>();
         created = true;
