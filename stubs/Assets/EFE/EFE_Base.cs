@@ -1,7 +1,9 @@
 // Stands in for the EFE panel-flow kit's base (EFE_Base): the panels of the game's screens in panelList.
-// OpenPanel shows one panel, hides the other panels that are not open as overlays, makes it the current panel
-// and sends EFE_Panel_Opened to each receiver; OpenOverlayPanel shows a panel over the current one;
-// CloseCurrentOverlayPanel hides the last overlay opened. At start the current panel (else the first) is shown.
+// OpenPanel shows one panel at once, makes it the current panel, sends EFE_Panel_Opened to each receiver, and
+// hides the other panels that are not open as overlays once its transition has passed; OpenOverlayPanel
+// shows a panel over the current one; CloseCurrentOverlayPanel hides the last overlay opened once its
+// transition has passed. A transition takes 0.6 s of game time (the game waits that long for one to finish).
+// At start the current panel (else the first) is shown and the others hidden at once.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,7 +15,10 @@ public class EFE_Base : MonoBehaviour
     /// <summary>The objects that get EFE_Panel_Opened each time a panel opens.</summary>
     public List<GameObject> receivers = new List<GameObject>();
 
+    private const float TransitionTime = 0.6f;
+
     private readonly List<GameObject> overlays = new List<GameObject>();
+    private readonly Dictionary<GameObject, float> hiding = new Dictionary<GameObject, float>();
 
     private void Start()
     {
@@ -21,9 +26,30 @@ public class EFE_Base : MonoBehaviour
         {
             currentPanel = panelList[0];
         }
-        if (currentPanel != null)
+        if (currentPanel == null)
         {
-            Show(currentPanel);
+            return;
+        }
+        Show(currentPanel);
+        foreach (GameObject panel in new List<GameObject>(hiding.Keys))
+        {
+            panel.SetActive(false);
+        }
+        hiding.Clear();
+    }
+
+    private void Update()
+    {
+        foreach (KeyValuePair<GameObject, float> pair in new List<KeyValuePair<GameObject, float>>(hiding))
+        {
+            if (Time.time >= pair.Value)
+            {
+                hiding.Remove(pair.Key);
+                if (pair.Key != null)
+                {
+                    pair.Key.SetActive(false);
+                }
+            }
         }
     }
 
@@ -43,6 +69,7 @@ public class EFE_Base : MonoBehaviour
     {
         overlays.Remove(panel);
         overlays.Add(panel);
+        hiding.Remove(panel);
         panel.SetActive(true);
     }
 
@@ -54,20 +81,21 @@ public class EFE_Base : MonoBehaviour
         }
         GameObject panel = overlays[overlays.Count - 1];
         overlays.RemoveAt(overlays.Count - 1);
-        panel.SetActive(false);
+        hiding[panel] = Time.time + TransitionTime;
     }
 
     private void Show(GameObject panel)
     {
         overlays.Remove(panel);
+        hiding.Remove(panel);
         currentPanel = panel;
+        panel.SetActive(true);
         foreach (GameObject other in panelList)
         {
-            if (other != null && other != panel && !overlays.Contains(other))
+            if (other != null && other != panel && other.activeSelf && !overlays.Contains(other) && !hiding.ContainsKey(other))
             {
-                other.SetActive(false);
+                hiding[other] = Time.time + TransitionTime;
             }
         }
-        panel.SetActive(true);
     }
 }
