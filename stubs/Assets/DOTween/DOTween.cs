@@ -94,6 +94,7 @@ namespace DG.Tweening
     {
         private static readonly List<Tween> tweens = new List<Tween>();
         private static bool hooked;
+        private static readonly Action reset = tweens.Clear;
 
         /// <summary>Kills the tweens with this id or target; with complete, sends them to their end first.</summary>
         public static int Kill(object targetOrId, bool complete = false)
@@ -116,9 +117,8 @@ namespace DG.Tweening
             {
                 hooked = true;
                 AssetsLoop.Tick += Update;
-                AssetsLoop.Restarted += tweens.Clear;
             }
-            AssetsLoop.Ensure();
+            AssetsLoop.Keep(reset);
             tweens.Add(tween);
             return tween;
         }

@@ -1,6 +1,7 @@
 // Stands in for Easy Mobile's in-app purchasing (EasyMobile.IAPManager, IAPProduct): there is no store, so it
 // answers unpaid: no product is owned and a purchase fails, unless a test's own call sets the stand-in-only
-// switch StandInPurchasesSucceed, which makes a purchase complete and the product owned.
+// switch StandInPurchasesSucceed, which makes a purchase complete and the product owned. A player reset
+// (PlayerHost.Reset) makes it unpaid again.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,10 +15,19 @@ namespace EasyMobile
         public static event Action RestoreCompleted;
         public static event Action RestoreFailed;
 
-        /// <summary>Stand-in only: when true, a purchase completes and its product becomes owned.</summary>
-        public static bool StandInPurchasesSucceed;
-
         private static readonly List<string> owned = new List<string>();
+        private static bool purchasesSucceed;
+
+        /// <summary>Stand-in only: when true, a purchase completes and its product becomes owned.</summary>
+        public static bool StandInPurchasesSucceed
+        {
+            get { return purchasesSucceed; }
+            set
+            {
+                purchasesSucceed = value;
+                AssetsLoop.Keep(Forget);
+            }
+        }
 
         public static bool IsProductOwned(string productName)
         {
@@ -41,6 +51,7 @@ namespace EasyMobile
             {
                 owned.Add(productName);
             }
+            AssetsLoop.Keep(Forget);
             if (PurchaseCompleted != null)
             {
                 PurchaseCompleted(product);
@@ -64,11 +75,11 @@ namespace EasyMobile
             }
         }
 
-        /// <summary>Stand-in only: forgets the owned products and sets the switch back to unpaid.</summary>
-        public static void StandInReset()
+        /// <summary>On a player reset: no product owned, unpaid again.</summary>
+        private static void Forget()
         {
             owned.Clear();
-            StandInPurchasesSucceed = false;
+            purchasesSucceed = false;
         }
     }
 

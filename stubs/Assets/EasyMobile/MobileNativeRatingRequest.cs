@@ -1,6 +1,7 @@
 // Stands in for Easy Mobile's rating dialog (EasyMobile.MobileNativeRatingRequest): nothing is shown; the
 // request is printed and waits until the host or a test answers it with the stand-in-only Answer(action),
-// which calls the game's callback as the user's choice does. A disabled request shows nothing.
+// which calls the game's callback as the user's choice does. A disabled request shows nothing. A player
+// reset drops the waiting request and enables requests again.
 using System;
 using UnityEngine;
 
@@ -34,11 +35,13 @@ namespace EasyMobile
             }
             Debug.Log("Easy Mobile rating request shown");
             pending = callback;
+            AssetsLoop.Keep(Forget);
         }
 
         public static void DisableRatingRequest()
         {
             disabled = true;
+            AssetsLoop.Keep(Forget);
         }
 
         /// <summary>Stand-in only: the user's choice on the shown request.</summary>
@@ -53,8 +56,8 @@ namespace EasyMobile
             }
         }
 
-        /// <summary>Stand-in only: no request waiting, requests enabled again.</summary>
-        public static void StandInReset()
+        /// <summary>On a player reset: no request waiting, requests enabled again.</summary>
+        private static void Forget()
         {
             pending = null;
             disabled = false;

@@ -1,6 +1,6 @@
 // Stands in for Easy Mobile's native sharing (EasyMobile.MobileNativeShare): images are saved as PNG under
 // Application.persistentDataPath as the asset does; no share sheet opens: the share is printed and the last
-// one kept in the stand-in-only SharedImagePath, SharedMessage and SharedSubject.
+// one kept in the stand-in-only SharedImagePath, SharedMessage and SharedSubject until a player reset.
 using System.IO;
 using UnityEngine;
 
@@ -29,7 +29,15 @@ namespace EasyMobile
             SharedImagePath = imagePath;
             SharedMessage = message;
             SharedSubject = subject;
+            AssetsLoop.Keep(Forget);
             Debug.Log("Easy Mobile share: " + imagePath + " \"" + message + "\" " + subject);
+        }
+
+        private static void Forget()
+        {
+            SharedImagePath = null;
+            SharedMessage = null;
+            SharedSubject = null;
         }
 
         public static void ShareTexture2D(Texture2D texture, string filename, string message, string subject = "")

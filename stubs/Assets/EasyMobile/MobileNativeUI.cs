@@ -1,6 +1,7 @@
 // Stands in for Easy Mobile's native dialogs (EasyMobile.MobileNativeUI, MobileNativeAlert): nothing is shown
 // on a screen; the alert is printed and kept as MobileNativeAlert.ShownAlert (stand-in only) until the host or
-// a test answers it with Answer(buttonIndex), which raises OnComplete as a tap on that button does.
+// a test answers it with Answer(buttonIndex), which raises OnComplete as a tap on that button does. A player
+// reset forgets it.
 using System;
 using UnityEngine;
 
@@ -37,6 +38,7 @@ namespace EasyMobile
         {
             MobileNativeAlert alert = new MobileNativeAlert { Title = title, Message = message, Buttons = buttons };
             ShownAlert = alert;
+            AssetsLoop.Keep(Forget);
             string text = "Easy Mobile alert: " + title + " | " + message;
             for (int i = 0; i < buttons.Length; i++)
             {
@@ -44,6 +46,11 @@ namespace EasyMobile
             }
             Debug.Log(text);
             return alert;
+        }
+
+        private static void Forget()
+        {
+            ShownAlert = null;
         }
 
         /// <summary>Stand-in only: taps the button at that index; the alert closes and OnComplete runs.</summary>

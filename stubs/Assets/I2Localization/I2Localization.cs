@@ -1,5 +1,6 @@
 // Stands in for I2 Localization (I2.Loc.ScriptLocalization, LocalizationManager, Localize): no language sources
-// ship with the stand-in, so a term is its own translation; the current language is kept as set.
+// ship with the stand-in, so a term is its own translation; the current language is kept as set until a
+// player reset.
 using UnityEngine;
 
 namespace I2.Loc
@@ -16,10 +17,19 @@ namespace I2.Loc
     {
         private static string currentLanguage = "English";
 
+        private static void Reset()
+        {
+            currentLanguage = "English";
+        }
+
         public static string CurrentLanguage
         {
             get { return currentLanguage; }
-            set { currentLanguage = value; }
+            set
+            {
+                currentLanguage = value;
+                AssetsLoop.Keep(Reset);
+            }
         }
     }
 

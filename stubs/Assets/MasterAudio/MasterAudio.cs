@@ -10,6 +10,7 @@ namespace DarkTonic.MasterAudio
     {
         private static readonly Dictionary<string, GroupBus> buses = new Dictionary<string, GroupBus>();
         private static bool hooked;
+        private static readonly Action reset = buses.Clear;
 
         public static void PlaySound(string sType, float volumePercentage = 1f, float? pitch = null, float delaySoundTime = 0f, string variationName = null)
         {
@@ -45,7 +46,6 @@ namespace DarkTonic.MasterAudio
         public static void FadeBusToVolume(string busName, float newVolume, float fadeTime, Action completionCallback = null)
         {
             Hook();
-            AssetsLoop.Ensure();
             GroupBus bus = GrabBusByName(busName);
             Debug.Log("Master Audio: fade bus " + busName + " to volume " + newVolume + " over " + fadeTime + " s");
             float start = bus.volume;
@@ -71,6 +71,7 @@ namespace DarkTonic.MasterAudio
         public static GroupBus GrabBusByName(string busName)
         {
             GroupBus bus;
+            AssetsLoop.Keep(reset);
             if (!buses.TryGetValue(busName, out bus))
             {
                 bus = new GroupBus { busName = busName };
@@ -86,7 +87,6 @@ namespace DarkTonic.MasterAudio
                 return;
             }
             hooked = true;
-            AssetsLoop.Restarted += buses.Clear;
             AssetsLoop.Tick += deltaTime =>
             {
                 foreach (GroupBus bus in new List<GroupBus>(buses.Values))
