@@ -32,7 +32,7 @@ namespace Renranix
                 case Platform.Standalone:
                     downloadPath = assetInfo.FileStandalone;
                     break;
-                case Platform.iOS:
+                case Platform.Ios:
                     downloadPath = assetInfo.FileIos;
                    break;
                 case Platform.Android:
@@ -44,7 +44,7 @@ namespace Renranix
             // platform must match what that builder reads.
             var selvirioDownloader = CoroutineEx
                 .Create<byte[]>((onComplete, ct) => DownloadBytes(onComplete, ct, downloadPath), cts)
-                .Next(selvirioFileBuilder.CreateFromSELVIRIOFile);
+                .Next<GameObject>(selvirioFileBuilder.CreateFromSELVIRIOFile);
 
             // The model is always loaded; icon and image are added only when their paths are set,
             // so Asset.Icon and Asset.Image can be left unset.
@@ -75,7 +75,7 @@ namespace Renranix
             if (Application.platform == RuntimePlatform.Android)
                 return Platform.Android;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
-                return Platform.iOS;
+                return Platform.Ios;
             else
                 return Platform.Standalone;
         }

@@ -13,7 +13,7 @@ namespace Renranix
 	/// Entry point and coordinator of SDK main actions.
 	/// </summary>
 	[AddComponentMenu("")]
-	internal partial class RenranixManager : Utils.MonoBehaviourSingleton<RenranixManager, Renranix.Logging.LoggerFactory>
+	internal partial class RenranixManager : global::Utils.MonoBehaviourSingleton<RenranixManager, Renranix.Logging.LoggerFactory>
 	{
 		private IAdSpotVisibilityTracker adSpotTracker = null;
 

@@ -40,10 +40,9 @@ namespace Renranix
 
         public static string BuildUrlFor(string apiUrl, params object[] urlParams)
         {
-            // The path is formatted before the base is prepended, so apiUrl starts with '/' and
-            // the result has a double slash, e.g. "/spots/{0}/asset/" with "ab12" gives
-            // ".../v1//spots/ab12/asset/".
-            return "https://api.adplatform.example/api/v1/" + String.Format(apiUrl, urlParams);
+            // The path is formatted before the base is prepended, and base and path meet at one
+            // slash, e.g. "/spots/{0}/asset/" with "ab12" gives ".../v1/spots/ab12/asset/".
+            return SDKConfig.ApiUrl.TrimEnd('/') + "/" + String.Format(apiUrl, urlParams).TrimStart('/');
         }
 
         public static IWWWRequest PrepareRequestForAdSpotAsset(string adSpotUid)

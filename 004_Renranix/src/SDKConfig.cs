@@ -16,7 +16,7 @@ namespace Renranix
         public const float MinNumOfPixelsAccauntedAsVisible = 6;
 
         public static readonly ICollection<string> KafkaServers = new string[] { "kafka1-prod.service.example", "kafka2-prod.service.example" };
-        public const string ApiUrl = "https://api.service.example/api/v1/";
+        public static string ApiUrl => System.Environment.GetEnvironmentVariable("RENRANIX_API_URL") ?? "https://api.service.example/api/v1/";
 
         public const string KafkaClientId = "renranix_unity_sdk";
 

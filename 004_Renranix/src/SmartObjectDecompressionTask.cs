@@ -15,7 +15,7 @@ namespace Renranix
         //Output
         public SmartObject.SmartObjectSerializedData Result { get; private set; }
 
-        public SmartObjectDecompressionTask(byte[] compressedData, Utils.CancellationToken cancellationToken)
+        public SmartObjectDecompressionTask(byte[] compressedData, global::Utils.CancellationToken cancellationToken)
             : base(cancellationToken)
         {
             this.compressedData = compressedData;
@@ -24,7 +24,7 @@ namespace Renranix
         /// <summary>
         /// The cancellation token is not checked during unpacking.
         /// </summary>
-        protected override void Action(Utils.CancellationToken cancellationToken)
+        protected override void Action(global::Utils.CancellationToken cancellationToken)
         {
             Result = SmartObject.SmartObjectPacker.UnPackModel(compressedData);
         }

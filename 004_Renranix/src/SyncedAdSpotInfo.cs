@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Renranix
 {
-	[Serializable, Utils.ExcludeFromDocs]
+	[Serializable, global::Utils.ExcludeFromDocs]
 	public struct SyncedAdSpotInfo
 	{
 		[SerializeField]

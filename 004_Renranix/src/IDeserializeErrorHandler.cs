@@ -1,0 +1,11 @@
+using System;
+
+namespace Renranix
+{
+    internal interface IDeserializeErrorHandler
+    {
+        void Handle(Exception e, string json);
+
+        void Handle(Exception e, string json, string message);
+    }
+}
