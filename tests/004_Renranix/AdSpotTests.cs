@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AdPlatform;
+using Renranix;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Sdk
+{
+    [Collection("Player")]
+    public class AdSpotTests : SdkTestBase
+    {
+        private static AdSpot CreateSpot(string uid, out GameObject generic)
+        {
+            var spotObject = new GameObject("AdSpot");
+            spotObject.transform.position = new Vector3(3, 0, 0);
+            generic = new GameObject("Generic");
+            generic.transform.SetParent(spotObject.transform, false);
+            var spot = spotObject.AddComponent<AdSpot>();
+            spot.DataModel.Uid = uid;
+            return spot;
+        }
+
+        [Fact]
+        public void ManagerResolvesSessionAtStart()
+        {
+            var manager = RenranixManager.Instance;
+
+            Assert.True(RunUntil(() => Resolver(manager).Resolved));
+            var session = Resolver(manager).SessionInfo;
+            Assert.Equal(Platform.Sessions.Last(), session.Uid);
+            Assert.Equal(Server.DeveloperUid, session.DeveloperUid);
+            Assert.False(string.IsNullOrEmpty(session.DeviceId));
+            Assert.NotNull(typeof(RenranixManager).GetField("statApiClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(manager));
+        }
+
+        [Fact]
+        public void SessionIsAskedAgainAfterTheGivenDelay()
+        {
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://127.0.0.1:" + FreePort() + "/api/v1/");
+            var manager = RenranixManager.Instance;
+            Assert.True(RunUntil(() => Log.ToString().Contains("Unable to create game session")));
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.BaseUrl);
+
+            PlayerHost.Run(4.5f);
+            Assert.False(Resolver(manager).Resolved);
+            Assert.True(RunUntil(() => Resolver(manager).Resolved));
+        }
+
+        [Fact]
+        public void UrlsJoinBaseAndPathAtOneSlash()
+        {
+            Assert.Equal(Platform.BaseUrl + "spots/ab12/asset/", RenranixNetApi.BuildUrlFor("/spots/{0}/asset/", "ab12"));
+        }
+
+        [Fact]
+        public void SpotShowsTheSampleAssetInItsVolume()
+        {
+            var spot = CreateSpot(Server.SampleSpotUid, out var generic);
+            AdSpot raised = null;
+            spot.OnBrandedAssetLoaded += loaded => raised = loaded;
+
+            Assert.True(RunUntil(() => spot.BrandedAssetLoaded));
+            Assert.Same(spot, raised);
+            var asset = spot.Asset;
+            Assert.Equal(SampleAssetUid, asset.AssetInfo.Uid);
+            Assert.NotNull(asset.Icon);
+            Assert.NotNull(asset.Image);
+            Assert.Same(spot.transform, asset.GameObject.transform.parent);
+            Assert.True(asset.GameObject.activeInHierarchy);
+            Assert.False(generic.activeSelf);
+            Assert.True((spot.assetBounds.Center - spot.transform.position).magnitude < 1e-4f);
+            Assert.True((spot.assetBounds.Size - Vector3.one).magnitude < 1e-4f);
+        }
+
+        [Fact]
+        public void UnknownSpotKeepsGenericContentAndLogsThePlatformsError()
+        {
+            var spot = CreateSpot(Guid.NewGuid().ToString(), out var generic);
+
+            Assert.True(RunUntil(() => Log.ToString().Contains("generic content kept")));
+            Assert.Contains("No assets for this spot.", Log.ToString());
+            Assert.False(spot.BrandedAssetLoaded);
+            Assert.Same(generic, spot.Asset.GameObject);
+            Assert.True(generic.activeSelf);
+        }
+
+        [Fact]
+        public void BrokenFileEndsInterruptedAsError()
+        {
+            bool? isError = null;
+            RenranixManager.Instance.AssetPool.GetAssetObjectForAdSpot(BrokenSpotUid)
+                .Subscribe(asset => isError = false, (message, error) => isError = error);
+
+            Assert.True(RunUntil(() => isError != null));
+            Assert.True(isError);
+        }
+
+        [Fact]
+        public void PreloadingReportsProgressAndCompletesWithTheAssetUids()
+        {
+            var progress = new List<float>();
+            List<string> assetUids = null;
+            RenranixSDK.AssetPool.CacheAssetsForAdSpots(new[] { Server.SampleSpotUid })
+                .Subscribe(uids => assetUids = uids, (message, error) => { }, progress.Add);
+            Assert.False(RenranixSDK.AssetPool.IsAssetPreloaded(Server.SampleSpotUid));
+
+            Assert.True(RunUntil(() => assetUids != null));
+            Assert.Equal(new[] { SampleAssetUid }, assetUids);
+            Assert.Equal(1f, progress.Last());
+            Assert.True(RenranixSDK.AssetPool.IsAssetPreloaded(Server.SampleSpotUid));
+        }
+
+        [Theory]
+        [InlineData("Main", true)]
+        [InlineData("Other", false)]
+        [InlineData(null, true)]
+        public void SceneAndGamePreloadingReadSyncedSpots(string scene, bool sampleExpected)
+        {
+            RenranixSDK.RenranixGameSettings.SyncedAdSpots = new[]
+            {
+                new SyncedAdSpotInfo { AdSpotUid = Server.SampleSpotUid, SceneInfo = new SceneInfo { Name = "Main" } },
+                new SyncedAdSpotInfo { AdSpotUid = Guid.NewGuid().ToString(), SceneInfo = new SceneInfo { Name = "Other" } },
+            };
+            List<string> assetUids = null;
+            var task = scene != null ? RenranixSDK.AssetPool.CacheAssetsForScene(scene) : RenranixSDK.AssetPool.CacheAssetsForGame();
+            task.Subscribe(uids => assetUids = uids, (message, error) => { });
+
+            Assert.True(RunUntil(() => assetUids != null));
+            Assert.Equal(sampleExpected ? new[] { SampleAssetUid } : new string[0], assetUids);
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using AdPlatform;
+using KafkaBroker;
+using Renranix;
+using Renranix.Logging;
+using Tests.Selvirio;
+using UnityEngine;
+
+namespace Tests.Sdk
+{
+    /// <summary>
+    /// Runs the player against the AdPlatform and KafkaBroker stand-ins on loopback ports (one of
+    /// each for the test run; the SDK reads the broker's address once). The platform's data folder
+    /// is the sample one plus its SELVIRIO file packed here, and a spot whose file is broken.
+    /// Standard output (where the SDK logs) is kept in Log.
+    /// </summary>
+    public abstract class SdkTestBase : IDisposable
+    {
+        protected const string SampleAssetUid = "7bcdec13-9449-4dbe-9e49-fff34ad7fba0";
+        protected const string BrokenSpotUid = "0b5e7e3c-2f51-4c1e-9d0a-7a51c0a4e6b2";
+
+        protected static readonly Server Platform;
+        protected static readonly Broker Broker;
+
+        protected readonly StringWriter Log = new StringWriter();
+        private readonly TextWriter stdout = Console.Out;
+
+        static SdkTestBase()
+        {
+            var data = Path.Combine(Path.GetTempPath(), "adplatform-" + Guid.NewGuid().ToString("N"));
+            foreach (var file in Directory.GetFiles(Server.SampleDataFolder, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(data, Path.GetRelativePath(Server.SampleDataFolder, file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            var sample = Path.Combine(data, "files", "sample.selvirio");
+            if (!File.Exists(sample))
+            {
+                File.WriteAllBytes(sample, SampleSelvirioFile.BlankCube(global::Utils.Platform.Standalone));
+            }
+            File.WriteAllBytes(Path.Combine(data, "files", "broken.selvirio"), new byte[] { 1, 2, 3, 4, 5 });
+            File.WriteAllText(Path.Combine(data, "spots", BrokenSpotUid + ".json"),
+                "{\"uid\": \"5d0c1a6e-0f6e-4c57-a3a4-0c2a4b7e9f10\", \"id\": 2, \"file_standalone\": \"files/broken.selvirio\"}");
+
+            Platform = new Server(data).Start();
+            Broker = new Broker(0).Start();
+            Environment.SetEnvironmentVariable("RENRANIX_KAFKA_SERVERS", "127.0.0.1:" + Broker.Port);
+        }
+
+        protected SdkTestBase()
+        {
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.BaseUrl);
+            PlayerHost.Reset();
+            // The manager's singleton counts its destruction by Reset as the game quitting.
+            var singleton = typeof(global::Utils.MonoBehaviourSingleton<RenranixManager, LoggerFactory>);
+            singleton.GetField("applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            singleton.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Console.SetOut(Log);
+            PlayerHost.Start();
+        }
+
+        public void Dispose()
+        {
+            PlayerHost.Reset();
+            Console.SetOut(stdout);
+        }
+
+        /// <summary>
+        /// Steps frames (answers come over real HTTP) until done or 20 s have passed.
+        /// </summary>
+        protected static bool RunUntil(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (watch.Elapsed.TotalSeconds > 20)
+                {
+                    return false;
+                }
+                PlayerHost.Step(1f / 30);
+                Thread.Sleep(2);
+            }
+            return true;
+        }
+
+        internal static GameSessionResolver Resolver(RenranixManager manager)
+        {
+            return (GameSessionResolver)typeof(RenranixManager)
+                .GetField("gameSessionResolver", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+        }
+
+        protected static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
