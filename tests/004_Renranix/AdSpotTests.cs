@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using AdPlatform;
 using Renranix;
+using Renranix.Statistics;
 using UnityEngine;
 using Xunit;
 
@@ -84,6 +87,35 @@ namespace Tests.Sdk
             Assert.False(spot.BrandedAssetLoaded);
             Assert.Same(generic, spot.Asset.GameObject);
             Assert.True(generic.activeSelf);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SpotSeenWhileLoadingStopsOnlyWithInterruptLoadingOnSeen(bool interrupt)
+        {
+            // An API that takes requests and never answers keeps the asset loading.
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://" + silent.LocalEndpoint + "/api/v1/");
+            RenranixSDK.RenranixGameSettings.InterruptLoadingOnSeen = interrupt;
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            var spot = CreateSpot(Server.SampleSpotUid, out _);
+            // The tracker's render sees the spot's box in its ID colour.
+            var box = spot.transform.Find("AdSpotBoundingBox:AdSpot").gameObject;
+            var frame = new Texture2D(128, 64, TextureFormat.ARGB32, false);
+            frame.SetPixels32(Enumerable.Repeat(RenranixStatisticsUtils.GetIDColor(box.GetInstanceID()), 128 * 64).ToArray());
+            Camera.onPreRender += camera => Graphics.Blit(frame, camera.targetTexture);
+            try
+            {
+                PlayerHost.Run(1);
+                Assert.Equal(!interrupt, spot.StatData.BrandedAssetLoading);
+            }
+            finally
+            {
+                RenranixSDK.RenranixGameSettings.InterruptLoadingOnSeen = true;
+                silent.Stop();
+            }
         }
 
         [Fact]
