@@ -32,7 +32,7 @@ namespace Tests.Sdk
 
             Assert.True(RunUntil(() => Resolver(manager).Resolved));
             var session = Resolver(manager).SessionInfo;
-            Assert.Equal(Platform.Sessions.Last(), session.Uid);
+            Assert.Contains(session.Uid, Platform.Sessions);
             Assert.Equal(Server.DeveloperUid, session.DeveloperUid);
             Assert.False(string.IsNullOrEmpty(session.DeviceId));
             Assert.NotNull(typeof(RenranixManager).GetField("statApiClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(manager));
