@@ -41,4 +41,10 @@ namespace Renranix.StatApi.Serialization
         public int price;
         public int duration;
     }
+
+    public class ViewabilityObject : BaseObject
+    {
+        public int viewability;
+        public uint tick_size;
+    }
 }
