@@ -578,7 +578,7 @@ namespace Renranix.StatApi.Serialization
 		
 		private void UnpackValueOfage(Unpacker unpacker, EngagementObject unpackingContext, int indexOfItem, int itemsCount)
 		{
-			UnpackNullableTypeValueParameters<EngagementObject, byte> unpackHelperParameters = default(UnpackNullableTypeValueParameters<EngagementObject, byte>);
+			UnpackValueTypeValueParameters<EngagementObject, byte?> unpackHelperParameters = default(UnpackValueTypeValueParameters<EngagementObject, byte?>);
 			unpackHelperParameters.Unpacker = unpacker;
 			unpackHelperParameters.UnpackingContext = unpackingContext;
 			unpackHelperParameters.Serializer = this._serializer1;
@@ -586,10 +586,9 @@ namespace Renranix.StatApi.Serialization
 			unpackHelperParameters.Unpacked = indexOfItem;
 			unpackHelperParameters.TargetObjectType = typeof(byte?);
 			unpackHelperParameters.MemberName = "age";
-			unpackHelperParameters.NilImplication = NilImplication.MemberDefault;
 			unpackHelperParameters.DirectRead = this.MsgPack_Serialization_UnpackHelpers_UnpackNullableByteValueDelegate;
 			unpackHelperParameters.Setter = this.this_SetUnpackedValueOfageDelegate;
-			UnpackHelpers.UnpackNullableTypeValue(ref unpackHelperParameters);
+			UnpackHelpers.UnpackValueTypeValue(ref unpackHelperParameters);
 		}
 		
 		private void SetUnpackedValueOfasset(EngagementObject unpackingContext, string unpackedValue)
@@ -971,7 +970,7 @@ namespace Renranix.StatApi.Serialization
 		
 		private void UnpackValueOfsex(Unpacker unpacker, EngagementObject unpackingContext, int indexOfItem, int itemsCount)
 		{
-			UnpackNullableTypeValueParameters<EngagementObject, char> unpackHelperParameters = default(UnpackNullableTypeValueParameters<EngagementObject, char>);
+			UnpackValueTypeValueParameters<EngagementObject, char?> unpackHelperParameters = default(UnpackValueTypeValueParameters<EngagementObject, char?>);
 			unpackHelperParameters.Unpacker = unpacker;
 			unpackHelperParameters.UnpackingContext = unpackingContext;
 			unpackHelperParameters.Serializer = this._serializer4;
@@ -979,10 +978,9 @@ namespace Renranix.StatApi.Serialization
 			unpackHelperParameters.Unpacked = indexOfItem;
 			unpackHelperParameters.TargetObjectType = typeof(char?);
 			unpackHelperParameters.MemberName = "sex";
-			unpackHelperParameters.NilImplication = NilImplication.MemberDefault;
 			unpackHelperParameters.DirectRead = null;
 			unpackHelperParameters.Setter = this.this_SetUnpackedValueOfsexDelegate;
-			UnpackHelpers.UnpackNullableTypeValue(ref unpackHelperParameters);
+			UnpackHelpers.UnpackValueTypeValue(ref unpackHelperParameters);
 		}
 		
 		private void SetUnpackedValueOfspot(EngagementObject unpackingContext, string unpackedValue)

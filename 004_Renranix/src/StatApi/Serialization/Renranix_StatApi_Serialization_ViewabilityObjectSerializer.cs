@@ -547,7 +547,7 @@ namespace Renranix.StatApi.Serialization
 		
 		private void UnpackValueOfage(Unpacker unpacker, ViewabilityObject unpackingContext, int indexOfItem, int itemsCount)
 		{
-			UnpackNullableTypeValueParameters<ViewabilityObject, byte> unpackHelperParameters = default(UnpackNullableTypeValueParameters<ViewabilityObject, byte>);
+			UnpackValueTypeValueParameters<ViewabilityObject, byte?> unpackHelperParameters = default(UnpackValueTypeValueParameters<ViewabilityObject, byte?>);
 			unpackHelperParameters.Unpacker = unpacker;
 			unpackHelperParameters.UnpackingContext = unpackingContext;
 			unpackHelperParameters.Serializer = this._serializer1;
@@ -555,10 +555,9 @@ namespace Renranix.StatApi.Serialization
 			unpackHelperParameters.Unpacked = indexOfItem;
 			unpackHelperParameters.TargetObjectType = typeof(byte?);
 			unpackHelperParameters.MemberName = "age";
-			unpackHelperParameters.NilImplication = NilImplication.MemberDefault;
 			unpackHelperParameters.DirectRead = this.MsgPack_Serialization_UnpackHelpers_UnpackNullableByteValueDelegate;
 			unpackHelperParameters.Setter = this.this_SetUnpackedValueOfageDelegate;
-			UnpackHelpers.UnpackNullableTypeValue(ref unpackHelperParameters);
+			UnpackHelpers.UnpackValueTypeValue(ref unpackHelperParameters);
 		}
 		
 		private void SetUnpackedValueOfasset(ViewabilityObject unpackingContext, string unpackedValue)
@@ -900,7 +899,7 @@ namespace Renranix.StatApi.Serialization
 		
 		private void UnpackValueOfsex(Unpacker unpacker, ViewabilityObject unpackingContext, int indexOfItem, int itemsCount)
 		{
-			UnpackNullableTypeValueParameters<ViewabilityObject, char> unpackHelperParameters = default(UnpackNullableTypeValueParameters<ViewabilityObject, char>);
+			UnpackValueTypeValueParameters<ViewabilityObject, char?> unpackHelperParameters = default(UnpackValueTypeValueParameters<ViewabilityObject, char?>);
 			unpackHelperParameters.Unpacker = unpacker;
 			unpackHelperParameters.UnpackingContext = unpackingContext;
 			unpackHelperParameters.Serializer = this._serializer4;
@@ -908,10 +907,9 @@ namespace Renranix.StatApi.Serialization
 			unpackHelperParameters.Unpacked = indexOfItem;
 			unpackHelperParameters.TargetObjectType = typeof(char?);
 			unpackHelperParameters.MemberName = "sex";
-			unpackHelperParameters.NilImplication = NilImplication.MemberDefault;
 			unpackHelperParameters.DirectRead = null;
 			unpackHelperParameters.Setter = this.this_SetUnpackedValueOfsexDelegate;
-			UnpackHelpers.UnpackNullableTypeValue(ref unpackHelperParameters);
+			UnpackHelpers.UnpackValueTypeValue(ref unpackHelperParameters);
 		}
 		
 		private void SetUnpackedValueOfspot(ViewabilityObject unpackingContext, string unpackedValue)

@@ -1,20 +1,21 @@
 using System;
+using Renranix.Logging;
 using UnityEngine;
 
 namespace Renranix.Statistics
 {
-    internal static class MaterialPropertyExtensions
+    internal static class GameObjectExtensions
     {
         /// <summary>
-        /// Hands every material of the object's own Renderer to setProperty; an object without a
-        /// Renderer is logged and left alone.
+        /// Sets properties on every material of the object's renderer; an object without a
+        /// renderer is logged and left as it is.
         /// </summary>
         public static void SetMaterialProperty(this GameObject gameObject, Action<Material> setProperty, ILogger logger)
         {
             var renderer = gameObject.GetComponent<Renderer>();
             if (renderer == null)
             {
-                logger.LogWarning(LogTag.Statistics, "No Renderer to set a material property on: " + gameObject.name);
+                logger.LogWarning(LogTag.Statistics, gameObject.name + " has no renderer for its ID colour");
                 return;
             }
 
