@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Renranix;
+using Renranix.Logging;
+using Renranix.Statistics;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Renranix
+{
+    /// <summary>
+    /// Ad spots in a stand-in scene with a main camera; the manager that the spots bring up owns
+    /// the camera processor. The test hands the processor's camera its frames: the left part of a
+    /// tracked object, as the camera sees it, in the object's ID colour.
+    /// </summary>
+    [Collection("Player")]
+    public class StatCollectorTests : IDisposable
+    {
+        private readonly StatBroker stat = new StatBroker();
+        private readonly string apiUrl = Environment.GetEnvironmentVariable("RENRANIX_API_URL");
+        private string paintedObject;
+        private string colorProperty;
+        private float paintedShare = 0.5f;
+        private int paintedPixels;
+
+        public StatCollectorTests()
+        {
+            PlayerHost.Reset();
+            // No ad platform answers here: the session stays unresolved, so only the test's client sends.
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://127.0.0.1:9/");
+            typeof(Utils.MonoBehaviourSingleton<RenranixManager, LoggerFactory>)
+                .GetField("applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            Camera.onPreRender += Paint;
+        }
+
+        public void Dispose()
+        {
+            Camera.onPreRender -= Paint;
+            PlayerHost.Reset();
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", apiUrl);
+            stat.Dispose();
+        }
+
+        private static AdSpot CreateSpot()
+        {
+            var spotObject = new GameObject("AdSpot");
+            spotObject.transform.position = new Vector3(0, 0, 8);
+            var content = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            content.name = "Content";
+            content.transform.SetParent(spotObject.transform, false);
+            content.transform.localScale = Vector3.one * 5;
+            var spot = spotObject.AddComponent<AdSpot>();
+            spot.DataModel.Uid = StatBroker.SpotUid;
+            return spot;
+        }
+
+        private void Paint(Camera camera)
+        {
+            var target = camera.targetTexture;
+            var tracked = paintedObject == null ? null : GameObject.Find(paintedObject);
+            if (target == null || tracked == null)
+            {
+                return;
+            }
+
+            Color32 color = tracked.GetComponent<Renderer>().material.GetColor(colorProperty);
+            var min = new Vector2(float.MaxValue, float.MaxValue);
+            var max = new Vector2(float.MinValue, float.MinValue);
+            for (var i = 0; i < 8; i++)
+            {
+                var corner = new Vector3((i & 1) - 0.5f, ((i >> 1) & 1) - 0.5f, ((i >> 2) & 1) - 0.5f);
+                Vector2 point = camera.WorldToViewportPoint(tracked.transform.TransformPoint(corner));
+                min = Vector2.Min(min, point);
+                max = Vector2.Max(max, point);
+            }
+
+            var right = min.x + (max.x - min.x) * paintedShare;
+            var pixels = new Color32[target.width * target.height];
+            paintedPixels = 0;
+            for (var y = 0; y < target.height; y++)
+            {
+                for (var x = 0; x < target.width; x++)
+                {
+                    var u = (x + 0.5f) / target.width;
+                    var v = (y + 0.5f) / target.height;
+                    if (u >= min.x && u < right && v >= min.y && v < max.y)
+                    {
+                        pixels[y * target.width + x] = color;
+                        paintedPixels++;
+                    }
+                }
+            }
+
+            var frame = new Texture2D(target.width, target.height, TextureFormat.ARGB32, false);
+            frame.SetPixels32(pixels);
+            frame.Apply();
+            Graphics.Blit(frame, target);
+        }
+
+        [Fact]
+        public void ViewabilityOfAHalfSeenSpotReachesTheBrokerEveryFiveSeconds()
+        {
+            var spot = CreateSpot();
+            var collector = (RenranixStatCollector)typeof(RenranixManager)
+                .GetField("statCollector", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RenranixManager.Instance);
+            var sendTimes = new List<float>();
+            var sentViewability = new List<float>();
+            collector.OnStatDataReadyForSending += () =>
+            {
+                sendTimes.Add(Time.time);
+                sentViewability.Add(spot.StatData.AverageViewability);
+                stat.Client.Send(StatApiBridge.CreateViewabilityData(spot, StatBroker.Session));
+            };
+            paintedObject = "SOBoundingBox:Content";
+            colorProperty = "_ObjIDColor";
+
+            PlayerHost.Run(10.6f);
+
+            Assert.Equal(2, sendTimes.Count);
+            Assert.InRange(sendTimes[0], 5f, 5.5f);
+            Assert.InRange(sendTimes[1], 10f, 10.5f);
+            var data = spot.StatData;
+            Assert.Equal(paintedPixels / (128f * 64f), data.CurrentAreaBoxPixels, 5);
+            Assert.InRange(data.CurrentVisiblePart, 0.45f, 0.55f);
+            Assert.InRange(data.TimeVisible, 9.5f, 10.5f);
+            Assert.InRange(data.AverageViewability, 0.45f * data.CurrentAreaBoxPixels, 0.55f * data.CurrentAreaBoxPixels);
+            var maps = stat.Received("viewability", 2);
+            for (var i = 0; i < 2; i++)
+            {
+                // Each message carries the period that has just ended: its viewability and length.
+                Assert.Equal((long)(data.AverageViewability * 100), Convert.ToInt64(maps[i]["viewability"]));
+                Assert.InRange(Convert.ToInt64(maps[i]["tick_size"]), 4900L, 5500L);
+                Assert.Equal(StatBroker.SpotUid, maps[i]["spot"]);
+                Assert.Equal(StatBroker.SessionUid, maps[i]["session"]);
+                // Generic content has no asset of the platform.
+                Assert.Null(maps[i]["asset"]);
+                Assert.Equal(true, maps[i]["generic"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("AdSpotBoundingBox:AdSpot")]
+        [InlineData("Content")]
+        public void TrackerCallsOnBecameVisibleOnceThenForgetsTheSpot(string seenObject)
+        {
+            var spot = CreateSpot();
+            var manager = RenranixManager.Instance;
+            var tracker = new AdSpotTracker(manager.transform, manager.CamProcessor);
+            var seen = 0;
+            tracker.RegisterAdSpot(spot, () => seen++);
+            colorProperty = "_AdSpotIDColor";
+
+            PlayerHost.Run(1f);
+            Assert.Equal(0, seen);
+
+            paintedObject = seenObject;
+            PlayerHost.Run(2f);
+            Assert.Equal(1, seen);
+
+            // Forgotten: registering again is not a repeat, and the spot is seen anew.
+            tracker.RegisterAdSpot(spot, () => seen++);
+            PlayerHost.Run(1f);
+            Assert.Equal(2, seen);
+        }
+    }
+}
