@@ -29,7 +29,7 @@ namespace Tests.Renranix
             PlayerHost.Reset();
             // No ad platform answers here: the session stays unresolved, so only the test's client sends.
             Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://127.0.0.1:9/");
-            typeof(Utils.MonoBehaviourSingleton<RenranixManager, LoggerFactory>)
+            typeof(global::Utils.MonoBehaviourSingleton<RenranixManager, LoggerFactory>)
                 .GetField("applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             Camera.onPreRender += Paint;
@@ -146,8 +146,9 @@ namespace Tests.Renranix
         public void TrackerCallsOnBecameVisibleOnceThenForgetsTheSpot(string seenObject)
         {
             var spot = CreateSpot();
-            var manager = RenranixManager.Instance;
-            var tracker = new AdSpotTracker(manager.transform, manager.CamProcessor);
+            // The program's tracker, with the test's callback in place of the spot's own.
+            var tracker = RenranixManager.Instance.AdSpotVisibilityTracker;
+            tracker.UnRegisterAdSpot(spot);
             var seen = 0;
             tracker.RegisterAdSpot(spot, () => seen++);
             colorProperty = "_AdSpotIDColor";

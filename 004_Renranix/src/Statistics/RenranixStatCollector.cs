@@ -266,17 +266,17 @@ namespace Renranix.Statistics
 			CalcDetailedStatistics(info);
 
 			// Data is sent at most once every 5 seconds of game time. The periods are restarted
-			// only after the send handlers have read the averages of the finished period.
+			// first, so the send handlers read the averages and length of the finished period.
 			if (deltaSendingTime >= sendingInterval)
 			{
-				if(OnStatDataReadyForSending != null)
-					OnStatDataReadyForSending();
-				
 				// reset and start a new time period
 				foreach (var adSpot in registeredAdSpots)
 				{
 					adSpot.StatData.StartNewPeriod();
 				}
+				
+				if(OnStatDataReadyForSending != null)
+					OnStatDataReadyForSending();
 				
 				lastDataSendingTime = currentTime;
 			}

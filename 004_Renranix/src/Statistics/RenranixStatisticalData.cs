@@ -42,6 +42,7 @@ namespace Renranix.Statistics
 
 		protected float currentAverageAreaObj;
 		protected float currentAverageVisiblePart;
+		protected float currentPeriodDuration;
 		protected ulong numOfTotalMeasurments;
 		protected ulong numOfMeasurmentsForPeriod;
 
@@ -103,7 +104,7 @@ namespace Renranix.Statistics
 		/// </summary>
 		public void UpdateTimeDependentData(float deltaTime)
 		{
-            PeriodDuration += deltaTime;
+            currentPeriodDuration += deltaTime;
 
 			ulong totalCount;
 			ulong periodCount;
@@ -144,12 +145,13 @@ namespace Renranix.Statistics
 			// just set last period data
 			AverageOnScreenAreaForPeriod	= currentAverageAreaObj;
 			AverageVisiblePartForPeriod		= currentAverageVisiblePart;
+			PeriodDuration					= currentPeriodDuration;
 
 			// reset period data
 			currentAverageAreaObj			= 0;
 			currentAverageVisiblePart		= 0;
 			numOfMeasurmentsForPeriod		= 0;
-            PeriodDuration = 0;
+            currentPeriodDuration = 0;
 		}
 	}
 
