@@ -47,7 +47,7 @@ namespace Tests.Renranix
         }
 
         /// <summary>
-        /// Waits for count sends to end and gives the maps that arrived on the topic.
+        /// Waits for count more sends to end and gives the maps that arrived on the topic.
         /// </summary>
         public List<Dictionary<object, object>> Received(string topic, int count = 1)
         {
@@ -56,7 +56,6 @@ namespace Tests.Renranix
                 Assert.True(sent.Wait(10000), "the send does not end");
             }
 
-            Assert.Equal(count, Client.SucceedCount);
             lock (Broker.Messages)
             {
                 return Broker.Messages.Where(m => m.Topic == topic)
@@ -87,6 +86,7 @@ namespace Tests.Renranix
             stat.Client.Send(data);
 
             var map = Assert.Single(stat.Received("engagement"));
+            Assert.Equal(1, stat.Client.SucceedCount);
             Assert.Equal(24, map.Count);
             Assert.Equal("smarttab", map["action"]);
             Assert.Equal(12L, Convert.ToInt64(map["duration"]));
@@ -105,6 +105,25 @@ namespace Tests.Renranix
             Assert.Equal(false, map["generic"]);
             Assert.Equal("127.0.0.1", map["ip_addr"]);
             Assert.InRange(Convert.ToInt64(map["created"]), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 60, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+        }
+
+        [Fact]
+        public void ABrokerErrorIsCountedAndTheNextSendArrives()
+        {
+            stat.Broker.FailCode = 6;
+            stat.Broker.FailCount = 1;
+            var data = StatApiBridge.CreateEngagementData(StatBroker.Asset, Guid.Empty, StatBroker.Session, "video", 3);
+
+            stat.Client.Send(data);
+            Assert.Empty(stat.Received("engagement"));
+            Assert.Equal(1, stat.Client.ErrorCount);
+
+            stat.Client.Send(data);
+            var map = Assert.Single(stat.Received("engagement"));
+            Assert.Equal(1, stat.Client.SucceedCount);
+            Assert.Equal("video", map["action"]);
+            // An unknown spot is sent as nil.
+            Assert.Null(map["spot"]);
         }
     }
 }

@@ -43,16 +43,16 @@ namespace Tests.Renranix
             stat.Dispose();
         }
 
-        private static AdSpot CreateSpot()
+        private static AdSpot CreateSpot(string name = "Content", string uid = StatBroker.SpotUid, float x = 0)
         {
             var spotObject = new GameObject("AdSpot");
-            spotObject.transform.position = new Vector3(0, 0, 8);
+            spotObject.transform.position = new Vector3(x, 0, 8);
             var content = GameObject.CreatePrimitive(PrimitiveType.Cube);
-            content.name = "Content";
+            content.name = name;
             content.transform.SetParent(spotObject.transform, false);
             content.transform.localScale = Vector3.one * 5;
             var spot = spotObject.AddComponent<AdSpot>();
-            spot.DataModel.Uid = StatBroker.SpotUid;
+            spot.DataModel.Uid = uid;
             return spot;
         }
 
@@ -103,15 +103,16 @@ namespace Tests.Renranix
         public void ViewabilityOfAHalfSeenSpotReachesTheBrokerEveryFiveSeconds()
         {
             var spot = CreateSpot();
+            // In view beside the first, but never in the frames.
+            var unseen = CreateSpot("Unseen", "5d6648c9-8c7b-4d63-9965-4d75edc6c406", 10);
             var collector = (RenranixStatCollector)typeof(RenranixManager)
                 .GetField("statCollector", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RenranixManager.Instance);
             var sendTimes = new List<float>();
-            var sentViewability = new List<float>();
             collector.OnStatDataReadyForSending += () =>
             {
                 sendTimes.Add(Time.time);
-                sentViewability.Add(spot.StatData.AverageViewability);
                 stat.Client.Send(StatApiBridge.CreateViewabilityData(spot, StatBroker.Session));
+                stat.Client.Send(StatApiBridge.CreateViewabilityData(unseen, StatBroker.Session));
             };
             paintedObject = "SOBoundingBox:Content";
             colorProperty = "_ObjIDColor";
@@ -125,18 +126,23 @@ namespace Tests.Renranix
             Assert.Equal(paintedPixels / (128f * 64f), data.CurrentAreaBoxPixels, 5);
             Assert.InRange(data.CurrentVisiblePart, 0.45f, 0.55f);
             Assert.InRange(data.TimeVisible, 9.5f, 10.5f);
+            Assert.True(data.IsInCenter);
+            Assert.Equal(data.TimeVisible, data.TimeInCenter);
             Assert.InRange(data.AverageViewability, 0.45f * data.CurrentAreaBoxPixels, 0.55f * data.CurrentAreaBoxPixels);
-            var maps = stat.Received("viewability", 2);
-            for (var i = 0; i < 2; i++)
+            Assert.Equal(0, unseen.StatData.TimeVisible);
+            Assert.False(unseen.StatData.IsInCenter);
+            var maps = stat.Received("viewability", 4);
+            Assert.Equal(4, maps.Count);
+            foreach (var map in maps)
             {
+                var seen = (string)map["spot"] == StatBroker.SpotUid;
                 // Each message carries the period that has just ended: its viewability and length.
-                Assert.Equal((long)(data.AverageViewability * 100), Convert.ToInt64(maps[i]["viewability"]));
-                Assert.InRange(Convert.ToInt64(maps[i]["tick_size"]), 4900L, 5500L);
-                Assert.Equal(StatBroker.SpotUid, maps[i]["spot"]);
-                Assert.Equal(StatBroker.SessionUid, maps[i]["session"]);
+                Assert.Equal(seen ? (long)(data.AverageViewability * 100) : 0, Convert.ToInt64(map["viewability"]));
+                Assert.InRange(Convert.ToInt64(map["tick_size"]), 4900L, 5500L);
+                Assert.Equal(StatBroker.SessionUid, map["session"]);
                 // Generic content has no asset of the platform.
-                Assert.Null(maps[i]["asset"]);
-                Assert.Equal(true, maps[i]["generic"]);
+                Assert.Null(map["asset"]);
+                Assert.Equal(true, map["generic"]);
             }
         }
 
