@@ -4,23 +4,23 @@ using UnityEngine;
 namespace Renranix.Statistics
 {
     /// <summary>
-    /// Gives each tracked object its own ID colour, renders the processor's camera with the
-    /// replacement shader (which draws objects in their ID colours) and counts the pixels of each
-    /// colour in the result.
+    /// Gives each tracked object a unique ID colour, renders the processor's camera with the
+    /// replacement shader (which draws every object in its ID colour) and counts the pixels of
+    /// each ID colour in the rendered frame.
     /// </summary>
     internal abstract class CameraColorCounterBase : ICameraSubscriber
     {
         private readonly Transform owner;
         private readonly Shader replacementShader;
-        private Texture2D texture;
+        private Texture2D colorTexture;
 
         /// <summary>
-        /// The ID colour of each object, by instance ID.
+        /// ID colour of each object, keyed by the object's instance id.
         /// </summary>
         protected Dictionary<int, Color32> ObjectIdColors { get; private set; }
 
         /// <summary>
-        /// The pixels of each ID colour in the last render.
+        /// Pixels of each ID colour in the last rendered frame.
         /// </summary>
         protected Dictionary<Color32, int> PixelCounter { get; private set; }
 
@@ -32,27 +32,26 @@ namespace Renranix.Statistics
             PixelCounter = new Dictionary<Color32, int>(new Color32EqualityComparer());
         }
 
-        protected Color32 GetUniqColor(int id)
+        /// <summary>
+        /// The colour is made from the instance id itself, so two objects never share one.
+        /// </summary>
+        protected Color32 GetUniqColor(int objectId)
         {
-            var color = RenranixStatisticsUtils.GetIDColor(id);
-            ObjectIdColors[id] = color;
+            var color = RenranixStatisticsUtils.GetIDColor(objectId);
+            ObjectIdColors[objectId] = color;
             PixelCounter[color] = 0;
             return color;
         }
 
-        protected void RemoveColorForObject(int id)
+        protected void RemoveColorForObject(int objectId)
         {
             Color32 color;
-            if (ObjectIdColors.TryGetValue(id, out color))
+            if (ObjectIdColors.TryGetValue(objectId, out color))
             {
-                ObjectIdColors.Remove(id);
+                ObjectIdColors.Remove(objectId);
                 PixelCounter.Remove(color);
             }
         }
-
-        protected abstract void OnBeforeColorCalculation(ICameraProcessorInfo info);
-
-        protected abstract void OnAfterColorCalculation(ICameraProcessorInfo info);
 
         public void OnPreRender(ICameraProcessorInfo info)
         {
@@ -62,19 +61,23 @@ namespace Renranix.Statistics
 
         public void OnPostRender(ICameraProcessorInfo info)
         {
-            if (texture == null)
+            if (colorTexture == null)
             {
-                texture = new Texture2D(info.RenderTextureWidth, info.RenderTextureHeight, TextureFormat.ARGB32, false);
+                colorTexture = new Texture2D(info.RenderTextureWidth, info.RenderTextureHeight, TextureFormat.ARGB32, false);
             }
 
-            var active = RenderTexture.active;
+            var previousActive = RenderTexture.active;
             RenderTexture.active = info.RenderCamera.targetTexture;
-            texture.ReadPixels(new Rect(0, 0, info.RenderTextureWidth, info.RenderTextureHeight), 0, 0);
-            texture.Apply();
-            RenderTexture.active = active;
+            colorTexture.ReadPixels(new Rect(0, 0, info.RenderTextureWidth, info.RenderTextureHeight), 0, 0, false);
+            RenderTexture.active = previousActive;
 
-            TextureColorCounter.Count(texture, PixelCounter);
+            TextureColorCounter.Count(colorTexture, PixelCounter);
+
             OnAfterColorCalculation(info);
         }
+
+        protected abstract void OnBeforeColorCalculation(ICameraProcessorInfo info);
+
+        protected abstract void OnAfterColorCalculation(ICameraProcessorInfo info);
     }
 }

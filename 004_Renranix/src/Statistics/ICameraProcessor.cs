@@ -1,7 +1,8 @@
 namespace Renranix.Statistics
 {
     /// <summary>
-    /// Renders the offscreen camera for its subscribers, each at its own interval.
+    /// Shares the offscreen camera: each subscriber gets a render every intervalSeconds of game
+    /// time.
     /// </summary>
     internal interface ICameraProcessor
     {
