@@ -37,7 +37,7 @@ namespace Tests.SmartObject
                 Materials = new Dictionary<string, MaterialData> { { "7", material } },
                 Textures = new Dictionary<string, TextureData> { { "hash", new TextureData { Name = "Albedo", Width = 2, Height = 1, Format = 4, RawBytes = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, ByteHash = "hash" } } }
             };
-            var serializer = new Renranix.Utils.MessagePackSerializer();
+            var serializer = new global::Renranix.Utils.MessagePackSerializer();
 
             byte[] bytes = serializer.Serialize(container);
             var back = serializer.DeSerialize<Object3DDataContainer>(bytes);
