@@ -2,6 +2,8 @@
 // typed commands from standard input:
 //   <object path> <method> [argument]   sends the message to the object, as a UI button does
 //   wait <seconds>                       runs frames for that long
+//   answer <button index>                taps that button of the native alert on screen (Easy Mobile)
+//   rate <Refuse|Postpone|Feedback|Rate> answers the native rating request on screen
 //   quit
 using System;
 using System.Collections.Concurrent;
@@ -9,6 +11,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using EasyMobile;
 using UnityEngine;
 
 namespace Host
@@ -21,7 +24,7 @@ namespace Host
         {
             PlayerHost.Start();
             Scene.Build(args);
-            Console.Out.WriteLine("Player started. Commands: <object path> <method> [argument] | wait <seconds> | quit");
+            Console.Out.WriteLine("Player started. Commands: <object path> <method> [argument] | wait <seconds> | answer <button index> | rate <choice> | quit");
             BlockingCollection<string> lines = new BlockingCollection<string>();
             Thread reader = new Thread(() =>
             {
@@ -49,6 +52,18 @@ namespace Host
             if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
             {
                 PlayerHost.Run(seconds, FrameLength);
+                return true;
+            }
+            int button;
+            if (words[0] == "answer" && words.Length == 2 && int.TryParse(words[1], out button) && MobileNativeAlert.ShownAlert != null)
+            {
+                MobileNativeAlert.ShownAlert.Answer(button);
+                return true;
+            }
+            MobileNativeRatingRequest.UserAction action;
+            if (words[0] == "rate" && words.Length == 2 && Enum.TryParse(words[1], out action) && MobileNativeRatingRequest.StandInRequestShown)
+            {
+                MobileNativeRatingRequest.Answer(action);
                 return true;
             }
             // Object names may hold spaces: the longest path that names an object with that method wins.
