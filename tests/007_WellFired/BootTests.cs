@@ -30,7 +30,7 @@ namespace Tests.Sdk
         [InlineData(true)]
         public void WithoutSaveFileStartsOnMainMenuWithDefaultsAndAsksTheStore(bool owned)
         {
-            EasyMobile.IAPManager.StandInReset();
+            EasyMobile.IAPManager.StandInPurchasesSucceed = false;
             EasyMobile.IAPManager.StandInPurchasesSucceed = owned;
             EasyMobile.IAPManager.Purchase("Unlock Full Version");
             try
@@ -56,7 +56,7 @@ namespace Tests.Sdk
             }
             finally
             {
-                EasyMobile.IAPManager.StandInReset();
+                EasyMobile.IAPManager.StandInPurchasesSucceed = false;
             }
         }
 
