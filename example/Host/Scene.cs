@@ -199,7 +199,7 @@ namespace Host
             Add(p, "ImageStripeRewardScreen", typeof(RectTransform), typeof(Image));
             Transform jar = Add(p, "StarJarBase", typeof(RectTransform), typeof(Image)).transform;
             Add(jar, "JarFill", typeof(RectTransform), typeof(Image));
-            Add(jar, "JarFillTop", typeof(RectTransform), typeof(JarFillTop));
+            Add(jar, "JarFillTop", typeof(RectTransform), typeof(JarFillTop), typeof(Collider2D));
             Add(p, "StarSpawner", typeof(RectTransform));
             Add(p, "StarCounter", typeof(RectTransform), typeof(TextMeshProUGUI));
             Add(p, "GoalMetText", typeof(RectTransform), typeof(TextMeshProUGUI), typeof(Localize)).GetComponent<Localize>().mTerm = "GoalMet";
