@@ -30,34 +30,27 @@ namespace Tests.Sdk
         [InlineData(true)]
         public void WithoutSaveFileStartsOnMainMenuWithDefaultsAndAsksTheStore(bool owned)
         {
-            EasyMobile.IAPManager.StandInReset();
             EasyMobile.IAPManager.StandInPurchasesSucceed = owned;
             EasyMobile.IAPManager.Purchase("Unlock Full Version");
-            try
-            {
-                Scene.Build(new string[0]);
-                PlayerHost.Run(1.5f);
 
-                var gameManager = Find("GameManager");
-                var game = gameManager.GetComponent<GlobalFunctions>();
-                Assert.Equal("Panel_MainMenu", Find("EFE_Base").GetComponent<EFE_Base>().currentPanel.name);
-                Assert.Null(Find("Panel_Settings"));
-                Assert.Equal(0, game.currentCharcterId);
-                Assert.Same(Find("CharacterLocator_MenuScreen").transform, Find("Bomb_01").transform.parent);
-                Assert.Null(Find("Valkano_01"));
-                Assert.Equal("Mr Bomb", Find("NameTag").GetComponent<Text>().text);
-                Assert.True(game.musicEnabled && game.stopSignInteractionEnabled);
-                Assert.Equal(new[] { 5, 50, 100, 0 }, new[] { game.starAwardsMin, game.starAwardsMax, game.rewardTarget, game.currentStars });
-                Assert.Equal("0/<sub>100</sub>", Find("Text_CurrentStars_MainMenu").GetComponent<TextMeshProUGUI>().text);
-                Assert.Equal(new[] { "0", "3", "0" }, new[] { InputText("TextMeshPro - InputField_Hours"), InputText("TextMeshPro - InputField_Minutes"), InputText("TextMeshPro - InputField_Seconds") });
-                Assert.Equal(owned, gameManager.GetComponent<MELNEVIK_IAPManager>().unlockedFullVersion);
-                Assert.Equal("Full Version = " + owned, Find("FullVersionDebugText").GetComponent<Text>().text);
-                Assert.Contains("Analytics.CustomEvent AppStarted", Log.ToString());
-            }
-            finally
-            {
-                EasyMobile.IAPManager.StandInReset();
-            }
+            Scene.Build(new string[0]);
+            PlayerHost.Run(1.5f);
+
+            var gameManager = Find("GameManager");
+            var game = gameManager.GetComponent<GlobalFunctions>();
+            Assert.Equal("Panel_MainMenu", Find("EFE_Base").GetComponent<EFE_Base>().currentPanel.name);
+            Assert.Null(Find("Panel_Settings"));
+            Assert.Equal(0, game.currentCharcterId);
+            Assert.Same(Find("CharacterLocator_MenuScreen").transform, Find("Bomb_01").transform.parent);
+            Assert.Null(Find("Valkano_01"));
+            Assert.Equal("Mr Bomb", Find("NameTag").GetComponent<Text>().text);
+            Assert.True(game.musicEnabled && game.stopSignInteractionEnabled);
+            Assert.Equal(new[] { 5, 50, 100, 0 }, new[] { game.starAwardsMin, game.starAwardsMax, game.rewardTarget, game.currentStars });
+            Assert.Equal("0/<sub>100</sub>", Find("Text_CurrentStars_MainMenu").GetComponent<TextMeshProUGUI>().text);
+            Assert.Equal(new[] { "0", "3", "0" }, new[] { InputText("TextMeshPro - InputField_Hours"), InputText("TextMeshPro - InputField_Minutes"), InputText("TextMeshPro - InputField_Seconds") });
+            Assert.Equal(owned, gameManager.GetComponent<MELNEVIK_IAPManager>().unlockedFullVersion);
+            Assert.Equal("Full Version = " + owned, Find("FullVersionDebugText").GetComponent<Text>().text);
+            Assert.Contains("Analytics.CustomEvent AppStarted", Log.ToString());
         }
 
         [Fact]
