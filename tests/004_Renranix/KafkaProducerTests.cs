@@ -123,6 +123,8 @@ namespace Tests.Renranix
             var request = new RequestFactory("tests").CreateMetadataRequest(new[] { "b", "a" }, 7);
             using (var connection = new Connection("127.0.0.1", _broker.Port))
             {
+                connection.SetSendTimeout(5000);
+                connection.SetReceiveTimeout(5000);
                 var callbackDone = new ManualResetEventSlim();
                 var asyncResult = connection.BeginSend(request, ar => callbackDone.Set(), "state");
 

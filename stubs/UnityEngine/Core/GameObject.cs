@@ -225,15 +225,12 @@ namespace UnityEngine
             return PlayerLoop.gameObjects.Where(go => !go.destroyed && go.activeInHierarchy && go.tag == tag).ToArray();
         }
 
-        /// <summary>Unity adds a mesh and a collider; the stand-in adds the collider, and the mesh parts where they exist.</summary>
+        /// <summary>As Unity: the primitive's mesh, a renderer with the default material, and a collider.</summary>
         public static GameObject CreatePrimitive(PrimitiveType type)
         {
             GameObject go = new GameObject(type.ToString());
-            foreach (string name in new[] { "UnityEngine.MeshFilter", "UnityEngine.MeshRenderer" })
-            {
-                Type part = typeof(GameObject).Assembly.GetType(name);
-                if (part != null) go.AddComponent(part);
-            }
+            go.AddComponent<MeshFilter>().sharedMesh = Mesh.Primitive(type);
+            go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = "Default-Material" };
             go.AddComponent(type == PrimitiveType.Sphere ? typeof(SphereCollider) : typeof(BoxCollider));
             return go;
         }
