@@ -17,7 +17,7 @@ namespace Tests.Sdk
             }
         }
 
-        [Fact(Skip = "the statistics issue writes the StatApi serializers")]
+        [Fact]
         public void ViewabilityAndEngagementReachTheBroker()
         {
             var camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
