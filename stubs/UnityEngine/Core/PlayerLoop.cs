@@ -148,7 +148,10 @@ namespace UnityEngine
             if (active == wasActive || go.isAsset) return;
             foreach (Transform t in go.transform.SelfAndDescendants().ToList())
             {
-                if (!t.gameObject.activeSelf) continue;
+                // only objects whose own activity follows go's: every object between them is active itself
+                bool follows = true;
+                for (Transform p = t; p != go.transform; p = p.parent) follows &= p.gameObject.activeSelf;
+                if (!follows) continue;
                 foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (active)
