@@ -325,9 +325,9 @@ public class TimeManager : MonoBehaviour {
             event_8_complete = true;
         }
 
-        // The final event relies on the percentage reaching zero. Percentage and remaining seconds
-        // drain at the same rate, so both reach zero in the same frame.
-        if (remainingTimeAsPercentage <=0 && death_event_complete == false)
+        // Percentage and remaining seconds drain at the same rate but round apart, so the final
+        // event fires when either reaches zero (the timer stops once the seconds do).
+        if ((remainingTimeAsPercentage <=0 || remaining_total_seconds <= 0) && death_event_complete == false)
         {
             globalFunctions.currentCharacter.SendMessage("DoCharacterFinalEvent");
             button_Stop_Timer.active = false;
