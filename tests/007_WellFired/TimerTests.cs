@@ -67,7 +67,6 @@ namespace Tests.Sdk
             PlayerHost.Run(3.5f);
             Assert.Equal(3, bomb.currentCharacterEvent);
             Assert.Equal("00:00:05", time.mainTimerTextComp.text);
-            Find("Button_Pause_Main").SetActive(false);
             time.PauseTime();
             PlayerHost.Run(5f);
             Assert.Equal(3, bomb.currentCharacterEvent);
