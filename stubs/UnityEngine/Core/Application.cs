@@ -60,11 +60,8 @@ namespace UnityEngine
             get { return "1.0"; }
         }
 
-        /// <summary>No store installed the stand-in player.</summary>
-        public static string installerName
-        {
-            get { return string.Empty; }
-        }
+        /// <summary>The setter is stand-in only: the store that installed the player (none unless the host or a test says).</summary>
+        public static string installerName { get; set; } = string.Empty;
 
         public static SystemLanguage systemLanguage
         {
@@ -116,6 +113,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             platform = RuntimePlatform.LinuxPlayer;
+            installerName = string.Empty;
             lastOpenedURL = null;
             DeleteFolders();
         }

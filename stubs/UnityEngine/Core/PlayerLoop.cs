@@ -1,5 +1,5 @@
 // Stand-in only (not a Unity API): the player's scene registry and frame loop, which send the
-// lifecycle messages (Awake, OnEnable, Start, Update, LateUpdate, OnDisable, OnDestroy) as Unity does
+// lifecycle messages (Awake, OnEnable, Start, Update, LateUpdate, OnGUI, OnDisable, OnDestroy) as Unity does
 // and run coroutines, Invoke timers and Destroy at the end of the frame.
 using System;
 using System.Collections;
@@ -52,6 +52,10 @@ namespace UnityEngine
             foreach (MonoBehaviour b in behaviours.ToList())
             {
                 if (!b.destroyed && b.started && b.isActiveAndEnabled) Call(b, "LateUpdate");
+            }
+            foreach (MonoBehaviour b in behaviours.ToList())
+            {
+                if (!b.destroyed && b.started && b.isActiveAndEnabled) Call(b, "OnGUI");
             }
             RunCoroutines(true);
             foreach (KeyValuePair<Object, float> pending in pendingDestroy.ToList())
