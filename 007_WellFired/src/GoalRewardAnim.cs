@@ -67,6 +67,7 @@ public class GoalRewardAnim : MonoBehaviour {
 
 	void OnDisable(){
 
+		CancelInvoke("CreateBackgroundTriangles");
 		tween1.Kill(false);
 		fadeTween.Kill(false);
 		spinTween.Kill(false);

@@ -152,7 +152,7 @@ namespace UnityEngine
             if (active == wasActive || go.isAsset) return;
             foreach (Transform t in go.transform.SelfAndDescendants().ToList())
             {
-                if (!t.gameObject.activeSelf) continue;
+                if (t != go.transform && !t.gameObject.activeSelf) continue;
                 foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (active)
