@@ -8,7 +8,6 @@
 // scripts that look into them at Start, then it hides them.
 using System;
 using System.Collections.Generic;
-using DG.Tweening;
 using I2.Loc;
 using ParticlePlayground;
 using Spine;
