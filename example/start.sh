@@ -15,8 +15,9 @@ platform=$!
 dotnet stubs/KafkaBroker/$out/KafkaBroker.dll "$kafka_port" &
 broker=$!
 trap 'kill $platform $broker' EXIT
+# wait until both listen, without connecting (a connection while HttpListener starts can break its start)
 for port in "$api_port" "$kafka_port"; do
-    until (echo > /dev/tcp/127.0.0.1/$port) 2>/dev/null; do sleep 0.2; done
+    until ss -Hltn "sport = :$port" | grep -q .; do sleep 0.2; done
 done
 RENRANIX_API_URL=http://127.0.0.1:$api_port/api/v1/ RENRANIX_KAFKA_SERVERS=127.0.0.1:$kafka_port \
     dotnet example/Host/$out/Host.dll "$@"

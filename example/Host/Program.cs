@@ -51,7 +51,12 @@ namespace Host
             float seconds;
             if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
             {
-                PlayerHost.Run(seconds, FrameLength);
+                // in real time, as the main loop runs, so answers over the network arrive meanwhile
+                for (float time = 0; time < seconds; time += FrameLength)
+                {
+                    PlayerHost.Step(FrameLength);
+                    Thread.Sleep((int)(FrameLength * 1000));
+                }
                 return true;
             }
             int button;
