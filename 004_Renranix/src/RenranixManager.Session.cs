@@ -40,6 +40,8 @@ namespace Renranix
 			if (RenranixGameSettings.Instance.UseSmartTab)
 			{
 				this.SmartTab = Renranix.SmartTab.Create(this.transform, this.gameSessionResolver.SessionInfo, RenranixGameSettings.Instance.EnabledOnStart);
+				// Spots that loaded their assets before the session was resolved are handed on now.
+				adSpots.ForEach(AdAssetToSmartTab);
 			}
 		}
 

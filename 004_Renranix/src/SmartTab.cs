@@ -7,7 +7,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Renranix.Api;
 using UnityEngine.SceneManagement;
-using NetworkingForCoroutines;
 using System.IO;
 using Renranix.Logging;
 using Renranix.Common.NativePlugins;
@@ -34,7 +33,7 @@ namespace Renranix
         private static ILogger logger = LoggerFactory.Get(typeof(SmartTab));
         
         // Name of the default prefab for SmartTab
-        private static string smartTabPrefabName = Path.Combine("Prefabs", "RenranixSmartTab");
+        private static string smartTabPrefabName = "Prefabs/RenranixSmartTab";
         
         private RectTransform rectTransform;
         
