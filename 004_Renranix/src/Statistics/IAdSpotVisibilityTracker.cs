@@ -3,7 +3,7 @@ using System;
 namespace Renranix.Statistics
 {
     /// <summary>
-    /// Tells once when a registered ad spot is first seen.
+    /// Calls onBecameVisible when a registered spot first shows up on screen.
     /// </summary>
     internal interface IAdSpotVisibilityTracker
     {

@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Renranix.Statistics
 {
     /// <summary>
-    /// The offscreen camera and the size of the texture it renders to.
+    /// What a subscriber needs of the processor: the camera that renders and the size of its
+    /// render texture.
     /// </summary>
     internal interface ICameraProcessorInfo
     {

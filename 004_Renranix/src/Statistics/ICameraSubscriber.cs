@@ -1,7 +1,8 @@
 namespace Renranix.Statistics
 {
     /// <summary>
-    /// Called around each render the camera processor makes for it.
+    /// Called by the camera processor just before and just after the render it does for this
+    /// subscriber.
     /// </summary>
     internal interface ICameraSubscriber
     {
