@@ -41,7 +41,13 @@ namespace Tests.Sdk
             {
                 new GameObject("AdSpot", typeof(AdSpot)).GetComponent<AdSpot>().DataModel.Uid = uid;
             }
-            Assert.True(RunUntil(() => RenranixSDK.SmartTab != null && Content.childCount > spotUids.Distinct().Count()));
+            return WaitForTab(spotUids.Distinct().Count());
+        }
+
+        private SmartTab WaitForTab(int assets)
+        {
+            // The content holds the hidden template besides the previews.
+            Assert.True(RunUntil(() => RenranixSDK.SmartTab != null && Content.childCount > assets));
             return tab;
         }
 
@@ -132,7 +138,8 @@ namespace Tests.Sdk
             Assert.True(spots.All(spot => spot.BrandedAssetLoaded));
             Assert.Null(manager.SmartTab);
 
-            TabWith();
+            WaitForTab(1);
+            PlayerHost.Run(0.5f);
             Assert.Equal(2, Content.childCount);
             Assert.Equal(SampleAssetUid, Content.GetChild(0).name);
             Assert.NotNull(Content.GetChild(0).Find("Image").GetComponent<Image>().sprite);
