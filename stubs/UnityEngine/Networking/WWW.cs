@@ -18,6 +18,8 @@ namespace UnityEngine
 
         private readonly object gate = new object();
         private volatile bool done;
+        // As in Unity, a request is never done in the frame that made it, however fast the answer.
+        private readonly int startFrame = Time.frameCount;
         private byte[] responseBytes = new byte[0];
         private string responseError;
         private Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -66,17 +68,17 @@ namespace UnityEngine
 
         public bool isDone
         {
-            get { return done; }
+            get { return done && Time.frameCount > startFrame; }
         }
 
         public override bool keepWaiting
         {
-            get { return !done; }
+            get { return !isDone; }
         }
 
         public float progress
         {
-            get { return done ? 1f : 0f; }
+            get { return isDone ? 1f : 0f; }
         }
 
         public float uploadProgress
