@@ -22,11 +22,6 @@ namespace MsgPack
             get { return value == null; }
         }
 
-        public object ToObject()
-        {
-            return value;
-        }
-
         public bool AsBoolean()
         {
             return (bool)Expect(typeof(bool));
@@ -40,11 +35,6 @@ namespace MsgPack
         public ulong AsUInt64()
         {
             return Convert.ToUInt64(Expect(typeof(ulong)), CultureInfo.InvariantCulture);
-        }
-
-        public double AsDouble()
-        {
-            return Convert.ToDouble(Expect(typeof(double)), CultureInfo.InvariantCulture);
         }
 
         public float AsSingle()
@@ -70,18 +60,13 @@ namespace MsgPack
             bool wanted = type == typeof(bool) ? value is bool
                 : type == typeof(string) ? value is string
                 : type == typeof(byte[]) ? value is byte[]
-                : type == typeof(float) || type == typeof(double) ? numeric
+                : type == typeof(float) ? numeric
                 : value is long || value is ulong;
             if (!wanted)
             {
                 throw new SerializationException(string.Format("Cannot read {0} as {1}.", value == null ? "nil" : value.GetType().Name, type.Name));
             }
             return value;
-        }
-
-        public override string ToString()
-        {
-            return value == null ? "nil" : Convert.ToString(value, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -77,11 +77,6 @@ namespace MsgPack
             return Write((ref MessagePackWriter w) => w.Write(value));
         }
 
-        public Packer Pack(double value)
-        {
-            return Write((ref MessagePackWriter w) => w.Write(value));
-        }
-
         public void Flush()
         {
             stream.Write(buffer.WrittenSpan);

@@ -1,4 +1,4 @@
-// Stand-in for MsgPack.Cli's built-in serializers: primitives, strings, binary, Guid, nullables,
+// Stand-in for MsgPack.Cli's built-in serializers: primitives, strings, binary, nullables,
 // arrays, lists and dictionaries; and the proxy for serializers registered later.
 using System;
 using System.Collections.Generic;
@@ -16,19 +16,12 @@ namespace MsgPack.Serialization
             object serializer = null;
             if (type == typeof(bool)) serializer = Scalar<bool>(context, (p, v) => p.Pack(v), d => d.AsBoolean());
             else if (type == typeof(byte)) serializer = Scalar<byte>(context, (p, v) => p.Pack((ulong)v), d => checked((byte)d.AsUInt64()));
-            else if (type == typeof(sbyte)) serializer = Scalar<sbyte>(context, (p, v) => p.Pack((long)v), d => checked((sbyte)d.AsInt64()));
-            else if (type == typeof(short)) serializer = Scalar<short>(context, (p, v) => p.Pack((long)v), d => checked((short)d.AsInt64()));
-            else if (type == typeof(ushort)) serializer = Scalar<ushort>(context, (p, v) => p.Pack((ulong)v), d => checked((ushort)d.AsUInt64()));
             else if (type == typeof(char)) serializer = Scalar<char>(context, (p, v) => p.Pack((ulong)v), d => checked((char)d.AsUInt64()));
             else if (type == typeof(int)) serializer = Scalar<int>(context, (p, v) => p.Pack((long)v), d => checked((int)d.AsInt64()));
             else if (type == typeof(uint)) serializer = Scalar<uint>(context, (p, v) => p.Pack((ulong)v), d => checked((uint)d.AsUInt64()));
-            else if (type == typeof(long)) serializer = Scalar<long>(context, (p, v) => p.Pack(v), d => d.AsInt64());
-            else if (type == typeof(ulong)) serializer = Scalar<ulong>(context, (p, v) => p.Pack(v), d => d.AsUInt64());
             else if (type == typeof(float)) serializer = Scalar<float>(context, (p, v) => p.Pack(v), d => d.AsSingle());
-            else if (type == typeof(double)) serializer = Scalar<double>(context, (p, v) => p.Pack(v), d => d.AsDouble());
             else if (type == typeof(string)) serializer = Scalar<string>(context, (p, v) => p.PackString(v), d => d.AsString());
             else if (type == typeof(byte[])) serializer = Scalar<byte[]>(context, (p, v) => p.PackBinary(v), d => d.AsBinary());
-            else if (type == typeof(Guid)) serializer = Scalar<Guid>(context, (p, v) => p.PackBinary(v.ToByteArray()), d => new Guid(d.AsBinary()));
             else if (type.IsArray && type.GetArrayRank() == 1) serializer = Make(typeof(ArraySerializer<>), type.GetElementType(), context);
             else if (type.IsGenericType)
             {

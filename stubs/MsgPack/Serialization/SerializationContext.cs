@@ -14,9 +14,7 @@ namespace MsgPack.Serialization
 
     public enum NilImplication
     {
-        MemberDefault,
-        Null,
-        Prohibit
+        MemberDefault
     }
 
     public class PolymorphismSchema

@@ -82,8 +82,8 @@ namespace MsgPack.Serialization
         }
 
         /// <summary>
-        /// Reads the next value into a member; a nil leaves the member as it is unless the
-        /// NilImplication says otherwise.
+        /// Reads the next value into a member; a nil leaves the member as it is
+        /// (NilImplication.MemberDefault, the only one the generated serializers use).
         /// </summary>
         public static void UnpackReferenceTypeValue<TContext, TValue>(ref UnpackReferenceTypeValueParameters<TContext, TValue> parameter)
         {
@@ -95,19 +95,10 @@ namespace MsgPack.Serialization
                     : ReadWith(parameter.Unpacker, parameter.Serializer, parameter.MemberName);
             }
 
-            if (value == null)
+            if (value != null)
             {
-                switch (parameter.NilImplication)
-                {
-                    case NilImplication.Null:
-                        parameter.Setter(parameter.UnpackingContext, value);
-                        break;
-                    case NilImplication.Prohibit:
-                        throw new SerializationException("Member " + parameter.MemberName + " cannot be nil.");
-                }
-                return;
+                parameter.Setter(parameter.UnpackingContext, value);
             }
-            parameter.Setter(parameter.UnpackingContext, value);
         }
 
         public static void UnpackValueTypeValue<TContext, TValue>(ref UnpackValueTypeValueParameters<TContext, TValue> parameter)
@@ -170,19 +161,9 @@ namespace MsgPack.Serialization
             return ReadScalar(unpacker, memberName).AsBoolean();
         }
 
-        public static byte UnpackByteValue(Unpacker unpacker, Type objectType, string memberName)
-        {
-            return checked((byte)ReadScalar(unpacker, memberName).AsInt64());
-        }
-
         public static int UnpackInt32Value(Unpacker unpacker, Type objectType, string memberName)
         {
             return checked((int)ReadScalar(unpacker, memberName).AsInt64());
-        }
-
-        public static long UnpackInt64Value(Unpacker unpacker, Type objectType, string memberName)
-        {
-            return ReadScalar(unpacker, memberName).AsInt64();
         }
 
         public static uint UnpackUInt32Value(Unpacker unpacker, Type objectType, string memberName)
@@ -195,27 +176,10 @@ namespace MsgPack.Serialization
             return ReadScalar(unpacker, memberName).AsSingle();
         }
 
-        public static double UnpackDoubleValue(Unpacker unpacker, Type objectType, string memberName)
-        {
-            return ReadScalar(unpacker, memberName).AsDouble();
-        }
-
-        public static bool? UnpackNullableBooleanValue(Unpacker unpacker, Type objectType, string memberName)
-        {
-            var data = ReadNext(unpacker, memberName);
-            return data.IsNil ? default(bool?) : data.AsBoolean();
-        }
-
         public static byte? UnpackNullableByteValue(Unpacker unpacker, Type objectType, string memberName)
         {
             var data = ReadNext(unpacker, memberName);
             return data.IsNil ? default(byte?) : checked((byte)data.AsInt64());
-        }
-
-        public static int? UnpackNullableInt32Value(Unpacker unpacker, Type objectType, string memberName)
-        {
-            var data = ReadNext(unpacker, memberName);
-            return data.IsNil ? default(int?) : checked((int)data.AsInt64());
         }
     }
 }
