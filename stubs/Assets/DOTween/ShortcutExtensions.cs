@@ -1,6 +1,5 @@
 // Stands in for DOTween's shortcuts on Transform (DOMoveX/Y, DOLocalMoveX/Y, DORotate): each starts from the
 // transform's value when it is called.
-using DG.Tweening.Plugins.Options;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -57,17 +56,16 @@ namespace DG.Tweening
         /// </summary>
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            QuaternionOptions options = new QuaternionOptions { rotateMode = mode };
             Quaternion startRotation = target.rotation;
             Vector3 start = target.eulerAngles;
             Vector3 change = endValue;
-            if (options.rotateMode == RotateMode.Fast)
+            if (mode == RotateMode.Fast)
             {
                 change = new Vector3(Shortest(endValue.x, start.x), Shortest(endValue.y, start.y), Shortest(endValue.z, start.z));
             }
             return DOTween.Add(new Tweener(target, duration, p =>
             {
-                if (options.rotateMode == RotateMode.LocalAxisAdd)
+                if (mode == RotateMode.LocalAxisAdd)
                 {
                     target.rotation = startRotation * Quaternion.Euler(change * p);
                 }

@@ -1,6 +1,6 @@
 // Stands in for Easy Mobile's native sharing (EasyMobile.MobileNativeShare): images are saved as PNG under
 // Application.persistentDataPath as the asset does; no share sheet opens: the share is printed and the last
-// one kept in the stand-in-only SharedImagePath, SharedMessage and SharedSubject until a player reset.
+// one kept in the stand-in-only SharedImagePath and SharedMessage until a player reset.
 using System.IO;
 using UnityEngine;
 
@@ -12,8 +12,6 @@ namespace EasyMobile
         public static string SharedImagePath { get; private set; }
 
         public static string SharedMessage { get; private set; }
-
-        public static string SharedSubject { get; private set; }
 
         /// <summary>Captures the screen into persistentDataPath/filename.png and returns that path.</summary>
         public static string SaveScreenshot(string filename)
@@ -28,7 +26,6 @@ namespace EasyMobile
         {
             SharedImagePath = imagePath;
             SharedMessage = message;
-            SharedSubject = subject;
             AssetsLoop.Keep(Forget);
             Debug.Log("Easy Mobile share: " + imagePath + " \"" + message + "\" " + subject);
         }
@@ -37,7 +34,6 @@ namespace EasyMobile
         {
             SharedImagePath = null;
             SharedMessage = null;
-            SharedSubject = null;
         }
 
         public static void ShareTexture2D(Texture2D texture, string filename, string message, string subject = "")

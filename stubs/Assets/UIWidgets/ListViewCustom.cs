@@ -1,5 +1,5 @@
 // Stands in for UIWidgets' custom list view (UIWidgets.ListViewCustom, ListViewItem, ObservableList): a list
-// of items, kept sorted by its Comparison once one is set; draws nothing.
+// of items, sorted by the Comparison set on it; draws nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,17 +12,14 @@ namespace UIWidgets
 
     public class ObservableList<T> : List<T>
     {
-        private Comparison<T> comparison;
-
+        /// <summary>Sorts the items by the comparison set.</summary>
         public Comparison<T> Comparison
         {
-            get { return comparison; }
             set
             {
-                comparison = value;
-                if (comparison != null)
+                if (value != null)
                 {
-                    Sort(comparison);
+                    Sort(value);
                 }
             }
         }

@@ -9,10 +9,7 @@ namespace WellFired
     {
         public USequencerFriendlyNameAttribute(string friendlyName)
         {
-            FriendlyName = friendlyName;
         }
-
-        public string FriendlyName { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -20,10 +17,7 @@ namespace WellFired
     {
         public USequencerEventAttribute(string eventPath)
         {
-            EventPath = eventPath;
         }
-
-        public string EventPath { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
