@@ -65,11 +65,6 @@ namespace AdPlatform
             this.port = port;
         }
 
-        public int Port
-        {
-            get { return port; }
-        }
-
         /// <summary>
         /// Base of the files, e.g. "http://127.0.0.1:5000/".
         /// </summary>

@@ -237,7 +237,6 @@ namespace KafkaBroker
                 {
                     var message = messages[i];
                     message.Topic = topic;
-                    message.Partition = partition;
                     message.Offset = baseOffset + i;
                     message.Request = requestNumber;
                     Messages.Add(message);
@@ -267,7 +266,9 @@ namespace KafkaBroker
                     return null;
                 }
 
-                messages.Add(new ReceivedMessage { Timestamp = ReadInt64(message), Key = ReadBytes(message), Value = ReadBytes(message) });
+                // The timestamp is not kept.
+                ReadInt64(message);
+                messages.Add(new ReceivedMessage { Key = ReadBytes(message), Value = ReadBytes(message) });
             }
             return messages;
         }

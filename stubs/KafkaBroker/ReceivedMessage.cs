@@ -4,13 +4,11 @@ namespace KafkaBroker
     public class ReceivedMessage
     {
         public string Topic { get; set; }
-        public int Partition { get; set; }
         public long Offset { get; set; }
         /// <summary>
         /// Number of the produce request that carried the message, counted from 1.
         /// </summary>
         public int Request { get; set; }
-        public long Timestamp { get; set; }
         public byte[] Key { get; set; }
         public byte[] Value { get; set; }
     }
