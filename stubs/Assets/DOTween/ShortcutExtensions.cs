@@ -8,45 +8,40 @@ namespace DG.Tweening
     {
         public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float start = target.position.x;
-            return DOTween.Add(new Tweener(target, duration, p =>
-            {
-                Vector3 v = target.position;
-                v.x = Lerp(start, endValue, p, snapping);
-                target.position = v;
-            }));
+            return Move(target, false, 0, endValue, duration, snapping);
         }
 
         public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float start = target.position.y;
-            return DOTween.Add(new Tweener(target, duration, p =>
-            {
-                Vector3 v = target.position;
-                v.y = Lerp(start, endValue, p, snapping);
-                target.position = v;
-            }));
+            return Move(target, false, 1, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float start = target.localPosition.x;
-            return DOTween.Add(new Tweener(target, duration, p =>
-            {
-                Vector3 v = target.localPosition;
-                v.x = Lerp(start, endValue, p, snapping);
-                target.localPosition = v;
-            }));
+            return Move(target, true, 0, endValue, duration, snapping);
         }
 
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
-            float start = target.localPosition.y;
+            return Move(target, true, 1, endValue, duration, snapping);
+        }
+
+        /// <summary>Moves one axis of the world or local position.</summary>
+        private static Tweener Move(Transform target, bool local, int axis, float endValue, float duration, bool snapping)
+        {
+            float start = (local ? target.localPosition : target.position)[axis];
             return DOTween.Add(new Tweener(target, duration, p =>
             {
-                Vector3 v = target.localPosition;
-                v.y = Lerp(start, endValue, p, snapping);
-                target.localPosition = v;
+                Vector3 v = local ? target.localPosition : target.position;
+                v[axis] = Lerp(start, endValue, p, snapping);
+                if (local)
+                {
+                    target.localPosition = v;
+                }
+                else
+                {
+                    target.position = v;
+                }
             }));
         }
 
