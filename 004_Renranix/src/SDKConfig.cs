@@ -17,7 +17,7 @@ namespace Renranix
         public const float MinNumOfPixelsAccauntedAsVisible = 6;
 
         public static readonly ICollection<string> KafkaServers = Environment.GetEnvironmentVariable("RENRANIX_KAFKA_SERVERS")?.Split(',') ?? new string[] { "kafka1-prod.service.example", "kafka2-prod.service.example" };
-        public static string ApiUrl => System.Environment.GetEnvironmentVariable("RENRANIX_API_URL") ?? "https://api.service.example/api/v1/";
+        public static string ApiUrl => Environment.GetEnvironmentVariable("RENRANIX_API_URL") ?? "https://api.service.example/api/v1/";
 
         public const string KafkaClientId = "renranix_unity_sdk";
 

@@ -86,7 +86,7 @@ namespace Renranix
                 string shaderName = GetReplacementShaderName(mat);
                 Shader newShader = Shader.Find(shaderName);
                 shadersDict[mat] = newShader;
-                Debug.Log("____________________________________________________ " + mat.name + "  :  " + newShader);
+                UnityEngine.Debug.Log("____________________________________________________ " + mat.name + "  :  " + newShader);
                 return newShader;
             }
         }
@@ -98,10 +98,10 @@ namespace Renranix
             Shader srcShader = mat.shader;
             string srcShaderName = srcShader.name;
 
-            Debug.Log("srcShader:" + srcShader.name);
+            UnityEngine.Debug.Log("srcShader:" + srcShader.name);
 
             // GetFloat is called here before the HasProperty check below.
-            Debug.Log("    mode:" + mat.GetFloat("_Mode") 
+            UnityEngine.Debug.Log("    mode:" + mat.GetFloat("_Mode") 
                      +"           " + mat.shaderKeywords.Length +  "   "+ (mat.shaderKeywords.Length > 0 ? mat.shaderKeywords[0] : ""));
             
             bool special = false;

@@ -30,7 +30,7 @@ namespace Tests.Logging
         public LoggingTests()
         {
             PlayerHost.Reset();
-            Debug.unityLogger.logHandler = capture;
+            UnityEngine.Debug.unityLogger.logHandler = capture;
         }
 
         public void Dispose()
