@@ -10,9 +10,9 @@ namespace Renranix
     {
         public Vector3 Center { get; set; }
 
-        public Vector3 Size { get; set; }
+        public Vector3 Size { get; private set; }
 
-        public Quaternion Rotation { get; set; }
+        public Quaternion Rotation { get; private set; }
 
         public ExtendedBounds(Vector3 center, Vector3 size, Quaternion rotation)
         {

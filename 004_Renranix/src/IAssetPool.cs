@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Renranix.API.Model;
 
 namespace Renranix
 {
@@ -16,15 +14,5 @@ namespace Renranix
         IObservable<List<string>> CacheAssetsForScene(string sceneName);
 
         IObservable<List<string>> CacheAssetsForGame();
-
-        void CacheAssetsForAdSpots(IEnumerable<string> adSpotUids, Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null);
-
-        void CacheAssetsForAdSpots(IEnumerable<SyncedAdSpotInfo> adSpotsInfo, Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null);
-
-        void CacheAssetsForScene(string sceneName, Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null);
-
-        void CacheAssetsForGame(Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null);
-
-        IEnumerable<Guid> GetSpotsByAsset(AssetInfo assetInfo);
     }
 }

@@ -5,7 +5,5 @@ namespace Renranix
     internal interface IDeserializeErrorHandler
     {
         void Handle(Exception e, string json);
-
-        void Handle(Exception e, string json, string message);
     }
 }

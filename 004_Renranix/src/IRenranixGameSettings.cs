@@ -7,17 +7,17 @@ namespace Renranix
     /// </summary>
     public interface IRenranixGameSettings
     {
-        string GameUID { get; set; }
+        string GameUID { get; }
 
-        float GameScale { get; set; }
+        float GameScale { get; }
 
-        string GameVersion { get; set; }
+        string GameVersion { get; }
 
         IEnumerable<SyncedAdSpotInfo> SyncedAdSpots { get; set; }
 
-        bool UseSmartTab { get; set; }
+        bool UseSmartTab { get; }
 
-        bool EnabledOnStart { get; set; }
+        bool EnabledOnStart { get; }
 
         bool InterruptLoadingOnSeen { get; set; }
     }

@@ -12,7 +12,7 @@ namespace Renranix.Kafka
             Servers = new List<string>();
         }
 
-        public List<string> Servers { get; set; }
+        public List<string> Servers { get; private set; }
 
         public BootstrapSettings Clone()
         {

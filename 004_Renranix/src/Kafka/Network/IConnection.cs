@@ -13,11 +13,7 @@ namespace Renranix.Kafka.Network
         bool IsActive { get; }
 
         Response<MetadataResponseMessage> Send(Request<MetadataRequestMessage> metadataRequest);
-        IAsyncResult BeginSend(Request<MetadataRequestMessage> metadataRequest, AsyncCallback callback, object state);
-        Response<MetadataResponseMessage> EndSendMetadataRequest(IAsyncResult asyncResult);
 
         Response<ProduceResponseMessage> Send(Request<ProduceRequestMessage> produceRequest);
-        IAsyncResult BeginSend(Request<ProduceRequestMessage> produceRequest, AsyncCallback callback, object state);
-        Response<ProduceResponseMessage> EndSendProduceRequest(IAsyncResult asyncResult);
     }
 }
