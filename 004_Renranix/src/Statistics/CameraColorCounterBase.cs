@@ -10,7 +10,6 @@ namespace Renranix.Statistics
     /// </summary>
     internal abstract class CameraColorCounterBase : ICameraSubscriber
     {
-        private readonly Transform owner;
         private readonly Shader replacementShader;
         private Texture2D colorTexture;
 
@@ -26,7 +25,6 @@ namespace Renranix.Statistics
 
         protected CameraColorCounterBase(Transform owner, Shader replacementShader)
         {
-            this.owner = owner;
             this.replacementShader = replacementShader;
             ObjectIdColors = new Dictionary<int, Color32>();
             PixelCounter = new Dictionary<Color32, int>(new Color32EqualityComparer());

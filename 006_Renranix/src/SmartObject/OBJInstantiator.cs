@@ -9,10 +9,6 @@ namespace Renranix.SmartObject
 	/// </summary>
 	public class OBJInstantiator
 	{
-		public OBJInstantiator()
-		{
-		}
-
 		/// <summary>
 		/// One Standard material per MTL material, keyed by its name: Kd gives the colour, and
 		/// map_Kd the main texture when textures holds that name.
