@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Threading;
 using UnityEngine;
 using Utils;
 using Xunit;
@@ -143,11 +142,7 @@ namespace Tests.Utils
                 if (fail) throw new InvalidOperationException("worker");
             }))));
             task.Run(executor);
-            for (int i = 0; i < 500 && events.Count == 0; i++)
-            {
-                Thread.Sleep(2);
-                PlayerHost.Step(0.01f);
-            }
+            Frames.RunUntil(() => events.Count > 0, 0.01f);
             Assert.Equal(fail ? "error Thread processing exception" : "done Utils.Nothing", Assert.Single(events));
             Assert.Equal(platform == RuntimePlatform.WebGLPlayer, worker == Environment.CurrentManagedThreadId);
         }

@@ -30,7 +30,7 @@ namespace Tests.Sdk
         {
             var manager = RenranixManager.Instance;
 
-            Assert.True(RunUntil(() => Resolver(manager).Resolved));
+            Assert.True(Frames.RunUntil(() => Resolver(manager).Resolved));
             var session = Resolver(manager).SessionInfo;
             Assert.Contains(session.Uid, Platform.Sessions);
             Assert.Equal(Server.DeveloperUid, session.DeveloperUid);
@@ -41,14 +41,14 @@ namespace Tests.Sdk
         [Fact]
         public void SessionIsAskedAgainAfterTheGivenDelay()
         {
-            Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://127.0.0.1:" + FreePort() + "/api/v1/");
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.HostUrl + "api/v0/");
             var manager = RenranixManager.Instance;
-            Assert.True(RunUntil(() => Log.ToString().Contains("Unable to create game session")));
+            Assert.True(Frames.RunUntil(() => Log.Contains("Unable to create game session")));
             Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.BaseUrl);
 
             PlayerHost.Run(4.5f);
             Assert.False(Resolver(manager).Resolved);
-            Assert.True(RunUntil(() => Resolver(manager).Resolved));
+            Assert.True(Frames.RunUntil(() => Resolver(manager).Resolved));
         }
 
         [Fact]
@@ -64,7 +64,7 @@ namespace Tests.Sdk
             AdSpot raised = null;
             spot.OnBrandedAssetLoaded += loaded => raised = loaded;
 
-            Assert.True(RunUntil(() => spot.BrandedAssetLoaded));
+            Assert.True(Frames.RunUntil(() => spot.BrandedAssetLoaded));
             Assert.Same(spot, raised);
             var asset = spot.Asset;
             Assert.Equal(SampleAssetUid, asset.AssetInfo.Uid);
@@ -82,8 +82,8 @@ namespace Tests.Sdk
         {
             var spot = CreateSpot(Guid.NewGuid().ToString(), out var generic);
 
-            Assert.True(RunUntil(() => Log.ToString().Contains("generic content kept")));
-            Assert.Contains("No assets for this spot.", Log.ToString());
+            Assert.True(Frames.RunUntil(() => Log.Contains("generic content kept")));
+            Assert.Contains("No assets for this spot.", Log);
             Assert.False(spot.BrandedAssetLoaded);
             Assert.Same(generic, spot.Asset.GameObject);
             Assert.True(generic.activeSelf);
@@ -125,7 +125,7 @@ namespace Tests.Sdk
             RenranixManager.Instance.AssetPool.GetAssetObjectForAdSpot(BrokenSpotUid)
                 .Subscribe(asset => isError = false, (message, error) => isError = error);
 
-            Assert.True(RunUntil(() => isError != null));
+            Assert.True(Frames.RunUntil(() => isError != null));
             Assert.True(isError);
         }
 
@@ -138,7 +138,7 @@ namespace Tests.Sdk
                 .Subscribe(uids => assetUids = uids, (message, error) => { }, progress.Add);
             Assert.False(RenranixSDK.AssetPool.IsAssetPreloaded(Server.SampleSpotUid));
 
-            Assert.True(RunUntil(() => assetUids != null));
+            Assert.True(Frames.RunUntil(() => assetUids != null));
             Assert.Equal(new[] { SampleAssetUid }, assetUids);
             Assert.Equal(1f, progress.Last());
             Assert.True(RenranixSDK.AssetPool.IsAssetPreloaded(Server.SampleSpotUid));
@@ -159,7 +159,7 @@ namespace Tests.Sdk
             var task = scene != null ? RenranixSDK.AssetPool.CacheAssetsForScene(scene) : RenranixSDK.AssetPool.CacheAssetsForGame();
             task.Subscribe(uids => assetUids = uids, (message, error) => { });
 
-            Assert.True(RunUntil(() => assetUids != null));
+            Assert.True(Frames.RunUntil(() => assetUids != null));
             Assert.Equal(sampleExpected ? new[] { SampleAssetUid } : new string[0], assetUids);
         }
     }

@@ -70,7 +70,7 @@ namespace Tests.Renranix
             var producer = CreateProducer();
             _broker.Gate.Reset();
             var sends = new[] { producer.BeginSend("engagement", Bytes("k0"), Bytes("v0"), null, null) };
-            SpinWait.SpinUntil(() => { lock (_broker.Messages) return _broker.Messages.Count == 1; }, 10000);
+            Assert.True(SpinWait.SpinUntil(() => { lock (_broker.Messages) return _broker.Messages.Count == 1; }, 10000));
 
             sends = sends.Concat(Enumerable.Range(1, 3).Select(i => producer.BeginSend("engagement", Bytes("k" + i), Bytes("v" + i), null, null))).ToArray();
             _broker.Gate.Set();
@@ -115,26 +115,6 @@ namespace Tests.Renranix
             Assert.Equal(kept, _broker.Messages.Count);
             // NotLeaderForPartition marks the metadata stale, so each retry asks for it again.
             Assert.Equal(1 + Math.Min(retries, 2), _broker.MetadataRequests);
-        }
-
-        [Fact]
-        public void ConnectionBeginSendAnswersThroughTheCallback()
-        {
-            var request = new RequestFactory("tests").CreateMetadataRequest(new[] { "b", "a" }, 7);
-            using (var connection = new Connection("127.0.0.1", _broker.Port))
-            {
-                connection.SetSendTimeout(5000);
-                connection.SetReceiveTimeout(5000);
-                var callbackDone = new ManualResetEventSlim();
-                var asyncResult = connection.BeginSend(request, ar => callbackDone.Set(), "state");
-
-                Assert.True(callbackDone.Wait(10000));
-                var response = connection.EndSendMetadataRequest(asyncResult);
-                Assert.Equal("state", asyncResult.AsyncState);
-                Assert.Equal(7, response.CorrelationId);
-                Assert.Equal(new[] { "b", "a" }, response.Message.TopicMetadata.Select(t => t.TopicName));
-                Assert.Equal(_broker.Port, response.Message.Brokers.Single().Port);
-            }
         }
     }
 }

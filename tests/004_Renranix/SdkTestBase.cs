@@ -1,15 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using AdPlatform;
 using KafkaBroker;
 using Renranix;
 using Renranix.Logging;
-using Tests.Selvirio;
 using UnityEngine;
 
 namespace Tests.Sdk
@@ -17,8 +12,8 @@ namespace Tests.Sdk
     /// <summary>
     /// Runs the player against the AdPlatform and KafkaBroker stand-ins on loopback ports (one of
     /// each for the test run; the SDK reads the broker's address once). The platform's data folder
-    /// is the sample one plus its SELVIRIO file packed here, and a spot whose file is broken.
-    /// Standard output (where the SDK logs) is kept in Log.
+    /// is a copy of the sample one plus a spot whose file is broken.
+    /// Standard output (where the SDK logs, and the broker from its own thread) is kept: see Log.
     /// </summary>
     public abstract class SdkTestBase : IDisposable
     {
@@ -28,7 +23,8 @@ namespace Tests.Sdk
         protected static readonly Server Platform;
         protected static readonly Broker Broker;
 
-        protected readonly StringWriter Log = new StringWriter();
+        private readonly StringWriter log = new StringWriter();
+        private readonly TextWriter synchronizedLog;
         private readonly TextWriter stdout = Console.Out;
 
         static SdkTestBase()
@@ -39,11 +35,6 @@ namespace Tests.Sdk
                 var copy = Path.Combine(data, Path.GetRelativePath(Server.SampleDataFolder, file));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
-            }
-            var sample = Path.Combine(data, "files", "sample.selvirio");
-            if (!File.Exists(sample))
-            {
-                File.WriteAllBytes(sample, SampleSelvirioFile.BlankCube(global::Utils.Platform.Standalone));
             }
             File.WriteAllBytes(Path.Combine(data, "files", "broken.selvirio"), new byte[] { 1, 2, 3, 4, 5 });
             File.WriteAllText(Path.Combine(data, "spots", BrokenSpotUid + ".json"),
@@ -62,7 +53,8 @@ namespace Tests.Sdk
             var singleton = typeof(global::Utils.MonoBehaviourSingleton<RenranixManager, LoggerFactory>);
             singleton.GetField("applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             singleton.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Console.SetOut(Log);
+            synchronizedLog = TextWriter.Synchronized(log);
+            Console.SetOut(synchronizedLog);
             PlayerHost.Start();
         }
 
@@ -73,36 +65,23 @@ namespace Tests.Sdk
         }
 
         /// <summary>
-        /// Steps frames (answers come over real HTTP) until done or 20 s have passed.
+        /// What standard output got so far, read under the lock its writers take.
         /// </summary>
-        protected static bool RunUntil(Func<bool> done)
+        protected string Log
         {
-            var watch = Stopwatch.StartNew();
-            while (!done())
+            get
             {
-                if (watch.Elapsed.TotalSeconds > 20)
+                lock (synchronizedLog)
                 {
-                    return false;
+                    return log.ToString();
                 }
-                PlayerHost.Step(1f / 30);
-                Thread.Sleep(2);
             }
-            return true;
         }
 
         internal static GameSessionResolver Resolver(RenranixManager manager)
         {
             return (GameSessionResolver)typeof(RenranixManager)
                 .GetField("gameSessionResolver", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
-        }
-
-        protected static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

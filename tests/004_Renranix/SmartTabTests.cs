@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using AdPlatform;
 using Renranix;
 using UnityEngine;
@@ -47,7 +46,7 @@ namespace Tests.Sdk
         private SmartTab WaitForTab(int assets)
         {
             // The content holds the hidden template besides the previews.
-            Assert.True(RunUntil(() => RenranixSDK.SmartTab != null && Content.childCount > assets));
+            Assert.True(Frames.RunUntil(() => RenranixSDK.SmartTab != null && Content.childCount > assets));
             return tab;
         }
 
@@ -84,7 +83,7 @@ namespace Tests.Sdk
         [Fact]
         public void OpensClosesTogglesAndDisables()
         {
-            Assert.True(RunUntil(() => RenranixSDK.SmartTab != null));
+            Assert.True(Frames.RunUntil(() => RenranixSDK.SmartTab != null));
             tab = RenranixSDK.SmartTab;
             int opening = 0, closing = 0;
             tab.OnOpening += () => opening++;
@@ -123,19 +122,15 @@ namespace Tests.Sdk
         public void AssetLoadedBeforeTheTabExistsAppearsOnceAndIsShown()
         {
             // The first session request fails; the next comes 5 s of game time later.
-            Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://127.0.0.1:" + FreePort() + "/api/v1/");
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.HostUrl + "api/v0/");
             var manager = RenranixManager.Instance;
-            Assert.True(RunUntil(() => Log.ToString().Contains("Unable to create game session")));
+            Assert.True(Frames.RunUntil(() => Log.Contains("Unable to create game session")));
             Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.BaseUrl);
             var spots = new[] { Server.SampleSpotUid, Server.SampleSpotUid }
                 .Select(uid => new GameObject("AdSpot", typeof(AdSpot)).GetComponent<AdSpot>()).ToList();
             spots.ForEach(spot => spot.DataModel.Uid = Server.SampleSpotUid);
-            for (var wait = 0; wait < 5000 && !spots.All(spot => spot.BrandedAssetLoaded); wait++)
-            {
-                PlayerHost.Step(0);
-                Thread.Sleep(2);
-            }
-            Assert.True(spots.All(spot => spot.BrandedAssetLoaded));
+            // Frames of no length: the session's next try stays 5 s away.
+            Assert.True(Frames.RunUntil(() => spots.All(spot => spot.BrandedAssetLoaded), 0));
             Assert.Null(manager.SmartTab);
 
             WaitForTab(1);
@@ -212,9 +207,9 @@ namespace Tests.Sdk
 
             Click(cupon);
             Assert.Equal("Saving coupon..", Label("panel_Message/lbl_Message"));
-            Assert.True(RunUntil(() => Label("panel_Message/lbl_Message") == CouponSaved));
+            Assert.True(Frames.RunUntil(() => Label("panel_Message/lbl_Message") == CouponSaved));
             Click(cupon);
-            Assert.True(RunUntil(() => Label("panel_Message/lbl_Message") == CouponSaved));
+            Assert.True(Frames.RunUntil(() => Label("panel_Message/lbl_Message") == CouponSaved));
             Assert.Equal(new[] { 201, 409 }, Platform.Coupons.Where(c => c.Session == Session && c.Asset == "1").Select(c => c.StatusCode));
 
             Application.platform = RuntimePlatform.Android;
@@ -231,8 +226,8 @@ namespace Tests.Sdk
             Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.HostUrl + "api/v0/");
 
             Click(Find("WithAssets/BottomPanel/btn_Cupon"));
-            Assert.True(RunUntil(() => Label("panel_Message/lbl_Message") == "Unable to save coupon. Error occurred"));
-            Assert.Contains("Not found.", Log.ToString());
+            Assert.True(Frames.RunUntil(() => Label("panel_Message/lbl_Message") == "Unable to save coupon. Error occurred"));
+            Assert.Contains("Not found.", Log);
             Assert.False(Find("panel_Message/btn_1").activeSelf);
             Assert.Equal("Close", Label("panel_Message/btn_2/lbl_Btn2"));
             Click(Find("panel_Message/btn_2"));
@@ -259,7 +254,7 @@ namespace Tests.Sdk
 
             var expected = new[] { "smarttab", "3d", "video", "coupon" };
             List<Dictionary<object, object>> sent = null;
-            Assert.True(RunUntil(() => (sent = Engagements()).Count == expected.Length));
+            Assert.True(Frames.RunUntil(() => (sent = Engagements()).Count == expected.Length));
             // The client sends each on its own; they may arrive in any order.
             Assert.Equal(expected.OrderBy(a => a), sent.Select(m => (string)m["action"]).OrderBy(a => a));
             Assert.All(sent, m => Assert.Equal(VideoSpotUid, m["spot"]));

@@ -25,13 +25,13 @@ namespace Tests.Sdk
             var spot = spotObject.AddComponent<AdSpot>();
             spot.DataModel.Uid = Server.SampleSpotUid;
             var manager = RenranixManager.Instance;
-            Assert.True(RunUntil(() => spot.BrandedAssetLoaded && Resolver(manager).Resolved));
+            Assert.True(Frames.RunUntil(() => spot.BrandedAssetLoaded && Resolver(manager).Resolved));
             int viewability = Count("viewability");
             int engagement = Count("engagement");
 
             manager.SendEngagementData(spot.Asset.AssetInfo, "smarttab", 3);
 
-            Assert.True(RunUntil(() => Count("viewability") > viewability && Count("engagement") > engagement));
+            Assert.True(Frames.RunUntil(() => Count("viewability") > viewability && Count("engagement") > engagement));
         }
     }
 }

@@ -70,13 +70,8 @@ namespace Tests.SmartObject
             GameObject result = null;
             var runner = new GameObject("Runner").AddComponent<CoroutineRunner>();
             runner.StartCoroutine(builder.GameObjectFromObject3DDataBytes(go => result = go, CancellationToken.None, bytes));
-            for (int frame = 0; frame < 1000 && result == null; frame++)
-            {
-                System.Threading.Thread.Sleep(1);
-                PlayerHost.Step(1f / 30);
-            }
 
-            Assert.NotNull(result);
+            Assert.True(Frames.RunUntil(() => result != null));
             Assert.Equal("Root", result.name);
             var resultChild = result.transform.GetChild(0);
             Assert.Equal("Child", resultChild.name);

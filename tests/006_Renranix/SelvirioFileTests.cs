@@ -28,7 +28,7 @@ namespace Tests.Selvirio
             PlayerHost.Reset();
             var root = new GameObject("Sample");
             root.transform.position = new Vector3(1, 2, 3);
-            var cube = SampleSelvirioFile.CreateBlankCube();
+            var cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
             cube.transform.SetParent(root.transform, false);
             cube.transform.localPosition = new Vector3(0, 1, 0);
             cube.GetComponent<MeshRenderer>().sharedMaterial.color = Color.red;
@@ -48,27 +48,21 @@ namespace Tests.Selvirio
             GameObject result = null;
             var runner = new GameObject("Runner").AddComponent<Runner>();
             runner.StartCoroutine(Builder.CreateFromSELVIRIOFile(go => result = go, CancellationToken.None, bytes));
-            for (int i = 0; i < 500 && result == null; i++)
-            {
-                PlayerHost.Step(1f / 30);
-                Thread.Sleep(2);
-            }
-
-            Assert.NotNull(result);
+            Assert.True(Frames.RunUntil(() => result != null));
             Assert.Equal("Sample", result.name);
             Assert.Equal(new Vector3(1, 2, 3), result.transform.position);
             Transform child = result.transform.Find("Cube");
             Assert.Equal(new Vector3(1, 3, 3), child.position);
             Mesh mesh = child.GetComponent<MeshFilter>().sharedMesh;
-            Assert.Equal(8, mesh.vertices.Length);
-            Assert.Equal(36, mesh.GetTriangles(0).Length);
+            Assert.Equal(cube.GetComponent<MeshFilter>().sharedMesh.vertices, mesh.vertices);
+            Assert.Equal(cube.GetComponent<MeshFilter>().sharedMesh.GetTriangles(0), mesh.GetTriangles(0));
             Assert.Equal(Color.red, child.GetComponent<MeshRenderer>().sharedMaterials[0].color);
         }
 
         [Fact]
         public void FileOfANewerVersionIsRefused()
         {
-            byte[] bytes = Builder.CreateFromGameObject(SampleSelvirioFile.CreateBlankCube(), Platform.Standalone);
+            byte[] bytes = Builder.CreateFromGameObject(GameObject.CreatePrimitive(PrimitiveType.Cube), Platform.Standalone);
             bytes[0] = 2;
 
             var e = Assert.ThrowsAny<Exception>(() => Drain(Builder.CreateFromSELVIRIOFile(go => { }, CancellationToken.None, bytes)));

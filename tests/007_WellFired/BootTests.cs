@@ -50,7 +50,7 @@ namespace Tests.Sdk
             Assert.Equal(new[] { "0", "3", "0" }, new[] { InputText("TextMeshPro - InputField_Hours"), InputText("TextMeshPro - InputField_Minutes"), InputText("TextMeshPro - InputField_Seconds") });
             Assert.Equal(owned, gameManager.GetComponent<MELNEVIK_IAPManager>().unlockedFullVersion);
             Assert.Equal("Full Version = " + owned, Find("FullVersionDebugText").GetComponent<Text>().text);
-            Assert.Contains("Analytics.CustomEvent AppStarted", Log.ToString());
+            Assert.Contains("Analytics.CustomEvent AppStarted", Log);
         }
 
         [Fact]
@@ -104,7 +104,7 @@ namespace Tests.Sdk
             var util = spotObject.GetComponent<AdSpotUtil>();
             Assert.Contains(spot, RenranixManager.Instance.AdSpots);
 
-            Assert.True(RunUntil(() => util.msgDone));
+            Assert.True(Frames.RunUntil(() => util.msgDone));
             Assert.True(spot.BrandedAssetLoaded);
             Assert.Equal(SampleAssetUid, spot.Asset.AssetInfo.Uid);
             var renderer = spot.Asset.GameObject.GetComponent<Renderer>();

@@ -42,7 +42,7 @@ namespace Tests.Sdk
             var fuse = GameObject.Find("Fuse").GetComponent<Fuse>();
             Assert.Same(GameObject.Find("fuse01"), fuse.anchorPoint);
             Assert.Equal(new Vector2(0, 1), fuse.line.vectorLine.points2[1]);
-            Assert.DoesNotContain("at Fuse.", Log.ToString());
+            Assert.DoesNotContain("at Fuse.", Log);
 
             var canvas = efe.panelList[2].GetComponent<Canvas>();
             efe.OpenPanel(efe.panelList[2]);
@@ -120,7 +120,7 @@ namespace Tests.Sdk
             Assert.True(lockIcon.activeSelf);
             Assert.Equal("Full Version = False", debugText.text);
             SROptions.Current.PrintDebugDataToConsole();
-            Assert.Contains("Unlocked Full Version: False", Log.ToString());
+            Assert.Contains("Unlocked Full Version: False", Log);
 
             game.sharedCharacterUnlockId = 1;
             PlayerHost.Step(1f / 30);

@@ -55,7 +55,7 @@ namespace Tests.Sdk
             Assert.False(game.starJar.activeSelf || game.goalRewardPopup.activeSelf || game.starCounterText.enabled);
             Assert.False(game.fallingDebris.GetComponent<Rigidbody2D>().simulated);
             Assert.Equal(1f, MasterAudio.GrabBusByName("MusicBus").volume);
-            var log = Log.ToString();
+            var log = Log;
             Assert.Contains("play MusicGroup (MainMenuMusic)", log.Substring(log.LastIndexOf("stop bus MusicBus")));
         }
     }

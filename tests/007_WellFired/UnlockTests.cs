@@ -59,7 +59,7 @@ namespace Tests.Sdk
             Assert.Equal(new[] { "Unlock Full Version", "Rate Us", "Cancel" }, alert.Buttons);
             Assert.Contains("(Valkano)", alert.Message);
             StartAndAnswer(0);
-            Assert.Contains("The purchase of product Unlock Full Version has failed.", Log.ToString());
+            Assert.Contains("The purchase of product Unlock Full Version has failed.", Log);
             Assert.False(iap.unlockedFullVersion);
             Assert.NotNull(Find("Button_Start/Image_Lock"));
             Assert.Same(efe.panelList[0], efe.currentPanel);

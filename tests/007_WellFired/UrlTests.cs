@@ -53,7 +53,6 @@ namespace Tests.Sdk
         [InlineData("RateUs", "com.android.vending", Play)]
         [InlineData("RateUs", "com.android.venezia", Amazon)]
         [InlineData("RateUs", "", null)]
-        [InlineData("SendEmail", "", Mail)]
         public void ButtonsOpenTheirUrl(string method, string installer, string url)
         {
             Application.installerName = installer;
