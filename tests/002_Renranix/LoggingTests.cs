@@ -31,9 +31,16 @@ namespace Tests.Logging
         {
             PlayerHost.Reset();
             Debug.unityLogger.logHandler = capture;
+            // The SDK's start (run by other tests) leaves its own levels and muted tags in the shared settings.
+            ResetSettings();
         }
 
         public void Dispose()
+        {
+            ResetSettings();
+        }
+
+        private static void ResetSettings()
         {
             foreach (var settings in new[] { LoggerFactory.PlayModeSettings, LoggerFactory.EditModeSettings })
             {

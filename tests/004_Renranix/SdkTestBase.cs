@@ -58,7 +58,7 @@ namespace Tests.Sdk
             PlayerHost.Start();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             PlayerHost.Reset();
             Console.SetOut(stdout);

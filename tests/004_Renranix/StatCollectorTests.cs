@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Renranix;
-using Renranix.Logging;
 using Renranix.Statistics;
+using Tests.Sdk;
 using UnityEngine;
 using Xunit;
 
@@ -15,10 +15,9 @@ namespace Tests.Renranix
     /// tracked object, as the camera sees it, in the object's ID colour.
     /// </summary>
     [Collection("Player")]
-    public class StatCollectorTests : IDisposable
+    public class StatCollectorTests : SdkTestBase
     {
         private readonly StatBroker stat = new StatBroker();
-        private readonly string apiUrl = Environment.GetEnvironmentVariable("RENRANIX_API_URL");
         private string paintedObject;
         private string colorProperty;
         private float paintedShare = 0.5f;
@@ -26,20 +25,16 @@ namespace Tests.Renranix
 
         public StatCollectorTests()
         {
-            PlayerHost.Reset();
-            // No ad platform answers here: the session stays unresolved, so only the test's client sends.
-            Environment.SetEnvironmentVariable("RENRANIX_API_URL", "http://127.0.0.1:9/");
-            typeof(global::Utils.MonoBehaviourSingleton<RenranixManager, LoggerFactory>)
-                .GetField("applicationIsQuitting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            // The platform answers no API call here: the session stays unresolved and the spots keep
+            // their own content, so only the test's client sends.
+            Environment.SetEnvironmentVariable("RENRANIX_API_URL", Platform.HostUrl + "api/v0/");
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             Camera.onPreRender += Paint;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            Camera.onPreRender -= Paint;
-            PlayerHost.Reset();
-            Environment.SetEnvironmentVariable("RENRANIX_API_URL", apiUrl);
+            base.Dispose();
             stat.Dispose();
         }
 
