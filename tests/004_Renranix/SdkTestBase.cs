@@ -20,6 +20,8 @@ namespace Tests.Sdk
         protected const string SampleAssetUid = "7bcdec13-9449-4dbe-9e49-fff34ad7fba0";
         protected const string BrokenSpotUid = "0b5e7e3c-2f51-4c1e-9d0a-7a51c0a4e6b2";
 
+        /// <summary>The platform's data folder, a copy made for the test run.</summary>
+        protected static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "adplatform-" + Guid.NewGuid().ToString("N"));
         protected static readonly Server Platform;
         protected static readonly Broker Broker;
 
@@ -29,18 +31,17 @@ namespace Tests.Sdk
 
         static SdkTestBase()
         {
-            var data = Path.Combine(Path.GetTempPath(), "adplatform-" + Guid.NewGuid().ToString("N"));
             foreach (var file in Directory.GetFiles(Server.SampleDataFolder, "*", SearchOption.AllDirectories))
             {
-                var copy = Path.Combine(data, Path.GetRelativePath(Server.SampleDataFolder, file));
+                var copy = Path.Combine(DataFolder, Path.GetRelativePath(Server.SampleDataFolder, file));
                 Directory.CreateDirectory(Path.GetDirectoryName(copy));
                 File.Copy(file, copy);
             }
-            File.WriteAllBytes(Path.Combine(data, "files", "broken.selvirio"), new byte[] { 1, 2, 3, 4, 5 });
-            File.WriteAllText(Path.Combine(data, "spots", BrokenSpotUid + ".json"),
+            File.WriteAllBytes(Path.Combine(DataFolder, "files", "broken.selvirio"), new byte[] { 1, 2, 3, 4, 5 });
+            File.WriteAllText(Path.Combine(DataFolder, "spots", BrokenSpotUid + ".json"),
                 "{\"uid\": \"5d0c1a6e-0f6e-4c57-a3a4-0c2a4b7e9f10\", \"id\": 2, \"file_standalone\": \"files/broken.selvirio\"}");
 
-            Platform = new Server(data).Start();
+            Platform = new Server(DataFolder).Start();
             Broker = new Broker(0).Start();
             Environment.SetEnvironmentVariable("RENRANIX_KAFKA_SERVERS", "127.0.0.1:" + Broker.Port);
         }

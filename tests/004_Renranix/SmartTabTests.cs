@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using AdPlatform;
 using Renranix;
 using UnityEngine;
@@ -27,8 +26,7 @@ namespace Tests.Sdk
 
         static SmartTabTests()
         {
-            var data = (string)typeof(Server).GetField("dataFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Platform);
-            File.WriteAllText(Path.Combine(data, "spots", VideoSpotUid + ".json"), "{\"uid\": \"" + VideoAssetUid + "\", \"id\": 3, "
+            File.WriteAllText(Path.Combine(DataFolder, "spots", VideoSpotUid + ".json"), "{\"uid\": \"" + VideoAssetUid + "\", \"id\": 3, "
                 + "\"title\": \"Video cube\", \"video_standalone\": \"files/video.mp4\", \"file_standalone\": \"files/sample.selvirio\", "
                 + "\"file_icon\": \"files/icon.png\", \"file_image\": \"files/image.png\"}");
         }
