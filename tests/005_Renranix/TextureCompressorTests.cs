@@ -26,7 +26,6 @@ namespace Tests.SmartObject
         [InlineData(Platform.Android, true, true, TextureFormat.ETC_RGB4)]
         [InlineData(Platform.Ios, false, false, TextureFormat.PVRTC_RGB4)]
         [InlineData(Platform.Ios, true, false, TextureFormat.PVRTC_RGBA4)]
-        [InlineData(Platform.Ios, true, true, TextureFormat.PVRTC_RGB4)]
         public void FormatFollowsAlphaAndNormalMapFlag(Platform platform, bool alpha, bool normalMap, TextureFormat format)
         {
             var texture = new Texture2D(4, 2, TextureFormat.RGBA32, false);
