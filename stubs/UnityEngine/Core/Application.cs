@@ -40,11 +40,6 @@ namespace UnityEngine
         /// <summary>Stand-in only: the last URL given to OpenURL.</summary>
         public static string lastOpenedURL { get; private set; }
 
-        public static bool isEditor
-        {
-            get { return false; }
-        }
-
         public static bool isPlaying
         {
             get { return true; }
@@ -76,11 +71,6 @@ namespace UnityEngine
         public static string persistentDataPath
         {
             get { return Folder("PersistentData"); }
-        }
-
-        public static string temporaryCachePath
-        {
-            get { return Folder("Cache"); }
         }
 
         private static string Folder(string name)

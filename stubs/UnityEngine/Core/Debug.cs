@@ -152,8 +152,6 @@ namespace UnityEngine
         public static void LogException(Exception exception) { unityLogger.LogException(exception); }
         public static void LogException(Exception exception, Object context) { unityLogger.LogException(exception, context); }
         public static void LogFormat(string format, params object[] args) { unityLogger.LogFormat(LogType.Log, format, args); }
-        public static void LogWarningFormat(string format, params object[] args) { unityLogger.LogFormat(LogType.Warning, format, args); }
-        public static void LogErrorFormat(string format, params object[] args) { unityLogger.LogFormat(LogType.Error, format, args); }
 
         public static void Assert(bool condition)
         {
@@ -163,11 +161,6 @@ namespace UnityEngine
         public static void Assert(bool condition, object message)
         {
             if (!condition) unityLogger.Log(LogType.Assert, message);
-        }
-
-        /// <summary>Nothing is drawn.</summary>
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
         }
     }
 }

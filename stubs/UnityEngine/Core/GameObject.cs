@@ -215,11 +215,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectsWithTag(tag).FirstOrDefault();
-        }
-
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return PlayerLoop.gameObjects.Where(go => !go.destroyed && go.activeInHierarchy && go.tag == tag).ToArray();

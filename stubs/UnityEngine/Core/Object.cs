@@ -136,11 +136,6 @@ namespace UnityEngine
             PlayerLoop.DestroyNow(obj);
         }
 
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            PlayerLoop.DestroyNow(obj);
-        }
-
         /// <summary>The stand-in has a single scene, so every object already survives scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {

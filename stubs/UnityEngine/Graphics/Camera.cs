@@ -53,10 +53,6 @@ namespace UnityEngine
         public float depth { get; set; }
         public RenderTexture targetTexture { get; set; }
         public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-        public DepthTextureMode depthTextureMode { get; set; }
-        public bool useOcclusionCulling { get; set; } = true;
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; } = true;
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
         /// <summary>Stand-in only: the shader and tag given to SetReplacementShader (null after Reset).</summary>
@@ -82,11 +78,6 @@ namespace UnityEngine
             get { return FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
         }
 
-        public static int allCamerasCount
-        {
-            get { return allCameras.Length; }
-        }
-
         public int pixelWidth
         {
             get { return targetTexture != null ? targetTexture.width : Screen.width; }
@@ -103,43 +94,16 @@ namespace UnityEngine
             set { customAspect = value; }
         }
 
-        public void ResetAspect()
-        {
-            customAspect = null;
-        }
-
         public Matrix4x4 projectionMatrix
         {
             get { return customProjection ?? BuildProjection(); }
             set { customProjection = value; }
         }
 
-        public void ResetProjectionMatrix()
-        {
-            customProjection = null;
-        }
-
-        /// <summary>World to camera space (Unity's convention: the camera looks down -z).</summary>
-        public Matrix4x4 worldToCameraMatrix
-        {
-            get
-            {
-                Matrix4x4 flip = Matrix4x4.identity;
-                flip.m22 = -1f;
-                return flip * Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
-            }
-        }
-
         public void SetReplacementShader(Shader shader, string replacementTag)
         {
             replacementShader = shader;
             this.replacementTag = replacementTag;
-        }
-
-        public void ResetReplacementShader()
-        {
-            replacementShader = null;
-            replacementTag = null;
         }
 
         /// <summary>
@@ -178,16 +142,6 @@ namespace UnityEngine
             }
         }
 
-        public void RenderWithShader(Shader shader, string replacementTag)
-        {
-            Shader oldShader = replacementShader;
-            string oldTag = this.replacementTag;
-            SetReplacementShader(shader, replacementTag);
-            Render();
-            replacementShader = oldShader;
-            this.replacementTag = oldTag;
-        }
-
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
@@ -206,12 +160,6 @@ namespace UnityEngine
             return new Vector3((x + 1f) * 0.5f, (y + 1f) * 0.5f, local.z);
         }
 
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 viewport = WorldToViewportPoint(position);
-            return new Vector3(viewport.x * pixelWidth, viewport.y * pixelHeight, viewport.z);
-        }
-
         public Vector3 ViewportToWorldPoint(Vector3 position)
         {
             float x = position.x * 2f - 1f;
@@ -227,21 +175,6 @@ namespace UnityEngine
                 local = new Vector3(x * position.z * tan * aspect, y * position.z * tan, position.z);
             }
             return transform.position + transform.rotation * local;
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z));
-        }
-
-        public Vector3 ScreenToViewportPoint(Vector3 position)
-        {
-            return new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z);
-        }
-
-        public Vector3 ViewportToScreenPoint(Vector3 position)
-        {
-            return new Vector3(position.x * pixelWidth, position.y * pixelHeight, position.z);
         }
 
         private Matrix4x4 BuildProjection()
@@ -317,35 +250,7 @@ namespace UnityEngine
             Blit(source, dest);
         }
 
-        public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix)
-        {
-        }
-
         public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix, int materialIndex)
-        {
-        }
-
-        public static void DrawMeshNow(Mesh mesh, Vector3 position, Quaternion rotation)
-        {
-        }
-    }
-
-    public static class GL
-    {
-        /// <summary>Clears RenderTexture.active to the colour (the screen is not kept).</summary>
-        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor)
-        {
-            if (clearColor && RenderTexture.active != null)
-            {
-                RenderTexture.active.Clear(backgroundColor);
-            }
-        }
-
-        public static void PushMatrix()
-        {
-        }
-
-        public static void PopMatrix()
         {
         }
     }

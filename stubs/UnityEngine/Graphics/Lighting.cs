@@ -23,8 +23,6 @@ namespace UnityEngine
         public LightType type { get; set; } = LightType.Point;
         public LightShadows shadows { get; set; }
         public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
         public int cullingMask { get; set; } = -1;
     }
 
@@ -33,10 +31,8 @@ namespace UnityEngine
         public static Material skybox { get; set; }
         public static AmbientMode ambientMode { get; set; } = AmbientMode.Skybox;
         public static float ambientIntensity { get; set; } = 1f;
-        public static Color ambientLight { get; set; } = new Color(0.212f, 0.227f, 0.259f, 1f);
         public static DefaultReflectionMode defaultReflectionMode { get; set; } = DefaultReflectionMode.Skybox;
         public static float reflectionIntensity { get; set; } = 1f;
         public static Light sun { get; set; }
-        public static bool fog { get; set; }
     }
 }

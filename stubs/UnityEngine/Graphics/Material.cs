@@ -23,8 +23,6 @@ namespace UnityEngine
 
         public int renderQueue { get; internal set; } = 2000;
 
-        public bool isSupported { get { return true; } }
-
         /// <summary>
         /// Gives the shader of that name; the stand-in has every shader a project names.
         /// </summary>
@@ -41,17 +39,6 @@ namespace UnityEngine
                 shaders[name] = shader;
             }
             return shader;
-        }
-
-        public static int PropertyToID(string name)
-        {
-            int id;
-            if (!propertyIds.TryGetValue(name, out id))
-            {
-                id = propertyIds.Count + 1;
-                propertyIds[name] = id;
-            }
-            return id;
         }
 
         internal static string IdToProperty(int id)
@@ -193,18 +180,6 @@ namespace UnityEngine
             set { SetTexture("_MainTex", value); }
         }
 
-        public Vector2 mainTextureOffset
-        {
-            get { return GetTextureOffset("_MainTex"); }
-            set { SetTextureOffset("_MainTex", value); }
-        }
-
-        public Vector2 mainTextureScale
-        {
-            get { return GetTextureScale("_MainTex"); }
-            set { SetTextureScale("_MainTex", value); }
-        }
-
         public int renderQueue
         {
             get { return customRenderQueue >= 0 ? customRenderQueue : (materialShader != null ? materialShader.renderQueue : 2000); }
@@ -223,8 +198,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public int passCount { get { return 1; } }
 
         public bool HasProperty(string propertyName)
         {
@@ -387,22 +360,6 @@ namespace UnityEngine
         public void SetTextureScale(string propertyName, Vector2 value)
         {
             textureScales[propertyName] = value;
-        }
-
-        public string[] GetTexturePropertyNames()
-        {
-            var names = new List<string>(textures.Keys);
-            if (materialShader != null)
-            {
-                foreach (var pair in materialShader.declared)
-                {
-                    if (pair.Value == null && !names.Contains(pair.Key))
-                    {
-                        names.Add(pair.Key);
-                    }
-                }
-            }
-            return names.ToArray();
         }
 
         public void EnableKeyword(string keyword)

@@ -42,8 +42,6 @@ namespace UnityEngine
             }
         }
 
-        public int vertexCount { get { return meshVertices.Length; } }
-
         public Vector3[] normals
         {
             get { return (Vector3[])meshNormals.Clone(); }
@@ -84,28 +82,6 @@ namespace UnityEngine
         {
             get { return (Color[])meshColors.Clone(); }
             set { meshColors = Stream(value); }
-        }
-
-        public Color32[] colors32
-        {
-            get
-            {
-                var result = new Color32[meshColors.Length];
-                for (int i = 0; i < result.Length; i++)
-                {
-                    result[i] = meshColors[i];
-                }
-                return result;
-            }
-            set
-            {
-                var result = new Color[value != null ? value.Length : 0];
-                for (int i = 0; i < result.Length; i++)
-                {
-                    result[i] = value[i];
-                }
-                meshColors = Stream(result);
-            }
         }
 
         /// <summary>
@@ -157,17 +133,6 @@ namespace UnityEngine
             return (int[])subMeshes[submesh].Clone();
         }
 
-        public int[] GetIndices(int submesh)
-        {
-            return GetTriangles(submesh);
-        }
-
-        public MeshTopology GetTopology(int submesh)
-        {
-            CheckSubmesh(submesh);
-            return MeshTopology.Triangles;
-        }
-
         public void SetTriangles(int[] triangles, int submesh)
         {
             CheckSubmesh(submesh);
@@ -183,32 +148,6 @@ namespace UnityEngine
         public void SetTriangles(List<int> triangles, int submesh)
         {
             SetTriangles(triangles.ToArray(), submesh);
-        }
-
-        public void SetIndices(int[] indices, MeshTopology topology, int submesh)
-        {
-            SetTriangles(indices, submesh);
-        }
-
-        public void SetVertices(List<Vector3> inVertices)
-        {
-            vertices = inVertices.ToArray();
-        }
-
-        public void SetNormals(List<Vector3> inNormals)
-        {
-            normals = inNormals.ToArray();
-        }
-
-        public void SetUVs(int channel, List<Vector2> uvs)
-        {
-            switch (channel)
-            {
-                case 0: uv = uvs.ToArray(); break;
-                case 1: uv2 = uvs.ToArray(); break;
-                case 2: uv3 = uvs.ToArray(); break;
-                default: uv4 = uvs.ToArray(); break;
-            }
         }
 
         public void Clear()
@@ -271,24 +210,6 @@ namespace UnityEngine
                 result[i] = result[i].normalized;
             }
             meshNormals = result;
-        }
-
-        public void RecalculateTangents()
-        {
-            var result = new Vector4[meshVertices.Length];
-            for (int i = 0; i < result.Length; i++)
-            {
-                result[i] = new Vector4(1f, 0f, 0f, 1f);
-            }
-            meshTangents = result;
-        }
-
-        public void MarkDynamic()
-        {
-        }
-
-        public void UploadMeshData(bool markNoLongerReadable)
-        {
         }
 
         // Stand-in only: a copy of this mesh, as Unity makes one when a MeshFilter's mesh is first read.

@@ -7,27 +7,12 @@ namespace UnityEngine
 
         public bool loop { get; set; } = true;
 
-        public bool isPlaying
-        {
-            get { return playing; }
-        }
-
-        public bool isStopped
-        {
-            get { return !playing; }
-        }
-
         public void Play()
         {
             playing = true;
         }
 
         public void Stop()
-        {
-            playing = false;
-        }
-
-        public void Pause()
         {
             playing = false;
         }

@@ -60,8 +60,6 @@ namespace UnityEngine
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
-        public bool useMipMap { get; set; }
-        public bool autoGenerateMips { get; set; } = true;
 
         public bool Create()
         {
@@ -74,15 +72,6 @@ namespace UnityEngine
         {
             created = false;
             pixels = null;
-        }
-
-        public bool IsCreated()
-        {
-            return created;
-        }
-
-        public void DiscardContents()
-        {
         }
 
         public static RenderTexture GetTemporary(int width, int height)
@@ -109,14 +98,6 @@ namespace UnityEngine
             created.temporaryInUse = true;
             temporaryPool.Add(created);
             return created;
-        }
-
-        public static void ReleaseTemporary(RenderTexture temp)
-        {
-            if (temp != null)
-            {
-                temp.temporaryInUse = false;
-            }
         }
 
         internal override Color32[] ReadAllPixels()

@@ -67,14 +67,6 @@ namespace UnityEngine
             set { rendererEnabled = value; }
         }
 
-        /// <summary>
-        /// Stand-in: visible when enabled on an active object (no culling).
-        /// </summary>
-        public bool isVisible
-        {
-            get { return rendererEnabled && gameObject.activeInHierarchy; }
-        }
-
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public MotionVectorGenerationMode motionVectorGenerationMode { get; set; } = MotionVectorGenerationMode.Object;
@@ -83,7 +75,6 @@ namespace UnityEngine
         public Transform probeAnchor { get; set; }
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
 
         public Material sharedMaterial
         {
@@ -201,10 +192,7 @@ namespace UnityEngine
 
     public sealed class SpriteRenderer : Renderer
     {
-        public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
 
         internal override Mesh LocalMesh()
         {

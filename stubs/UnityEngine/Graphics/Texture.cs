@@ -52,8 +52,6 @@ namespace UnityEngine
         public virtual int height { get { return texHeight; } set { texHeight = value; } }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
 
         // Stand-in only: the pixels of the texture's first level, bottom row first, as Unity lays them out.
         internal virtual Color32[] ReadAllPixels()
@@ -90,18 +88,11 @@ namespace UnityEngine
 
         public TextureFormat format { get { return textureFormat; } }
 
-        public int mipmapCount { get { return mipChain ? MipCount(texWidth, texHeight) : 1; } }
-
         public Color GetPixel(int x, int y)
         {
             x = Mathf.Clamp(x, 0, texWidth - 1);
             y = Mathf.Clamp(y, 0, texHeight - 1);
             return pixels[y * texWidth + x];
-        }
-
-        public Color GetPixelBilinear(float u, float v)
-        {
-            return GetPixel((int)(u * texWidth), (int)(v * texHeight));
         }
 
         public Color[] GetPixels()
@@ -140,16 +131,6 @@ namespace UnityEngine
         public Color32[] GetPixels32(int miplevel)
         {
             return GetPixels32();
-        }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x < 0 || y < 0 || x >= texWidth || y >= texHeight)
-            {
-                return;
-            }
-            pixels[y * texWidth + x] = Quantize(color);
-            rawData = null;
         }
 
         public void SetPixels(Color[] colors)
@@ -203,14 +184,6 @@ namespace UnityEngine
         }
 
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
         {
         }
 
@@ -533,7 +506,7 @@ namespace UnityEngine
 
         private byte[] EncodeAllLevels()
         {
-            int levels = mipmapCount;
+            int levels = mipChain ? MipCount(texWidth, texHeight) : 1;
             var stream = new MemoryStream();
             Color32[] level = pixels;
             int w = texWidth;

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         private static readonly HttpClient client = new HttpClient();
 
@@ -76,16 +76,6 @@ namespace UnityEngine
             get { return !isDone; }
         }
 
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
-        public float uploadProgress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
         public string error
         {
             get
@@ -106,11 +96,6 @@ namespace UnityEngine
                     return done ? responseBytes : new byte[0];
                 }
             }
-        }
-
-        public int bytesDownloaded
-        {
-            get { return bytes.Length; }
         }
 
         /// <summary>The body as UTF-8 text (a leading byte order mark dropped).</summary>
@@ -146,15 +131,6 @@ namespace UnityEngine
             }
         }
 
-        public void LoadImageIntoTexture(Texture2D tex)
-        {
-            tex.LoadImage(bytes);
-        }
-
-        public void Dispose()
-        {
-        }
-
         public static string EscapeURL(string s)
         {
             return EscapeURL(s, Encoding.UTF8);
@@ -185,11 +161,6 @@ namespace UnityEngine
                 }
             }
             return result.ToString();
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return s == null ? null : WebUtility.UrlDecode(s);
         }
 
         private async Task Send(HttpRequestMessage request)

@@ -67,16 +67,6 @@ namespace UnityEngine.EventSystems
     {
         protected bool m_Used;
 
-        public virtual bool used
-        {
-            get { return m_Used; }
-        }
-
-        public virtual void Use()
-        {
-            m_Used = true;
-        }
-
         public virtual void Reset()
         {
             m_Used = false;
@@ -91,7 +81,6 @@ namespace UnityEngine.EventSystems
         }
 
         public BaseInputModule currentInputModule { get; private set; }
-        public GameObject selectedObject { get; set; }
     }
 
     public class PointerEventData : BaseEventData
@@ -107,16 +96,9 @@ namespace UnityEngine.EventSystems
         {
         }
 
-        public GameObject pointerEnter { get; set; }
-        public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
-        public GameObject pointerDrag { get; set; }
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
         public int pointerId { get; set; }
-        public int clickCount { get; set; }
-        public float clickTime { get; set; }
         public InputButton button { get; set; }
     }
 
@@ -141,9 +123,6 @@ namespace UnityEngine.EventSystems
         }
 
         public GameObject currentSelectedGameObject { get; private set; }
-        public GameObject firstSelectedGameObject { get; set; }
-        public bool sendNavigationEvents { get; set; } = true;
-        public int pixelDragThreshold { get; set; } = 10;
 
         public void SetSelectedGameObject(GameObject selected)
         {
@@ -153,17 +132,6 @@ namespace UnityEngine.EventSystems
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
         {
             currentSelectedGameObject = selected;
-        }
-
-        /// <summary>There is no pointer device in the stand-in, so the pointer is over nothing.</summary>
-        public bool IsPointerOverGameObject()
-        {
-            return false;
-        }
-
-        public bool IsPointerOverGameObject(int pointerId)
-        {
-            return false;
         }
 
         protected virtual void OnEnable()
@@ -288,34 +256,14 @@ namespace UnityEngine.EventSystems
     {
         public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
 
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler
-        {
-            get { return (h, d) => h.OnPointerEnter(ValidateEventData<PointerEventData>(d)); }
-        }
-
-        public static EventFunction<IPointerExitHandler> pointerExitHandler
-        {
-            get { return (h, d) => h.OnPointerExit(ValidateEventData<PointerEventData>(d)); }
-        }
-
         public static EventFunction<IPointerDownHandler> pointerDownHandler
         {
             get { return (h, d) => h.OnPointerDown(ValidateEventData<PointerEventData>(d)); }
         }
 
-        public static EventFunction<IPointerUpHandler> pointerUpHandler
-        {
-            get { return (h, d) => h.OnPointerUp(ValidateEventData<PointerEventData>(d)); }
-        }
-
         public static EventFunction<IPointerClickHandler> pointerClickHandler
         {
             get { return (h, d) => h.OnPointerClick(ValidateEventData<PointerEventData>(d)); }
-        }
-
-        public static EventFunction<ISubmitHandler> submitHandler
-        {
-            get { return (h, d) => h.OnSubmit(d); }
         }
 
         public static T ValidateEventData<T>(BaseEventData data) where T : class
@@ -346,19 +294,6 @@ namespace UnityEngine.EventSystems
                 functor(handler, eventData);
             }
             return handlers.Count > 0;
-        }
-
-        /// <summary>Sends to the nearest object from the target upwards that handles the event.</summary>
-        public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
-        {
-            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
-            {
-                if (Execute(t.gameObject, eventData, callbackFunction))
-                {
-                    return t.gameObject;
-                }
-            }
-            return null;
         }
     }
 }

@@ -16,45 +16,13 @@ namespace UnityEngine
         public RenderMode renderMode { get; set; }
         public int sortingOrder { get; set; }
         public bool overrideSorting { get; set; }
-        public Camera worldCamera { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
-        public float planeDistance { get; set; } = 100f;
         public float scaleFactor { get; set; } = 1f;
-        public bool pixelPerfect { get; set; }
-
-        public bool isRootCanvas
-        {
-            get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; }
-        }
-
-        public Canvas rootCanvas
-        {
-            get
-            {
-                Canvas root = this;
-                for (Transform t = transform.parent; t != null; t = t.parent)
-                {
-                    Canvas c = t.GetComponent<Canvas>();
-                    if (c != null)
-                    {
-                        root = c;
-                    }
-                }
-                return root;
-            }
-        }
-
-        public static void ForceUpdateCanvases()
-        {
-        }
     }
 
     public sealed class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
         public bool ignoreParentGroups { get; set; }
     }
 
@@ -63,16 +31,6 @@ namespace UnityEngine
         private float alpha = 1f;
 
         public Color color { get; set; } = Color.white;
-
-        public float GetAlpha()
-        {
-            return alpha;
-        }
-
-        public void SetAlpha(float value)
-        {
-            alpha = value;
-        }
     }
 
     public sealed class Font : Object
@@ -122,45 +80,16 @@ namespace UnityEngine.UI
             set { m_Color = value; }
         }
 
-        public bool raycastTarget { get; set; } = true;
         public virtual Material material { get; set; }
-
-        public virtual Texture mainTexture
-        {
-            get { return null; }
-        }
-
-        public RectTransform rectTransform
-        {
-            get { return transform as RectTransform; }
-        }
 
         public Canvas canvas
         {
             get { return GetComponentInParent<Canvas>(); }
         }
-
-        public CanvasRenderer canvasRenderer
-        {
-            get { return GetComponent<CanvasRenderer>(); }
-        }
-
-        public virtual void SetAllDirty()
-        {
-        }
-
-        public virtual void SetVerticesDirty()
-        {
-        }
-
-        public virtual void SetNativeSize()
-        {
-        }
     }
 
     public abstract class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
     }
 
     public class Image : MaskableGraphic
@@ -201,22 +130,12 @@ namespace UnityEngine.UI
         }
 
         public Type type { get; set; }
-        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
-        public bool fillClockwise { get; set; } = true;
-        public int fillOrigin { get; set; }
-        public bool preserveAspect { get; set; }
-        public bool fillCenter { get; set; } = true;
 
         /// <summary>Clamped to 0..1, as in Unity.</summary>
         public float fillAmount
         {
             get { return m_FillAmount; }
             set { m_FillAmount = Mathf.Clamp01(value); }
-        }
-
-        public override Texture mainTexture
-        {
-            get { return overrideSprite != null ? overrideSprite.texture : null; }
         }
     }
 
@@ -230,13 +149,6 @@ namespace UnityEngine.UI
             get { return m_Texture; }
             set { m_Texture = value; }
         }
-
-        public Rect uvRect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-
-        public override Texture mainTexture
-        {
-            get { return m_Texture; }
-        }
     }
 
     public class Text : MaskableGraphic
@@ -249,13 +161,5 @@ namespace UnityEngine.UI
             get { return m_Text; }
             set { m_Text = value ?? ""; }
         }
-
-        public Font font { get; set; }
-        public int fontSize { get; set; } = 14;
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor alignment { get; set; }
-        public bool supportRichText { get; set; } = true;
-        public bool resizeTextForBestFit { get; set; }
-        public float lineSpacing { get; set; } = 1f;
     }
 }

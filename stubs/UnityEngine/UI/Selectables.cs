@@ -28,7 +28,6 @@ namespace UnityEngine.UI
             set { m_Interactable = value; }
         }
 
-        public Transition transition { get; set; } = Transition.ColorTint;
         public Graphic targetGraphic { get; set; }
 
         public Image image
@@ -145,8 +144,6 @@ namespace UnityEngine.UI
         private ToggleGroup m_Group;
 
         public ToggleEvent onValueChanged = new ToggleEvent();
-        public Graphic graphic;
-        public ToggleTransition toggleTransition = ToggleTransition.Fade;
 
         public ToggleGroup group
         {
@@ -302,22 +299,6 @@ namespace UnityEngine.UI
         {
             return toggles.Any(t => t.isOn);
         }
-
-        public IEnumerable<Toggle> ActiveToggles()
-        {
-            return toggles.Where(t => t.isOn);
-        }
-
-        public void SetAllTogglesOff()
-        {
-            bool old = m_AllowSwitchOff;
-            m_AllowSwitchOff = true;
-            foreach (Toggle toggle in toggles.ToList())
-            {
-                toggle.isOn = false;
-            }
-            m_AllowSwitchOff = old;
-        }
     }
 
     public class Slider : Selectable
@@ -338,40 +319,11 @@ namespace UnityEngine.UI
 
         public SliderEvent onValueChanged = new SliderEvent();
 
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set { m_MinValue = value; Set(m_Value, true); }
-        }
-
-        public float maxValue
-        {
-            get { return m_MaxValue; }
-            set { m_MaxValue = value; Set(m_Value, true); }
-        }
-
-        public bool wholeNumbers
-        {
-            get { return m_WholeNumbers; }
-            set { m_WholeNumbers = value; Set(m_Value, true); }
-        }
-
         /// <summary>Clamped to the range (rounded for whole numbers); raises onValueChanged when it changes.</summary>
         public float value
         {
             get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; }
             set { Set(value, true); }
-        }
-
-        public float normalizedValue
-        {
-            get { return Mathf.Approximately(m_MinValue, m_MaxValue) ? 0f : Mathf.InverseLerp(m_MinValue, m_MaxValue, value); }
-            set { this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
-        }
-
-        public void SetValueWithoutNotify(float input)
-        {
-            Set(input, false);
         }
 
         private void Set(float input, bool sendCallback)
@@ -412,11 +364,7 @@ namespace UnityEngine.UI
 
         public RectTransform content;
         public RectTransform viewport;
-        public bool horizontal = true;
         public bool vertical = true;
-        public MovementType movementType = MovementType.Elastic;
-        public bool inertia = true;
-        public float scrollSensitivity = 1f;
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
         public Vector2 velocity { get; set; }
@@ -433,23 +381,6 @@ namespace UnityEngine.UI
                 m_NormalizedPosition = value;
                 onValueChanged.Invoke(value);
             }
-        }
-
-        public float horizontalNormalizedPosition
-        {
-            get { return m_NormalizedPosition.x; }
-            set { normalizedPosition = new Vector2(value, m_NormalizedPosition.y); }
-        }
-
-        public float verticalNormalizedPosition
-        {
-            get { return m_NormalizedPosition.y; }
-            set { normalizedPosition = new Vector2(m_NormalizedPosition.x, value); }
-        }
-
-        public void StopMovement()
-        {
-            velocity = Vector2.zero;
         }
     }
 
@@ -471,10 +402,6 @@ namespace UnityEngine.UI
 
         public ScaleMode uiScaleMode { get; set; } = ScaleMode.ConstantPixelSize;
         public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
-        public ScreenMatchMode screenMatchMode { get; set; } = ScreenMatchMode.MatchWidthOrHeight;
-        public float matchWidthOrHeight { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public float referencePixelsPerUnit { get; set; } = 100f;
     }
 
     public class GraphicRaycaster : BaseRaycaster

@@ -108,26 +108,6 @@ namespace UnityEngine.Events
         internal List<PersistentCall> persistentCalls = new List<PersistentCall>();
         private readonly List<Delegate> listeners = new List<Delegate>();
 
-        public int GetPersistentEventCount()
-        {
-            return persistentCalls.Count;
-        }
-
-        public string GetPersistentMethodName(int index)
-        {
-            return persistentCalls[index].methodName;
-        }
-
-        public Object GetPersistentTarget(int index)
-        {
-            return persistentCalls[index].target;
-        }
-
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
         /// <summary>Stand-in only: adds a call as a prefab wires it (see PersistentCall).</summary>
         internal void AddPersistentCall(Object target, string methodName, bool hasArgument, object argument)
         {
@@ -176,11 +156,6 @@ namespace UnityEngine.Events
             AddDelegate(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            RemoveDelegate(call);
-        }
-
         public void Invoke()
         {
             InvokeAll();
@@ -190,16 +165,6 @@ namespace UnityEngine.Events
     [Serializable]
     public abstract class UnityEvent<T0> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0> call)
-        {
-            AddDelegate(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            RemoveDelegate(call);
-        }
-
         public void Invoke(T0 arg0)
         {
             InvokeAll(arg0);
@@ -209,16 +174,6 @@ namespace UnityEngine.Events
     [Serializable]
     public abstract class UnityEvent<T0, T1> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0, T1> call)
-        {
-            AddDelegate(call);
-        }
-
-        public void RemoveListener(UnityAction<T0, T1> call)
-        {
-            RemoveDelegate(call);
-        }
-
         public void Invoke(T0 arg0, T1 arg1)
         {
             InvokeAll(arg0, arg1);
@@ -228,16 +183,6 @@ namespace UnityEngine.Events
     [Serializable]
     public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
     {
-        public void AddListener(UnityAction<T0, T1, T2> call)
-        {
-            AddDelegate(call);
-        }
-
-        public void RemoveListener(UnityAction<T0, T1, T2> call)
-        {
-            RemoveDelegate(call);
-        }
-
         public void Invoke(T0 arg0, T1 arg1, T2 arg2)
         {
             InvokeAll(arg0, arg1, arg2);
