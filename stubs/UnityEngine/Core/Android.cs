@@ -30,11 +30,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T Get<T>(string fieldName)
-        {
-            return default(T);
-        }
-
         public T GetStatic<T>(string fieldName)
         {
             if (fieldName == "currentActivity") return (T)(object)new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity");

@@ -144,23 +144,9 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { unityLogger.Log(LogType.Log, message); }
-        public static void Log(object message, Object context) { unityLogger.Log(LogType.Log, message, context); }
         public static void LogWarning(object message) { unityLogger.Log(LogType.Warning, message); }
         public static void LogWarning(object message, Object context) { unityLogger.Log(LogType.Warning, message, context); }
         public static void LogError(object message) { unityLogger.Log(LogType.Error, message); }
-        public static void LogError(object message, Object context) { unityLogger.Log(LogType.Error, message, context); }
         public static void LogException(Exception exception) { unityLogger.LogException(exception); }
-        public static void LogException(Exception exception, Object context) { unityLogger.LogException(exception, context); }
-        public static void LogFormat(string format, params object[] args) { unityLogger.LogFormat(LogType.Log, format, args); }
-
-        public static void Assert(bool condition)
-        {
-            if (!condition) unityLogger.Log(LogType.Assert, "Assertion failed");
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition) unityLogger.Log(LogType.Assert, message);
-        }
     }
 }

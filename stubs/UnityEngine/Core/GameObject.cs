@@ -120,11 +120,6 @@ namespace UnityEngine
             return (T)(object)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type);
-        }
-
         public Component[] GetComponents(Type type)
         {
             return components.Where(c => type.IsInstanceOfType(c)).ToArray();
@@ -138,11 +133,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive = false)
-        {
-            return GetComponentsInChildren(type, includeInactive).FirstOrDefault();
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -195,11 +185,6 @@ namespace UnityEngine
             }
         }
 
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
-        }
-
         /// <summary>An active object by name, or by a path "a/b" (a leading "/" asks for a root).</summary>
         public static GameObject Find(string name)
         {
@@ -213,11 +198,6 @@ namespace UnityEngine
                 if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
             }
             return null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return PlayerLoop.gameObjects.Where(go => !go.destroyed && go.activeInHierarchy && go.tag == tag).ToArray();
         }
 
         /// <summary>As Unity: the primitive's mesh, a renderer with the default material, and a collider.</summary>

@@ -50,10 +50,8 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float depth { get; set; }
         public RenderTexture targetTexture { get; set; }
         public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
         /// <summary>Stand-in only: the shader and tag given to SetReplacementShader (null after Reset).</summary>
         public Shader replacementShader { get; private set; }
@@ -71,11 +69,6 @@ namespace UnityEngine
             {
                 return FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
             }
-        }
-
-        public static Camera[] allCameras
-        {
-            get { return FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray(); }
         }
 
         public int pixelWidth
@@ -160,23 +153,6 @@ namespace UnityEngine
             return new Vector3((x + 1f) * 0.5f, (y + 1f) * 0.5f, local.z);
         }
 
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            float x = position.x * 2f - 1f;
-            float y = position.y * 2f - 1f;
-            Vector3 local;
-            if (orthographic)
-            {
-                local = new Vector3(x * orthographicSize * aspect, y * orthographicSize, position.z);
-            }
-            else
-            {
-                float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-                local = new Vector3(x * position.z * tan * aspect, y * position.z * tan, position.z);
-            }
-            return transform.position + transform.rotation * local;
-        }
-
         private Matrix4x4 BuildProjection()
         {
             Matrix4x4 m = new Matrix4x4();
@@ -243,11 +219,6 @@ namespace UnityEngine
                 }
             }
             dest.WriteAllPixels(result);
-        }
-
-        public static void Blit(Texture source, RenderTexture dest, Material mat)
-        {
-            Blit(source, dest);
         }
 
         public static void DrawMeshNow(Mesh mesh, Matrix4x4 matrix, int materialIndex)

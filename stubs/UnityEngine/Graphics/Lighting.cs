@@ -22,7 +22,6 @@ namespace UnityEngine
     {
         public LightType type { get; set; } = LightType.Point;
         public LightShadows shadows { get; set; }
-        public Color color { get; set; } = Color.white;
         public int cullingMask { get; set; } = -1;
     }
 

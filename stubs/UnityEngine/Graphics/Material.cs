@@ -41,18 +41,6 @@ namespace UnityEngine
             return shader;
         }
 
-        internal static string IdToProperty(int id)
-        {
-            foreach (var pair in propertyIds)
-            {
-                if (pair.Value == id)
-                {
-                    return pair.Key;
-                }
-            }
-            return null;
-        }
-
         private void Declare(string shaderName)
         {
             if (shaderName.StartsWith("Standard", StringComparison.Ordinal))
@@ -205,11 +193,6 @@ namespace UnityEngine
                 || textures.ContainsKey(propertyName) || (materialShader != null && materialShader.declared.ContainsKey(propertyName));
         }
 
-        public bool HasProperty(int nameID)
-        {
-            return HasProperty(Shader.IdToProperty(nameID));
-        }
-
         public float GetFloat(string propertyName)
         {
             float value;
@@ -221,19 +204,9 @@ namespace UnityEngine
             return declaredValue is float ? (float)declaredValue : 0f;
         }
 
-        public float GetFloat(int nameID)
-        {
-            return GetFloat(Shader.IdToProperty(nameID));
-        }
-
         public void SetFloat(string propertyName, float value)
         {
             floats[propertyName] = value;
-        }
-
-        public void SetFloat(int nameID, float value)
-        {
-            SetFloat(Shader.IdToProperty(nameID), value);
         }
 
         // As in Unity, integer properties are floats underneath.
@@ -242,19 +215,9 @@ namespace UnityEngine
             return (int)GetFloat(propertyName);
         }
 
-        public int GetInt(int nameID)
-        {
-            return GetInt(Shader.IdToProperty(nameID));
-        }
-
         public void SetInt(string propertyName, int value)
         {
             SetFloat(propertyName, value);
-        }
-
-        public void SetInt(int nameID, int value)
-        {
-            SetInt(Shader.IdToProperty(nameID), value);
         }
 
         public Color GetColor(string propertyName)
@@ -273,20 +236,10 @@ namespace UnityEngine
             return declaredValue is Color ? (Color)declaredValue : new Color(0f, 0f, 0f, 0f);
         }
 
-        public Color GetColor(int nameID)
-        {
-            return GetColor(Shader.IdToProperty(nameID));
-        }
-
         public void SetColor(string propertyName, Color value)
         {
             colors[propertyName] = value;
             vectors.Remove(propertyName);
-        }
-
-        public void SetColor(int nameID, Color value)
-        {
-            SetColor(Shader.IdToProperty(nameID), value);
         }
 
         public Vector4 GetVector(string propertyName)
@@ -303,20 +256,10 @@ namespace UnityEngine
             return Vector4.zero;
         }
 
-        public Vector4 GetVector(int nameID)
-        {
-            return GetVector(Shader.IdToProperty(nameID));
-        }
-
         public void SetVector(string propertyName, Vector4 value)
         {
             vectors[propertyName] = value;
             colors.Remove(propertyName);
-        }
-
-        public void SetVector(int nameID, Vector4 value)
-        {
-            SetVector(Shader.IdToProperty(nameID), value);
         }
 
         public Texture GetTexture(string propertyName)
@@ -325,41 +268,9 @@ namespace UnityEngine
             return textures.TryGetValue(propertyName, out value) ? value : null;
         }
 
-        public Texture GetTexture(int nameID)
-        {
-            return GetTexture(Shader.IdToProperty(nameID));
-        }
-
         public void SetTexture(string propertyName, Texture value)
         {
             textures[propertyName] = value;
-        }
-
-        public void SetTexture(int nameID, Texture value)
-        {
-            SetTexture(Shader.IdToProperty(nameID), value);
-        }
-
-        public Vector2 GetTextureOffset(string propertyName)
-        {
-            Vector2 value;
-            return textureOffsets.TryGetValue(propertyName, out value) ? value : Vector2.zero;
-        }
-
-        public void SetTextureOffset(string propertyName, Vector2 value)
-        {
-            textureOffsets[propertyName] = value;
-        }
-
-        public Vector2 GetTextureScale(string propertyName)
-        {
-            Vector2 value;
-            return textureScales.TryGetValue(propertyName, out value) ? value : Vector2.one;
-        }
-
-        public void SetTextureScale(string propertyName, Vector2 value)
-        {
-            textureScales[propertyName] = value;
         }
 
         public void EnableKeyword(string keyword)

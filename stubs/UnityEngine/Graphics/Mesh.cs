@@ -60,30 +60,6 @@ namespace UnityEngine
             set { meshUv = Stream(value); }
         }
 
-        public Vector2[] uv2
-        {
-            get { return (Vector2[])meshUv2.Clone(); }
-            set { meshUv2 = Stream(value); }
-        }
-
-        public Vector2[] uv3
-        {
-            get { return (Vector2[])meshUv3.Clone(); }
-            set { meshUv3 = Stream(value); }
-        }
-
-        public Vector2[] uv4
-        {
-            get { return (Vector2[])meshUv4.Clone(); }
-            set { meshUv4 = Stream(value); }
-        }
-
-        public Color[] colors
-        {
-            get { return (Color[])meshColors.Clone(); }
-            set { meshColors = Stream(value); }
-        }
-
         /// <summary>
         /// All submeshes' indices together, as Unity gives them.
         /// </summary>
@@ -138,35 +114,6 @@ namespace UnityEngine
             CheckSubmesh(submesh);
             subMeshes[submesh] = CheckIndices(triangles);
             RecalculateBounds();
-        }
-
-        public void SetTriangles(int[] triangles, int submesh, bool calculateBounds)
-        {
-            SetTriangles(triangles, submesh);
-        }
-
-        public void SetTriangles(List<int> triangles, int submesh)
-        {
-            SetTriangles(triangles.ToArray(), submesh);
-        }
-
-        public void Clear()
-        {
-            Clear(true);
-        }
-
-        public void Clear(bool keepVertexLayout)
-        {
-            meshVertices = new Vector3[0];
-            meshNormals = new Vector3[0];
-            meshTangents = new Vector4[0];
-            meshUv = new Vector2[0];
-            meshUv2 = new Vector2[0];
-            meshUv3 = new Vector2[0];
-            meshUv4 = new Vector2[0];
-            meshColors = new Color[0];
-            subMeshes = new List<int[]> { new int[0] };
-            meshBounds = new Bounds();
         }
 
         public void RecalculateBounds()

@@ -16,9 +16,5 @@ namespace UnityEngine
         {
             playing = false;
         }
-
-        public void Clear()
-        {
-        }
     }
 }

@@ -61,43 +61,10 @@ namespace UnityEngine
         public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
 
-        public bool Create()
-        {
-            created = true;
-            Buffer();
-            return true;
-        }
-
         public void Release()
         {
             created = false;
             pixels = null;
-        }
-
-        public static RenderTexture GetTemporary(int width, int height)
-        {
-            return GetTemporary(width, height, 0, RenderTextureFormat.Default);
-        }
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
-        {
-            return GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default);
-        }
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
-        {
-            foreach (RenderTexture rt in temporaryPool)
-            {
-                if (!rt.temporaryInUse && rt.width == width && rt.height == height && rt.depth == depthBuffer && rt.format == format)
-                {
-                    rt.temporaryInUse = true;
-                    return rt;
-                }
-            }
-            var created = new RenderTexture(width, height, depthBuffer, format);
-            created.temporaryInUse = true;
-            temporaryPool.Add(created);
-            return created;
         }
 
         internal override Color32[] ReadAllPixels()

@@ -127,37 +127,6 @@ namespace UnityEngine
             set { sharedMaterials = value; }
         }
 
-        /// <summary>
-        /// The world-space box around the mesh (an empty box at the position without one).
-        /// </summary>
-        public Bounds bounds
-        {
-            get
-            {
-                Mesh mesh = LocalMesh();
-                if (mesh == null)
-                {
-                    return new Bounds(transform.position, Vector3.zero);
-                }
-                Bounds local = mesh.bounds;
-                Matrix4x4 m = transform.localToWorldMatrix;
-                Vector3 min = local.min;
-                Vector3 max = local.max;
-                var world = new Bounds(m.MultiplyPoint3x4(min), Vector3.zero);
-                for (int i = 1; i < 8; i++)
-                {
-                    world.Encapsulate(m.MultiplyPoint3x4(new Vector3((i & 1) != 0 ? max.x : min.x, (i & 2) != 0 ? max.y : min.y, (i & 4) != 0 ? max.z : min.z)));
-                }
-                return world;
-            }
-        }
-
-        internal virtual Mesh LocalMesh()
-        {
-            MeshFilter filter = GetComponent<MeshFilter>();
-            return filter != null ? filter.sharedMesh : null;
-        }
-
         private void SetMaterials(Material[] value)
         {
             rendererMaterials = value;
@@ -192,11 +161,5 @@ namespace UnityEngine
 
     public sealed class SpriteRenderer : Renderer
     {
-        public Color color { get; set; } = Color.white;
-
-        internal override Mesh LocalMesh()
-        {
-            return null;
-        }
     }
 }

@@ -88,13 +88,6 @@ namespace UnityEngine
 
         public TextureFormat format { get { return textureFormat; } }
 
-        public Color GetPixel(int x, int y)
-        {
-            x = Mathf.Clamp(x, 0, texWidth - 1);
-            y = Mathf.Clamp(y, 0, texHeight - 1);
-            return pixels[y * texWidth + x];
-        }
-
         public Color[] GetPixels()
         {
             var result = new Color[pixels.Length];
@@ -105,45 +98,14 @@ namespace UnityEngine
             return result;
         }
 
-        public Color[] GetPixels(int miplevel)
-        {
-            return GetPixels();
-        }
-
-        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-        {
-            var result = new Color[blockWidth * blockHeight];
-            for (int j = 0; j < blockHeight; j++)
-            {
-                for (int i = 0; i < blockWidth; i++)
-                {
-                    result[j * blockWidth + i] = pixels[(y + j) * texWidth + x + i];
-                }
-            }
-            return result;
-        }
-
         public Color32[] GetPixels32()
         {
             return (Color32[])pixels.Clone();
         }
 
-        public Color32[] GetPixels32(int miplevel)
-        {
-            return GetPixels32();
-        }
-
         public void SetPixels(Color[] colors)
         {
             SetPixels(0, 0, texWidth, texHeight, colors);
-        }
-
-        public void SetPixels(Color[] colors, int miplevel)
-        {
-            if (miplevel == 0)
-            {
-                SetPixels(colors);
-            }
         }
 
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
@@ -175,14 +137,6 @@ namespace UnityEngine
             rawData = null;
         }
 
-        public void SetPixels32(Color32[] colors, int miplevel)
-        {
-            if (miplevel == 0)
-            {
-                SetPixels32(colors);
-            }
-        }
-
         public void Apply()
         {
         }
@@ -194,13 +148,6 @@ namespace UnityEngine
             pixels = new Color32[width * height];
             rawData = null;
             return true;
-        }
-
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
-        {
-            textureFormat = format;
-            mipChain = hasMipMap;
-            return Resize(width, height);
         }
 
         /// <summary>
@@ -240,13 +187,6 @@ namespace UnityEngine
             {
                 pixels = decoded;
             }
-        }
-
-        public void LoadRawTextureData(IntPtr data, int size)
-        {
-            var bytes = new byte[size];
-            System.Runtime.InteropServices.Marshal.Copy(data, bytes, 0, size);
-            LoadRawTextureData(bytes);
         }
 
         /// <summary>
@@ -299,20 +239,6 @@ namespace UnityEngine
             }
         }
 
-        public byte[] EncodeToJPG()
-        {
-            return EncodeToJPG(75);
-        }
-
-        public byte[] EncodeToJPG(int quality)
-        {
-            using (var stream = new MemoryStream())
-            {
-                new ImageWriter().WriteJpg(TopRowFirstRgba(), texWidth, texHeight, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, stream, quality);
-                return stream.ToArray();
-            }
-        }
-
         /// <summary>
         /// Copies a rectangle of RenderTexture.active into this texture at (destX, destY).
         /// </summary>
@@ -361,15 +287,6 @@ namespace UnityEngine
             copy.pixels = (Color32[])pixels.Clone();
             copy.rawData = rawData != null ? (byte[])rawData.Clone() : null;
             return copy;
-        }
-
-        internal void WriteAllPixels(Color32[] source)
-        {
-            for (int i = 0; i < pixels.Length; i++)
-            {
-                pixels[i] = Quantize(source[i]);
-            }
-            rawData = null;
         }
 
         private byte[] TopRowFirstRgba()

@@ -64,47 +64,6 @@ namespace UnityEngine
             return angle < 0f ? angle + 360f : angle;
         }
 
-        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-        {
-            Vector3 f = forward.normalized;
-            if (f == Vector3.zero) return identity;
-            Vector3 r = Vector3.Cross(upwards, f);
-            if (r.sqrMagnitude < 1E-10f) r = Vector3.Cross(Mathf.Abs(f.y) < 0.99f ? Vector3.up : Vector3.right, f);
-            r = r.normalized;
-            Vector3 u = Vector3.Cross(f, r);
-            return FromBasis(r, u, f);
-        }
-
-        public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
-
-        /// <summary>The rotation whose matrix has the given columns.</summary>
-        internal static Quaternion FromBasis(Vector3 c0, Vector3 c1, Vector3 c2)
-        {
-            float trace = c0.x + c1.y + c2.z;
-            Quaternion q;
-            if (trace > 0f)
-            {
-                float s = Mathf.Sqrt(trace + 1f) * 2f;
-                q = new Quaternion((c1.z - c2.y) / s, (c2.x - c0.z) / s, (c0.y - c1.x) / s, 0.25f * s);
-            }
-            else if (c0.x > c1.y && c0.x > c2.z)
-            {
-                float s = Mathf.Sqrt(1f + c0.x - c1.y - c2.z) * 2f;
-                q = new Quaternion(0.25f * s, (c1.x + c0.y) / s, (c2.x + c0.z) / s, (c1.z - c2.y) / s);
-            }
-            else if (c1.y > c2.z)
-            {
-                float s = Mathf.Sqrt(1f + c1.y - c0.x - c2.z) * 2f;
-                q = new Quaternion((c1.x + c0.y) / s, 0.25f * s, (c2.y + c1.z) / s, (c2.x - c0.z) / s);
-            }
-            else
-            {
-                float s = Mathf.Sqrt(1f + c2.z - c0.x - c1.y) * 2f;
-                q = new Quaternion((c2.x + c0.z) / s, (c2.y + c1.z) / s, 0.25f * s, (c0.y - c1.x) / s);
-            }
-            return Normalize(q);
-        }
-
         public static Quaternion Inverse(Quaternion q)
         {
             float n = Dot(q, q);
@@ -117,37 +76,6 @@ namespace UnityEngine
         {
             float dot = Mathf.Min(Mathf.Abs(Dot(a, b)), 1f);
             return dot > 0.999999f ? 0f : Mathf.Acos(dot) * 2f * Mathf.Rad2Deg;
-        }
-
-        public static Quaternion Normalize(Quaternion q)
-        {
-            float m = Mathf.Sqrt(Dot(q, q));
-            return m < Mathf.Epsilon ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
-        }
-
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float sign = Dot(a, b) < 0f ? -1f : 1f;
-            return Normalize(new Quaternion(
-                a.x + (sign * b.x - a.x) * t, a.y + (sign * b.y - a.y) * t,
-                a.z + (sign * b.z - a.z) * t, a.w + (sign * b.w - a.w) * t));
-        }
-
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float cos = Dot(a, b);
-            if (cos < 0f)
-            {
-                b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-                cos = -cos;
-            }
-            if (cos > 0.9995f) return Lerp(a, b, t);
-            float angle = Mathf.Acos(cos);
-            float sa = Mathf.Sin((1f - t) * angle) / Mathf.Sin(angle);
-            float sb = Mathf.Sin(t * angle) / Mathf.Sin(angle);
-            return new Quaternion(a.x * sa + b.x * sb, a.y * sa + b.y * sb, a.z * sa + b.z * sb, a.w * sa + b.w * sb);
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

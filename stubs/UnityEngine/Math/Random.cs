@@ -5,16 +5,6 @@ namespace UnityEngine
     {
         private static System.Random source = new System.Random();
 
-        public static void InitState(int seed)
-        {
-            source = new System.Random(seed);
-        }
-
-        public static int seed
-        {
-            set { InitState(value); }
-        }
-
         public static float value
         {
             get { return (float)source.NextDouble(); }

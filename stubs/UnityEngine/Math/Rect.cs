@@ -23,8 +23,6 @@ namespace UnityEngine
         {
         }
 
-        public static Rect zero { get { return new Rect(0f, 0f, 0f, 0f); } }
-
         public Vector2 position
         {
             get { return new Vector2(x, y); }
@@ -35,23 +33,6 @@ namespace UnityEngine
         {
             get { return new Vector2(width, height); }
             set { width = value.x; height = value.y; }
-        }
-
-        public Vector2 center
-        {
-            get { return new Vector2(x + width / 2f, y + height / 2f); }
-        }
-
-        public Vector2 min { get { return new Vector2(xMin, yMin); } }
-        public Vector2 max { get { return new Vector2(xMax, yMax); } }
-        public float xMin { get { return Mathf.Min(x, x + width); } }
-        public float xMax { get { return Mathf.Max(x, x + width); } }
-        public float yMin { get { return Mathf.Min(y, y + height); } }
-        public float yMax { get { return Mathf.Max(y, y + height); } }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
         }
 
         public override string ToString()

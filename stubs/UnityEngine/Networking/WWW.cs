@@ -207,20 +207,6 @@ namespace UnityEngine
     {
         private readonly StringBuilder fields = new StringBuilder();
 
-        public void AddField(string fieldName, string value)
-        {
-            if (fields.Length > 0)
-            {
-                fields.Append('&');
-            }
-            fields.Append(WWW.EscapeURL(fieldName)).Append('=').Append(WWW.EscapeURL(value));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
-        }
-
         public Dictionary<string, string> headers
         {
             get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }

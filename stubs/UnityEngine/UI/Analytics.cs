@@ -21,11 +21,6 @@ namespace UnityEngine.Analytics
         /// <summary>Stand-in only: the events sent so far, oldest first (name and data).</summary>
         public static readonly List<KeyValuePair<string, IDictionary<string, object>>> sentEvents = new List<KeyValuePair<string, IDictionary<string, object>>>();
 
-        public static AnalyticsResult CustomEvent(string customEventName)
-        {
-            return CustomEvent(customEventName, new Dictionary<string, object>());
-        }
-
         public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
             var data = eventData != null ? new Dictionary<string, object>(eventData) : new Dictionary<string, object>();

@@ -29,8 +29,6 @@ namespace UnityEngine
     public sealed class CanvasRenderer : Component
     {
         private float alpha = 1f;
-
-        public Color color { get; set; } = Color.white;
     }
 
     public sealed class Font : Object
@@ -121,12 +119,6 @@ namespace UnityEngine.UI
         {
             get { return m_Sprite; }
             set { m_Sprite = value; }
-        }
-
-        public Sprite overrideSprite
-        {
-            get { return m_OverrideSprite != null ? m_OverrideSprite : m_Sprite; }
-            set { m_OverrideSprite = value; }
         }
 
         public Type type { get; set; }

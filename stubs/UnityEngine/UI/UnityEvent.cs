@@ -122,11 +122,6 @@ namespace UnityEngine.Events
             }
         }
 
-        protected void RemoveDelegate(Delegate listener)
-        {
-            listeners.Remove(listener);
-        }
-
         /// <summary>Persistent calls first, then the runtime listeners, as Unity does.</summary>
         protected void InvokeAll(params object[] args)
         {
@@ -174,18 +169,10 @@ namespace UnityEngine.Events
     [Serializable]
     public abstract class UnityEvent<T0, T1> : UnityEventBase
     {
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            InvokeAll(arg0, arg1);
-        }
     }
 
     [Serializable]
     public abstract class UnityEvent<T0, T1, T2> : UnityEventBase
     {
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            InvokeAll(arg0, arg1, arg2);
-        }
     }
 }
