@@ -1,21 +1,14 @@
-// Stands in for UnityEngine's coroutine types: Coroutine, YieldInstruction, WaitForSeconds(Realtime),
-// WaitForEndOfFrame, WaitForFixedUpdate, CustomYieldInstruction, WaitUntil, WaitWhile.
-using System;
+// Stands in for UnityEngine's coroutine types: Coroutine, WaitForSeconds, WaitForEndOfFrame,
+// CustomYieldInstruction.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
     /// <summary>A running routine: a stack of nested enumerators and what its top waits for.</summary>
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal int waitFrame;
@@ -27,7 +20,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
@@ -37,11 +30,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
+    public sealed class WaitForEndOfFrame
     {
     }
 
@@ -62,52 +51,6 @@ namespace UnityEngine
 
         public virtual void Reset()
         {
-        }
-    }
-
-    /// <summary>Counts unscaled time, as the stand-in's realtimeSinceStartup is the stepped clock.</summary>
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private readonly float waitUntil;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitUntil = Time.realtimeSinceStartup + time;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return Time.realtimeSinceStartup < waitUntil; }
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !predicate(); }
-        }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return predicate(); }
         }
     }
 }

@@ -13,12 +13,12 @@ namespace UnityEngine
         /// <summary>Runs the routine up to its first yield now; logs an error on an inactive object, as Unity does.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return PlayerLoop.StartCoroutine(this, routine, null);
+            return PlayerLoop.StartCoroutine(this, routine);
         }
 
         public Coroutine StartCoroutine(string methodName, object value = null)
         {
-            return PlayerLoop.StartCoroutine(this, (IEnumerator)PlayerLoop.Invoke(this, methodName, value), methodName);
+            return PlayerLoop.StartCoroutine(this, (IEnumerator)PlayerLoop.Invoke(this, methodName, value));
         }
 
         /// <summary>Calls the method (found by name, private ones too) after time seconds of game time.</summary>

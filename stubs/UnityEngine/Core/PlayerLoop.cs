@@ -16,7 +16,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string methodName;
             public float due;
-            public float repeatRate;
         }
 
         internal static readonly List<GameObject> gameObjects = new List<GameObject>();
@@ -45,8 +44,7 @@ namespace UnityEngine
             foreach (InvokeTimer timer in invokes.ToList())
             {
                 if (!invokes.Contains(timer) || Time.time < timer.due) continue;
-                if (timer.repeatRate > 0f) timer.due += timer.repeatRate;
-                else invokes.Remove(timer);
+                invokes.Remove(timer);
                 Invoke(timer.owner, timer.methodName, null);
             }
             foreach (MonoBehaviour b in behaviours.ToList())
@@ -119,7 +117,7 @@ namespace UnityEngine
         /// <summary>A lifecycle message; one that returns IEnumerator (IEnumerator Start) runs as a coroutine.</summary>
         private static void Call(MonoBehaviour target, string name)
         {
-            if (Invoke(target, name, null) is IEnumerator routine) StartCoroutine(target, routine, null);
+            if (Invoke(target, name, null) is IEnumerator routine) StartCoroutine(target, routine);
         }
 
         internal static bool SendMessage(GameObject target, string name, object value)
@@ -233,7 +231,7 @@ namespace UnityEngine
             c.destroyed = true;
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!owner.gameObject.activeInHierarchy)
@@ -241,7 +239,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine coroutine = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            Coroutine coroutine = new Coroutine { owner = owner };
             coroutine.stack.Push(routine);
             coroutines.Add(coroutine);
             Advance(coroutine);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Camera, Graphics and GL: nothing is drawn. Camera.Render clears its target
+// Stand-in for Unity's Camera and Graphics: nothing is drawn. Camera.Render clears its target
 // RenderTexture to the background colour and raises the render callbacks and messages in Unity's
 // order, so a host or a test can hand the camera what it "sees" (Graphics.Blit in onPreRender).
 using System.Collections.Generic;
@@ -22,13 +22,6 @@ namespace UnityEngine
         Forward = 1,
         DeferredLighting = 2,
         DeferredShading = 3,
-    }
-
-    public enum DepthTextureMode
-    {
-        None = 0,
-        Depth = 1,
-        DepthNormals = 2,
     }
 
     public sealed class Camera : Behaviour

@@ -10,8 +10,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         private static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
-        private static readonly Dictionary<string, int> propertyIds = new Dictionary<string, int>();
-
         // Properties a shader declares, with their default values (float, Color or null for a texture).
         internal readonly Dictionary<string, object> declared = new Dictionary<string, object>();
 
@@ -142,12 +140,6 @@ namespace UnityEngine
             materialShader = source.materialShader;
             name = source.name;
             CopyPropertiesFromMaterial(source);
-        }
-
-        public Material(string contents)
-        {
-            materialShader = Shader.Find("Standard");
-            name = "";
         }
 
         public Shader shader

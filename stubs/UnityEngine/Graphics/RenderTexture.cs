@@ -1,7 +1,5 @@
 // Stand-in for Unity's RenderTexture: no GPU; a pixel buffer that a camera clears to its background
 // colour when it renders and that Graphics.Blit and Texture2D.ReadPixels copy from and to.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public enum RenderTextureFormat
@@ -12,37 +10,17 @@ namespace UnityEngine
         Default = 7,
     }
 
-    public enum RenderTextureReadWrite
-    {
-        Default = 0,
-        Linear = 1,
-        sRGB = 2,
-    }
-
     public class RenderTexture : Texture
     {
-        private static readonly List<RenderTexture> temporaryPool = new List<RenderTexture>();
         private Color32[] pixels;
-        private bool created;
-        private bool temporaryInUse;
 
         public static RenderTexture active { get; set; }
-
-        public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default)
-        {
-        }
 
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             texWidth = width;
             texHeight = height;
-            this.depth = depth;
-            this.format = format;
             name = "";
-        }
-
-        public RenderTexture(int width, int height, int depth, RenderTextureFormat format, RenderTextureReadWrite readWrite) : this(width, height, depth, format)
-        {
         }
 
         public override int width
@@ -57,13 +35,10 @@ namespace UnityEngine
             set { texHeight = value; pixels = null; }
         }
 
-        public int depth { get; set; }
-        public RenderTextureFormat format { get; set; }
         public int antiAliasing { get; set; } = 1;
 
         public void Release()
         {
-            created = false;
             pixels = null;
         }
 
@@ -94,7 +69,6 @@ namespace UnityEngine
             {
                 pixels = new Color32[texWidth * texHeight];
             }
-            created = true;
             return pixels;
         }
     }

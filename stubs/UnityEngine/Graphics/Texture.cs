@@ -82,10 +82,6 @@ namespace UnityEngine
             name = "";
         }
 
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear) : this(width, height, format, mipmap)
-        {
-        }
-
         public TextureFormat format { get { return textureFormat; } }
 
         public Color[] GetPixels()

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.WWW and WWWForm: real HTTP through HttpClient, started at once; a coroutine
+// Stand-in for UnityEngine.WWW: real HTTP through HttpClient, started at once; a coroutine
 // that yields it waits until it is done. As in Unity, error is null on success, "<code> <reason>" for
 // an HTTP error status (the body stays readable), the failure's message when no answer came; the
 // response headers carry "STATUS" = "HTTP/1.1 <code> <reason>".
@@ -23,18 +23,6 @@ namespace UnityEngine
         private byte[] responseBytes = new byte[0];
         private string responseError;
         private Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-
-        public WWW(string url) : this(url, null, null)
-        {
-        }
-
-        public WWW(string url, byte[] postData) : this(url, postData, null)
-        {
-        }
-
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers)
-        {
-        }
 
         /// <summary>A POST when there is data, else a GET; the headers go with it.</summary>
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
@@ -200,21 +188,6 @@ namespace UnityEngine
                 headers = received;
                 done = true;
             }
-        }
-    }
-
-    public class WWWForm
-    {
-        private readonly StringBuilder fields = new StringBuilder();
-
-        public Dictionary<string, string> headers
-        {
-            get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
-        }
-
-        public byte[] data
-        {
-            get { return Encoding.UTF8.GetBytes(fields.ToString()); }
         }
     }
 }

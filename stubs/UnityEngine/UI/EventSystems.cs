@@ -24,43 +24,15 @@ namespace UnityEngine.EventSystems
 
     public enum EventTriggerType
     {
-        PointerEnter = 0,
-        PointerExit = 1,
         PointerDown = 2,
-        PointerUp = 3,
         PointerClick = 4,
-        Drag = 5,
-        Drop = 6,
-        Scroll = 7,
-        UpdateSelected = 8,
-        Select = 9,
-        Deselect = 10,
-        Move = 11,
-        InitializePotentialDrag = 12,
-        BeginDrag = 13,
-        EndDrag = 14,
-        Submit = 15,
-        Cancel = 16,
     }
 
-    public abstract class AbstractEventData
-    {
-        protected bool m_Used;
-
-        public virtual void Reset()
-        {
-            m_Used = false;
-        }
-    }
-
-    public class BaseEventData : AbstractEventData
+    public class BaseEventData
     {
         public BaseEventData(EventSystem eventSystem)
         {
-            currentInputModule = eventSystem != null ? eventSystem.GetComponent<BaseInputModule>() : null;
         }
-
-        public BaseInputModule currentInputModule { get; private set; }
     }
 
     public class PointerEventData : BaseEventData
@@ -116,23 +88,7 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public abstract class BaseInputModule : UIBehaviour
-    {
-    }
-
-    public abstract class PointerInputModule : BaseInputModule
-    {
-    }
-
-    public class StandaloneInputModule : PointerInputModule
-    {
-    }
-
-    public abstract class BaseRaycaster : UIBehaviour
-    {
-    }
-
-    public class PhysicsRaycaster : BaseRaycaster
+    public class StandaloneInputModule : UIBehaviour
     {
     }
 

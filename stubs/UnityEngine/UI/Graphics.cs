@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.UI's graphics (Graphic, MaskableGraphic, Image, RawImage, Text) and
-// UnityEngine's Canvas, CanvasGroup, CanvasRenderer and Font: values are kept, nothing is drawn.
+// UnityEngine's Canvas and CanvasGroup: values are kept, nothing is drawn.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
@@ -24,44 +24,6 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
         public bool ignoreParentGroups { get; set; }
-    }
-
-    public sealed class CanvasRenderer : Component
-    {
-        private float alpha = 1f;
-    }
-
-    public sealed class Font : Object
-    {
-        public Font()
-        {
-        }
-
-        public Font(string name)
-        {
-            this.name = name;
-        }
-    }
-
-    public enum TextAnchor
-    {
-        UpperLeft = 0,
-        UpperCenter = 1,
-        UpperRight = 2,
-        MiddleLeft = 3,
-        MiddleCenter = 4,
-        MiddleRight = 5,
-        LowerLeft = 6,
-        LowerCenter = 7,
-        LowerRight = 8,
-    }
-
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3,
     }
 }
 
@@ -100,18 +62,8 @@ namespace UnityEngine.UI
             Filled = 3,
         }
 
-        public enum FillMethod
-        {
-            Horizontal = 0,
-            Vertical = 1,
-            Radial90 = 2,
-            Radial180 = 3,
-            Radial360 = 4,
-        }
-
         [SerializeField]
         private Sprite m_Sprite;
-        private Sprite m_OverrideSprite;
         [SerializeField]
         private float m_FillAmount = 1f;
 

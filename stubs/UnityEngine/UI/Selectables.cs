@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI's controls (Selectable, Button, Toggle, ToggleGroup, Slider, ScrollRect)
+// Stand-in for UnityEngine.UI's controls (Selectable, Button, Toggle, ToggleGroup, ScrollRect)
 // and layout helpers (CanvasScaler, GraphicRaycaster): state and events for real; a click is an
 // ExecuteEvents call from a host or a test (no pointer device).
 using System;
@@ -11,14 +11,6 @@ namespace UnityEngine.UI
 {
     public class Selectable : UIBehaviour, IPointerDownHandler
     {
-        public enum Transition
-        {
-            None = 0,
-            ColorTint = 1,
-            SpriteSwap = 2,
-            Animation = 3,
-        }
-
         [SerializeField]
         private bool m_Interactable = true;
 
@@ -98,12 +90,6 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, IPointerClickHandler
     {
-        public enum ToggleTransition
-        {
-            None = 0,
-            Fade = 1,
-        }
-
         [Serializable]
         public class ToggleEvent : UnityEvent<bool>
         {
@@ -242,64 +228,11 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Slider : Selectable
-    {
-        [Serializable]
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
-        [SerializeField]
-        private float m_Value;
-        [SerializeField]
-        private float m_MinValue;
-        [SerializeField]
-        private float m_MaxValue = 1f;
-        [SerializeField]
-        private bool m_WholeNumbers;
-
-        public SliderEvent onValueChanged = new SliderEvent();
-
-        private void Set(float input, bool sendCallback)
-        {
-            float newValue = Mathf.Clamp(input, Mathf.Min(m_MinValue, m_MaxValue), Mathf.Max(m_MinValue, m_MaxValue));
-            if (m_WholeNumbers)
-            {
-                newValue = Mathf.Round(newValue);
-            }
-            if (m_Value == newValue)
-            {
-                return;
-            }
-            m_Value = newValue;
-            if (sendCallback)
-            {
-                onValueChanged.Invoke(newValue);
-            }
-        }
-    }
-
     public class ScrollRect : UIBehaviour
     {
-        [Serializable]
-        public class ScrollRectEvent : UnityEvent<Vector2>
-        {
-        }
-
-        public enum MovementType
-        {
-            Unrestricted = 0,
-            Elastic = 1,
-            Clamped = 2,
-        }
-
-        [SerializeField]
-        private Vector2 m_NormalizedPosition = new Vector2(0f, 1f);
-
         public RectTransform content;
         public RectTransform viewport;
         public bool vertical = true;
-        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
         public Vector2 velocity { get; set; }
     }
@@ -313,18 +246,11 @@ namespace UnityEngine.UI
             ConstantPhysicalSize = 2,
         }
 
-        public enum ScreenMatchMode
-        {
-            MatchWidthOrHeight = 0,
-            Expand = 1,
-            Shrink = 2,
-        }
-
         public ScaleMode uiScaleMode { get; set; } = ScaleMode.ConstantPixelSize;
         public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
     }
 
-    public class GraphicRaycaster : BaseRaycaster
+    public class GraphicRaycaster : UIBehaviour
     {
     }
 }
