@@ -56,8 +56,6 @@ namespace UnityEngine
     public enum FullScreenMovieControlMode
     {
         Full = 0,
-        Minimal = 1,
-        CancelOnInput = 2,
         Hidden = 3
     }
 
@@ -65,8 +63,6 @@ namespace UnityEngine
     {
         None = 0,
         AspectFit = 1,
-        AspectFill = 2,
-        Fill = 3
     }
 
     public static class Handheld

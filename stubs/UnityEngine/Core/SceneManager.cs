@@ -5,16 +5,11 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public string name
-        {
-            get { return "Main"; }
-        }
     }
 
     public enum LoadSceneMode
     {
         Single = 0,
-        Additive = 1
     }
 
     public static class SceneManager

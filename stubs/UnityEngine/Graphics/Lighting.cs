@@ -14,8 +14,6 @@ namespace UnityEngine
     public enum LightShadows
     {
         None = 0,
-        Hard = 1,
-        Soft = 2,
     }
 
     public sealed class Light : Behaviour

@@ -6,7 +6,6 @@ namespace UnityEngine
     {
         ARGB32 = 0,
         Depth = 1,
-        ARGBHalf = 2,
         Default = 7,
     }
 

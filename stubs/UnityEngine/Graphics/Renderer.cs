@@ -8,30 +8,23 @@ namespace UnityEngine.Rendering
     {
         Off = 0,
         On = 1,
-        TwoSided = 2,
-        ShadowsOnly = 3,
     }
 
     public enum LightProbeUsage
     {
         Off = 0,
         BlendProbes = 1,
-        UseProxyVolume = 2,
     }
 
     public enum ReflectionProbeUsage
     {
         Off = 0,
         BlendProbes = 1,
-        BlendProbesAndSkybox = 2,
-        Simple = 3,
     }
 
     public enum AmbientMode
     {
         Skybox = 0,
-        Trilight = 1,
-        Flat = 3,
         Custom = 4,
     }
 

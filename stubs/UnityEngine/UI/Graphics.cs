@@ -7,8 +7,6 @@ namespace UnityEngine
     public enum RenderMode
     {
         ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2,
     }
 
     public sealed class Canvas : Behaviour
@@ -39,13 +37,6 @@ namespace UnityEngine.UI
             get { return m_Color; }
             set { m_Color = value; }
         }
-
-        public virtual Material material { get; set; }
-
-        public Canvas canvas
-        {
-            get { return GetComponentInParent<Canvas>(); }
-        }
     }
 
     public abstract class MaskableGraphic : Graphic
@@ -54,14 +45,6 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type
-        {
-            Simple = 0,
-            Sliced = 1,
-            Tiled = 2,
-            Filled = 3,
-        }
-
         [SerializeField]
         private Sprite m_Sprite;
         [SerializeField]
@@ -72,8 +55,6 @@ namespace UnityEngine.UI
             get { return m_Sprite; }
             set { m_Sprite = value; }
         }
-
-        public Type type { get; set; }
 
         /// <summary>Clamped to 0..1, as in Unity.</summary>
         public float fillAmount

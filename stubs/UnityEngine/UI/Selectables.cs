@@ -20,14 +20,6 @@ namespace UnityEngine.UI
             set { m_Interactable = value; }
         }
 
-        public Graphic targetGraphic { get; set; }
-
-        public Image image
-        {
-            get { return targetGraphic as Image; }
-            set { targetGraphic = value; }
-        }
-
         /// <summary>Interactable, and no CanvasGroup above it (up to one that ignores its parents) says otherwise.</summary>
         public virtual bool IsInteractable()
         {
@@ -243,7 +235,6 @@ namespace UnityEngine.UI
         {
             ConstantPixelSize = 0,
             ScaleWithScreenSize = 1,
-            ConstantPhysicalSize = 2,
         }
 
         public ScaleMode uiScaleMode { get; set; } = ScaleMode.ConstantPixelSize;
