@@ -5,29 +5,21 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
-
-        /// <summary>The stepped unscaled clock, so waiting on it follows the host's frames.</summary>
-        public static float realtimeSinceStartup
-        {
-            get { return unscaledTime; }
-        }
 
         internal static void Advance(float delta)
         {
             frameCount++;
             unscaledDeltaTime = delta;
-            unscaledTime += delta;
             deltaTime = delta * timeScale;
             time += deltaTime;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+            time = deltaTime = unscaledDeltaTime = 0f;
             frameCount = 0;
             timeScale = 1f;
         }

@@ -26,9 +26,7 @@ namespace UnityEngine
     {
         public delegate void CameraCallback(Camera cam);
 
-        public static CameraCallback onPreCull;
         public static CameraCallback onPreRender;
-        public static CameraCallback onPostRender;
 
         private float? customAspect;
         private Matrix4x4? customProjection;
@@ -37,18 +35,9 @@ namespace UnityEngine
         public Color backgroundColor { get; set; } = new Color(0.192156866f, 0.3019608f, 0.4745098f, 0f);
         public int cullingMask { get; set; } = -1;
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5f;
         public RenderTexture targetTexture { get; set; }
         public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-
-        /// <summary>Stand-in only: the shader and tag given to SetReplacementShader (null after Reset).</summary>
-        public Shader replacementShader { get; private set; }
-
-        /// <summary>Stand-in only: the tag given to SetReplacementShader.</summary>
-        public string replacementTag { get; private set; }
 
         /// <summary>The camera being rendered, during its callbacks.</summary>
         public static Camera current { get; private set; }
@@ -84,15 +73,14 @@ namespace UnityEngine
             set { customProjection = value; }
         }
 
+        /// <summary>Nothing is drawn, so the replacement changes nothing.</summary>
         public void SetReplacementShader(Shader shader, string replacementTag)
         {
-            replacementShader = shader;
-            this.replacementTag = replacementTag;
         }
 
         /// <summary>
         /// Clears the target to the background colour (for a solid-colour or skybox clear), then
-        /// raises onPreCull, OnPreCull, onPreRender, OnPreRender, OnPostRender and onPostRender.
+        /// raises OnPreCull, onPreRender, OnPreRender and OnPostRender.
         /// </summary>
         public void Render()
         {
@@ -104,10 +92,6 @@ namespace UnityEngine
                 {
                     targetTexture.Clear(backgroundColor);
                 }
-                if (onPreCull != null)
-                {
-                    onPreCull(this);
-                }
                 Message("OnPreCull");
                 if (onPreRender != null)
                 {
@@ -115,10 +99,6 @@ namespace UnityEngine
                 }
                 Message("OnPreRender");
                 Message("OnPostRender");
-                if (onPostRender != null)
-                {
-                    onPostRender(this);
-                }
             }
             finally
             {
@@ -129,43 +109,24 @@ namespace UnityEngine
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-            float x, y;
-            if (orthographic)
-            {
-                x = local.x / (orthographicSize * aspect);
-                y = local.y / orthographicSize;
-            }
-            else
-            {
-                float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-                x = local.x / (local.z * tan * aspect);
-                y = local.y / (local.z * tan);
-            }
+            float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float x = local.x / (local.z * tan * aspect);
+            float y = local.y / (local.z * tan);
             return new Vector3((x + 1f) * 0.5f, (y + 1f) * 0.5f, local.z);
         }
 
         private Matrix4x4 BuildProjection()
         {
             Matrix4x4 m = new Matrix4x4();
-            float near = nearClipPlane;
+            // Unity's default near clip plane: nothing sets it.
+            float near = 0.3f;
             float far = farClipPlane;
-            if (orthographic)
-            {
-                m.m00 = 1f / (orthographicSize * aspect);
-                m.m11 = 1f / orthographicSize;
-                m.m22 = -2f / (far - near);
-                m.m23 = -(far + near) / (far - near);
-                m.m33 = 1f;
-            }
-            else
-            {
-                float f = 1f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-                m.m00 = f / aspect;
-                m.m11 = f;
-                m.m22 = -(far + near) / (far - near);
-                m.m23 = -2f * far * near / (far - near);
-                m.m32 = -1f;
-            }
+            float f = 1f / Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            m.m00 = f / aspect;
+            m.m11 = f;
+            m.m22 = -(far + near) / (far - near);
+            m.m23 = -2f * far * near / (far - near);
+            m.m32 = -1f;
             return m;
         }
 

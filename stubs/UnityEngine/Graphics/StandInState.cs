@@ -6,9 +6,7 @@ namespace UnityEngine
     {
         internal static void Reset()
         {
-            Camera.onPreCull = null;
             Camera.onPreRender = null;
-            Camera.onPostRender = null;
             RenderTexture.active = null;
             RenderSettings.skybox = null;
             RenderSettings.sun = null;

@@ -30,18 +30,6 @@ namespace UnityEngine
         ETC2_RGBA8 = 47,
     }
 
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1,
-    }
-
     public class Texture : Object
     {
         protected int texWidth;
@@ -49,8 +37,6 @@ namespace UnityEngine
 
         public virtual int width { get { return texWidth; } set { texWidth = value; } }
         public virtual int height { get { return texHeight; } set { texHeight = value; } }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
 
         // Stand-in only: the pixels of the texture's first level, bottom row first, as Unity lays them out.
         internal virtual Color32[] ReadAllPixels()
@@ -277,8 +263,6 @@ namespace UnityEngine
         {
             var copy = new Texture2D(texWidth, texHeight, textureFormat, mipChain);
             copy.name = name;
-            copy.filterMode = filterMode;
-            copy.wrapMode = wrapMode;
             copy.pixels = (Color32[])pixels.Clone();
             copy.rawData = rawData != null ? (byte[])rawData.Clone() : null;
             return copy;

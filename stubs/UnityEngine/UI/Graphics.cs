@@ -21,7 +21,6 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 }
 

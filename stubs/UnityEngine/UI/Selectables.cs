@@ -20,7 +20,7 @@ namespace UnityEngine.UI
             set { m_Interactable = value; }
         }
 
-        /// <summary>Interactable, and no CanvasGroup above it (up to one that ignores its parents) says otherwise.</summary>
+        /// <summary>Interactable, and no enabled CanvasGroup above it says otherwise.</summary>
         public virtual bool IsInteractable()
         {
             if (!m_Interactable)
@@ -34,10 +34,6 @@ namespace UnityEngine.UI
                     if (group.enabled && !group.interactable)
                     {
                         return false;
-                    }
-                    if (group.enabled && group.ignoreParentGroups)
-                    {
-                        return true;
                     }
                 }
             }
