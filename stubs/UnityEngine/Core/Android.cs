@@ -30,11 +30,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T Get<T>(string fieldName)
-        {
-            return default(T);
-        }
-
         public T GetStatic<T>(string fieldName)
         {
             if (fieldName == "currentActivity") return (T)(object)new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity");
@@ -61,8 +56,6 @@ namespace UnityEngine
     public enum FullScreenMovieControlMode
     {
         Full = 0,
-        Minimal = 1,
-        CancelOnInput = 2,
         Hidden = 3
     }
 
@@ -70,8 +63,6 @@ namespace UnityEngine
     {
         None = 0,
         AspectFit = 1,
-        AspectFill = 2,
-        Fill = 3
     }
 
     public static class Handheld

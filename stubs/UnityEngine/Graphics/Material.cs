@@ -10,8 +10,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         private static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
-        private static readonly Dictionary<string, int> propertyIds = new Dictionary<string, int>();
-
         // Properties a shader declares, with their default values (float, Color or null for a texture).
         internal readonly Dictionary<string, object> declared = new Dictionary<string, object>();
 
@@ -22,8 +20,6 @@ namespace UnityEngine
         }
 
         public int renderQueue { get; internal set; } = 2000;
-
-        public bool isSupported { get { return true; } }
 
         /// <summary>
         /// Gives the shader of that name; the stand-in has every shader a project names.
@@ -41,29 +37,6 @@ namespace UnityEngine
                 shaders[name] = shader;
             }
             return shader;
-        }
-
-        public static int PropertyToID(string name)
-        {
-            int id;
-            if (!propertyIds.TryGetValue(name, out id))
-            {
-                id = propertyIds.Count + 1;
-                propertyIds[name] = id;
-            }
-            return id;
-        }
-
-        internal static string IdToProperty(int id)
-        {
-            foreach (var pair in propertyIds)
-            {
-                if (pair.Value == id)
-                {
-                    return pair.Key;
-                }
-            }
-            return null;
         }
 
         private void Declare(string shaderName)
@@ -169,12 +142,6 @@ namespace UnityEngine
             CopyPropertiesFromMaterial(source);
         }
 
-        public Material(string contents)
-        {
-            materialShader = Shader.Find("Standard");
-            name = "";
-        }
-
         public Shader shader
         {
             get { return materialShader; }
@@ -191,18 +158,6 @@ namespace UnityEngine
         {
             get { return GetTexture("_MainTex"); }
             set { SetTexture("_MainTex", value); }
-        }
-
-        public Vector2 mainTextureOffset
-        {
-            get { return GetTextureOffset("_MainTex"); }
-            set { SetTextureOffset("_MainTex", value); }
-        }
-
-        public Vector2 mainTextureScale
-        {
-            get { return GetTextureScale("_MainTex"); }
-            set { SetTextureScale("_MainTex", value); }
         }
 
         public int renderQueue
@@ -224,17 +179,10 @@ namespace UnityEngine
             }
         }
 
-        public int passCount { get { return 1; } }
-
         public bool HasProperty(string propertyName)
         {
             return floats.ContainsKey(propertyName) || colors.ContainsKey(propertyName) || vectors.ContainsKey(propertyName)
                 || textures.ContainsKey(propertyName) || (materialShader != null && materialShader.declared.ContainsKey(propertyName));
-        }
-
-        public bool HasProperty(int nameID)
-        {
-            return HasProperty(Shader.IdToProperty(nameID));
         }
 
         public float GetFloat(string propertyName)
@@ -248,19 +196,9 @@ namespace UnityEngine
             return declaredValue is float ? (float)declaredValue : 0f;
         }
 
-        public float GetFloat(int nameID)
-        {
-            return GetFloat(Shader.IdToProperty(nameID));
-        }
-
         public void SetFloat(string propertyName, float value)
         {
             floats[propertyName] = value;
-        }
-
-        public void SetFloat(int nameID, float value)
-        {
-            SetFloat(Shader.IdToProperty(nameID), value);
         }
 
         // As in Unity, integer properties are floats underneath.
@@ -269,19 +207,9 @@ namespace UnityEngine
             return (int)GetFloat(propertyName);
         }
 
-        public int GetInt(int nameID)
-        {
-            return GetInt(Shader.IdToProperty(nameID));
-        }
-
         public void SetInt(string propertyName, int value)
         {
             SetFloat(propertyName, value);
-        }
-
-        public void SetInt(int nameID, int value)
-        {
-            SetInt(Shader.IdToProperty(nameID), value);
         }
 
         public Color GetColor(string propertyName)
@@ -300,20 +228,10 @@ namespace UnityEngine
             return declaredValue is Color ? (Color)declaredValue : new Color(0f, 0f, 0f, 0f);
         }
 
-        public Color GetColor(int nameID)
-        {
-            return GetColor(Shader.IdToProperty(nameID));
-        }
-
         public void SetColor(string propertyName, Color value)
         {
             colors[propertyName] = value;
             vectors.Remove(propertyName);
-        }
-
-        public void SetColor(int nameID, Color value)
-        {
-            SetColor(Shader.IdToProperty(nameID), value);
         }
 
         public Vector4 GetVector(string propertyName)
@@ -330,20 +248,10 @@ namespace UnityEngine
             return Vector4.zero;
         }
 
-        public Vector4 GetVector(int nameID)
-        {
-            return GetVector(Shader.IdToProperty(nameID));
-        }
-
         public void SetVector(string propertyName, Vector4 value)
         {
             vectors[propertyName] = value;
             colors.Remove(propertyName);
-        }
-
-        public void SetVector(int nameID, Vector4 value)
-        {
-            SetVector(Shader.IdToProperty(nameID), value);
         }
 
         public Texture GetTexture(string propertyName)
@@ -352,57 +260,9 @@ namespace UnityEngine
             return textures.TryGetValue(propertyName, out value) ? value : null;
         }
 
-        public Texture GetTexture(int nameID)
-        {
-            return GetTexture(Shader.IdToProperty(nameID));
-        }
-
         public void SetTexture(string propertyName, Texture value)
         {
             textures[propertyName] = value;
-        }
-
-        public void SetTexture(int nameID, Texture value)
-        {
-            SetTexture(Shader.IdToProperty(nameID), value);
-        }
-
-        public Vector2 GetTextureOffset(string propertyName)
-        {
-            Vector2 value;
-            return textureOffsets.TryGetValue(propertyName, out value) ? value : Vector2.zero;
-        }
-
-        public void SetTextureOffset(string propertyName, Vector2 value)
-        {
-            textureOffsets[propertyName] = value;
-        }
-
-        public Vector2 GetTextureScale(string propertyName)
-        {
-            Vector2 value;
-            return textureScales.TryGetValue(propertyName, out value) ? value : Vector2.one;
-        }
-
-        public void SetTextureScale(string propertyName, Vector2 value)
-        {
-            textureScales[propertyName] = value;
-        }
-
-        public string[] GetTexturePropertyNames()
-        {
-            var names = new List<string>(textures.Keys);
-            if (materialShader != null)
-            {
-                foreach (var pair in materialShader.declared)
-                {
-                    if (pair.Value == null && !names.Contains(pair.Key))
-                    {
-                        names.Add(pair.Key);
-                    }
-                }
-            }
-            return names.ToArray();
         }
 
         public void EnableKeyword(string keyword)

@@ -5,15 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum MeshTopology
-    {
-        Triangles = 0,
-        Quads = 2,
-        Lines = 3,
-        LineStrip = 4,
-        Points = 5,
-    }
-
     public sealed class Mesh : Object
     {
         private Vector3[] meshVertices = new Vector3[0];
@@ -42,8 +33,6 @@ namespace UnityEngine
             }
         }
 
-        public int vertexCount { get { return meshVertices.Length; } }
-
         public Vector3[] normals
         {
             get { return (Vector3[])meshNormals.Clone(); }
@@ -60,52 +49,6 @@ namespace UnityEngine
         {
             get { return (Vector2[])meshUv.Clone(); }
             set { meshUv = Stream(value); }
-        }
-
-        public Vector2[] uv2
-        {
-            get { return (Vector2[])meshUv2.Clone(); }
-            set { meshUv2 = Stream(value); }
-        }
-
-        public Vector2[] uv3
-        {
-            get { return (Vector2[])meshUv3.Clone(); }
-            set { meshUv3 = Stream(value); }
-        }
-
-        public Vector2[] uv4
-        {
-            get { return (Vector2[])meshUv4.Clone(); }
-            set { meshUv4 = Stream(value); }
-        }
-
-        public Color[] colors
-        {
-            get { return (Color[])meshColors.Clone(); }
-            set { meshColors = Stream(value); }
-        }
-
-        public Color32[] colors32
-        {
-            get
-            {
-                var result = new Color32[meshColors.Length];
-                for (int i = 0; i < result.Length; i++)
-                {
-                    result[i] = meshColors[i];
-                }
-                return result;
-            }
-            set
-            {
-                var result = new Color[value != null ? value.Length : 0];
-                for (int i = 0; i < result.Length; i++)
-                {
-                    result[i] = value[i];
-                }
-                meshColors = Stream(result);
-            }
         }
 
         /// <summary>
@@ -157,77 +100,11 @@ namespace UnityEngine
             return (int[])subMeshes[submesh].Clone();
         }
 
-        public int[] GetIndices(int submesh)
-        {
-            return GetTriangles(submesh);
-        }
-
-        public MeshTopology GetTopology(int submesh)
-        {
-            CheckSubmesh(submesh);
-            return MeshTopology.Triangles;
-        }
-
         public void SetTriangles(int[] triangles, int submesh)
         {
             CheckSubmesh(submesh);
             subMeshes[submesh] = CheckIndices(triangles);
             RecalculateBounds();
-        }
-
-        public void SetTriangles(int[] triangles, int submesh, bool calculateBounds)
-        {
-            SetTriangles(triangles, submesh);
-        }
-
-        public void SetTriangles(List<int> triangles, int submesh)
-        {
-            SetTriangles(triangles.ToArray(), submesh);
-        }
-
-        public void SetIndices(int[] indices, MeshTopology topology, int submesh)
-        {
-            SetTriangles(indices, submesh);
-        }
-
-        public void SetVertices(List<Vector3> inVertices)
-        {
-            vertices = inVertices.ToArray();
-        }
-
-        public void SetNormals(List<Vector3> inNormals)
-        {
-            normals = inNormals.ToArray();
-        }
-
-        public void SetUVs(int channel, List<Vector2> uvs)
-        {
-            switch (channel)
-            {
-                case 0: uv = uvs.ToArray(); break;
-                case 1: uv2 = uvs.ToArray(); break;
-                case 2: uv3 = uvs.ToArray(); break;
-                default: uv4 = uvs.ToArray(); break;
-            }
-        }
-
-        public void Clear()
-        {
-            Clear(true);
-        }
-
-        public void Clear(bool keepVertexLayout)
-        {
-            meshVertices = new Vector3[0];
-            meshNormals = new Vector3[0];
-            meshTangents = new Vector4[0];
-            meshUv = new Vector2[0];
-            meshUv2 = new Vector2[0];
-            meshUv3 = new Vector2[0];
-            meshUv4 = new Vector2[0];
-            meshColors = new Color[0];
-            subMeshes = new List<int[]> { new int[0] };
-            meshBounds = new Bounds();
         }
 
         public void RecalculateBounds()
@@ -271,24 +148,6 @@ namespace UnityEngine
                 result[i] = result[i].normalized;
             }
             meshNormals = result;
-        }
-
-        public void RecalculateTangents()
-        {
-            var result = new Vector4[meshVertices.Length];
-            for (int i = 0; i < result.Length; i++)
-            {
-                result[i] = new Vector4(1f, 0f, 0f, 1f);
-            }
-            meshTangents = result;
-        }
-
-        public void MarkDynamic()
-        {
-        }
-
-        public void UploadMeshData(bool markNoLongerReadable)
-        {
         }
 
         // Stand-in only: a copy of this mesh, as Unity makes one when a MeshFilter's mesh is first read.

@@ -1,38 +1,15 @@
-// Stand-in for Unity's ParticleSystem: no particles; it keeps whether it plays.
+// Stand-in for Unity's ParticleSystem: no particles; Play and Stop do nothing.
 namespace UnityEngine
 {
     public sealed class ParticleSystem : Component
     {
-        private bool playing;
-
         public bool loop { get; set; } = true;
-
-        public bool isPlaying
-        {
-            get { return playing; }
-        }
-
-        public bool isStopped
-        {
-            get { return !playing; }
-        }
 
         public void Play()
         {
-            playing = true;
         }
 
         public void Stop()
-        {
-            playing = false;
-        }
-
-        public void Pause()
-        {
-            playing = false;
-        }
-
-        public void Clear()
         {
         }
     }

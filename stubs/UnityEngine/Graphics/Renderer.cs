@@ -8,30 +8,23 @@ namespace UnityEngine.Rendering
     {
         Off = 0,
         On = 1,
-        TwoSided = 2,
-        ShadowsOnly = 3,
     }
 
     public enum LightProbeUsage
     {
         Off = 0,
         BlendProbes = 1,
-        UseProxyVolume = 2,
     }
 
     public enum ReflectionProbeUsage
     {
         Off = 0,
         BlendProbes = 1,
-        BlendProbesAndSkybox = 2,
-        Simple = 3,
     }
 
     public enum AmbientMode
     {
         Skybox = 0,
-        Trilight = 1,
-        Flat = 3,
         Custom = 4,
     }
 
@@ -67,14 +60,6 @@ namespace UnityEngine
             set { rendererEnabled = value; }
         }
 
-        /// <summary>
-        /// Stand-in: visible when enabled on an active object (no culling).
-        /// </summary>
-        public bool isVisible
-        {
-            get { return rendererEnabled && gameObject.activeInHierarchy; }
-        }
-
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public MotionVectorGenerationMode motionVectorGenerationMode { get; set; } = MotionVectorGenerationMode.Object;
@@ -83,7 +68,6 @@ namespace UnityEngine
         public Transform probeAnchor { get; set; }
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
 
         public Material sharedMaterial
         {
@@ -136,37 +120,6 @@ namespace UnityEngine
             set { sharedMaterials = value; }
         }
 
-        /// <summary>
-        /// The world-space box around the mesh (an empty box at the position without one).
-        /// </summary>
-        public Bounds bounds
-        {
-            get
-            {
-                Mesh mesh = LocalMesh();
-                if (mesh == null)
-                {
-                    return new Bounds(transform.position, Vector3.zero);
-                }
-                Bounds local = mesh.bounds;
-                Matrix4x4 m = transform.localToWorldMatrix;
-                Vector3 min = local.min;
-                Vector3 max = local.max;
-                var world = new Bounds(m.MultiplyPoint3x4(min), Vector3.zero);
-                for (int i = 1; i < 8; i++)
-                {
-                    world.Encapsulate(m.MultiplyPoint3x4(new Vector3((i & 1) != 0 ? max.x : min.x, (i & 2) != 0 ? max.y : min.y, (i & 4) != 0 ? max.z : min.z)));
-                }
-                return world;
-            }
-        }
-
-        internal virtual Mesh LocalMesh()
-        {
-            MeshFilter filter = GetComponent<MeshFilter>();
-            return filter != null ? filter.sharedMesh : null;
-        }
-
         private void SetMaterials(Material[] value)
         {
             rendererMaterials = value;
@@ -201,14 +154,5 @@ namespace UnityEngine
 
     public sealed class SpriteRenderer : Renderer
     {
-        public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
-
-        internal override Mesh LocalMesh()
-        {
-            return null;
-        }
     }
 }

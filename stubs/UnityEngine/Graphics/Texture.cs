@@ -30,19 +30,6 @@ namespace UnityEngine
         ETC2_RGBA8 = 47,
     }
 
-    public enum FilterMode
-    {
-        Point = 0,
-        Bilinear = 1,
-        Trilinear = 2,
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat = 0,
-        Clamp = 1,
-    }
-
     public class Texture : Object
     {
         protected int texWidth;
@@ -50,10 +37,6 @@ namespace UnityEngine
 
         public virtual int width { get { return texWidth; } set { texWidth = value; } }
         public virtual int height { get { return texHeight; } set { texHeight = value; } }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
 
         // Stand-in only: the pixels of the texture's first level, bottom row first, as Unity lays them out.
         internal virtual Color32[] ReadAllPixels()
@@ -84,25 +67,7 @@ namespace UnityEngine
             name = "";
         }
 
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear) : this(width, height, format, mipmap)
-        {
-        }
-
         public TextureFormat format { get { return textureFormat; } }
-
-        public int mipmapCount { get { return mipChain ? MipCount(texWidth, texHeight) : 1; } }
-
-        public Color GetPixel(int x, int y)
-        {
-            x = Mathf.Clamp(x, 0, texWidth - 1);
-            y = Mathf.Clamp(y, 0, texHeight - 1);
-            return pixels[y * texWidth + x];
-        }
-
-        public Color GetPixelBilinear(float u, float v)
-        {
-            return GetPixel((int)(u * texWidth), (int)(v * texHeight));
-        }
 
         public Color[] GetPixels()
         {
@@ -114,55 +79,14 @@ namespace UnityEngine
             return result;
         }
 
-        public Color[] GetPixels(int miplevel)
-        {
-            return GetPixels();
-        }
-
-        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-        {
-            var result = new Color[blockWidth * blockHeight];
-            for (int j = 0; j < blockHeight; j++)
-            {
-                for (int i = 0; i < blockWidth; i++)
-                {
-                    result[j * blockWidth + i] = pixels[(y + j) * texWidth + x + i];
-                }
-            }
-            return result;
-        }
-
         public Color32[] GetPixels32()
         {
             return (Color32[])pixels.Clone();
         }
 
-        public Color32[] GetPixels32(int miplevel)
-        {
-            return GetPixels32();
-        }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x < 0 || y < 0 || x >= texWidth || y >= texHeight)
-            {
-                return;
-            }
-            pixels[y * texWidth + x] = Quantize(color);
-            rawData = null;
-        }
-
         public void SetPixels(Color[] colors)
         {
             SetPixels(0, 0, texWidth, texHeight, colors);
-        }
-
-        public void SetPixels(Color[] colors, int miplevel)
-        {
-            if (miplevel == 0)
-            {
-                SetPixels(colors);
-            }
         }
 
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
@@ -194,23 +118,7 @@ namespace UnityEngine
             rawData = null;
         }
 
-        public void SetPixels32(Color32[] colors, int miplevel)
-        {
-            if (miplevel == 0)
-            {
-                SetPixels32(colors);
-            }
-        }
-
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
         {
         }
 
@@ -221,13 +129,6 @@ namespace UnityEngine
             pixels = new Color32[width * height];
             rawData = null;
             return true;
-        }
-
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
-        {
-            textureFormat = format;
-            mipChain = hasMipMap;
-            return Resize(width, height);
         }
 
         /// <summary>
@@ -267,13 +168,6 @@ namespace UnityEngine
             {
                 pixels = decoded;
             }
-        }
-
-        public void LoadRawTextureData(IntPtr data, int size)
-        {
-            var bytes = new byte[size];
-            System.Runtime.InteropServices.Marshal.Copy(data, bytes, 0, size);
-            LoadRawTextureData(bytes);
         }
 
         /// <summary>
@@ -326,20 +220,6 @@ namespace UnityEngine
             }
         }
 
-        public byte[] EncodeToJPG()
-        {
-            return EncodeToJPG(75);
-        }
-
-        public byte[] EncodeToJPG(int quality)
-        {
-            using (var stream = new MemoryStream())
-            {
-                new ImageWriter().WriteJpg(TopRowFirstRgba(), texWidth, texHeight, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, stream, quality);
-                return stream.ToArray();
-            }
-        }
-
         /// <summary>
         /// Copies a rectangle of RenderTexture.active into this texture at (destX, destY).
         /// </summary>
@@ -383,20 +263,9 @@ namespace UnityEngine
         {
             var copy = new Texture2D(texWidth, texHeight, textureFormat, mipChain);
             copy.name = name;
-            copy.filterMode = filterMode;
-            copy.wrapMode = wrapMode;
             copy.pixels = (Color32[])pixels.Clone();
             copy.rawData = rawData != null ? (byte[])rawData.Clone() : null;
             return copy;
-        }
-
-        internal void WriteAllPixels(Color32[] source)
-        {
-            for (int i = 0; i < pixels.Length; i++)
-            {
-                pixels[i] = Quantize(source[i]);
-            }
-            rawData = null;
         }
 
         private byte[] TopRowFirstRgba()
@@ -533,7 +402,7 @@ namespace UnityEngine
 
         private byte[] EncodeAllLevels()
         {
-            int levels = mipmapCount;
+            int levels = mipChain ? MipCount(texWidth, texHeight) : 1;
             var stream = new MemoryStream();
             Color32[] level = pixels;
             int w = texWidth;

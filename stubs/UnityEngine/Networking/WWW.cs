@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.WWW and WWWForm: real HTTP through HttpClient, started at once; a coroutine
+// Stand-in for UnityEngine.WWW: real HTTP through HttpClient, started at once; a coroutine
 // that yields it waits until it is done. As in Unity, error is null on success, "<code> <reason>" for
 // an HTTP error status (the body stays readable), the failure's message when no answer came; the
 // response headers carry "STATUS" = "HTTP/1.1 <code> <reason>".
@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         private static readonly HttpClient client = new HttpClient();
 
@@ -23,18 +23,6 @@ namespace UnityEngine
         private byte[] responseBytes = new byte[0];
         private string responseError;
         private Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-
-        public WWW(string url) : this(url, null, null)
-        {
-        }
-
-        public WWW(string url, byte[] postData) : this(url, postData, null)
-        {
-        }
-
-        public WWW(string url, WWWForm form) : this(url, form.data, form.headers)
-        {
-        }
 
         /// <summary>A POST when there is data, else a GET; the headers go with it.</summary>
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
@@ -76,16 +64,6 @@ namespace UnityEngine
             get { return !isDone; }
         }
 
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
-        public float uploadProgress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
         public string error
         {
             get
@@ -106,11 +84,6 @@ namespace UnityEngine
                     return done ? responseBytes : new byte[0];
                 }
             }
-        }
-
-        public int bytesDownloaded
-        {
-            get { return bytes.Length; }
         }
 
         /// <summary>The body as UTF-8 text (a leading byte order mark dropped).</summary>
@@ -146,15 +119,6 @@ namespace UnityEngine
             }
         }
 
-        public void LoadImageIntoTexture(Texture2D tex)
-        {
-            tex.LoadImage(bytes);
-        }
-
-        public void Dispose()
-        {
-        }
-
         public static string EscapeURL(string s)
         {
             return EscapeURL(s, Encoding.UTF8);
@@ -185,11 +149,6 @@ namespace UnityEngine
                 }
             }
             return result.ToString();
-        }
-
-        public static string UnEscapeURL(string s)
-        {
-            return s == null ? null : WebUtility.UrlDecode(s);
         }
 
         private async Task Send(HttpRequestMessage request)
@@ -229,35 +188,6 @@ namespace UnityEngine
                 headers = received;
                 done = true;
             }
-        }
-    }
-
-    public class WWWForm
-    {
-        private readonly StringBuilder fields = new StringBuilder();
-
-        public void AddField(string fieldName, string value)
-        {
-            if (fields.Length > 0)
-            {
-                fields.Append('&');
-            }
-            fields.Append(WWW.EscapeURL(fieldName)).Append('=').Append(WWW.EscapeURL(value));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
-        }
-
-        public Dictionary<string, string> headers
-        {
-            get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
-        }
-
-        public byte[] data
-        {
-            get { return Encoding.UTF8.GetBytes(fields.ToString()); }
         }
     }
 }

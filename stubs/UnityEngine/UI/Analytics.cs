@@ -7,24 +7,12 @@ namespace UnityEngine.Analytics
     public enum AnalyticsResult
     {
         Ok = 0,
-        NotInitialized = 1,
-        AnalyticsDisabled = 2,
-        TooManyItems = 3,
-        SizeLimitReached = 4,
-        TooManyRequests = 5,
-        InvalidData = 6,
-        UnsupportedPlatform = 7,
     }
 
     public static class Analytics
     {
         /// <summary>Stand-in only: the events sent so far, oldest first (name and data).</summary>
         public static readonly List<KeyValuePair<string, IDictionary<string, object>>> sentEvents = new List<KeyValuePair<string, IDictionary<string, object>>>();
-
-        public static AnalyticsResult CustomEvent(string customEventName)
-        {
-            return CustomEvent(customEventName, new Dictionary<string, object>());
-        }
 
         public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
