@@ -7,5 +7,11 @@ namespace Tests
     [Xunit.CollectionDefinition("Player")]
     public class PlayerCollection
     {
+        /// <summary>Before any test: the player saves in a folder of this run, never in the user's saves.</summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void KeepSavesApart()
+        {
+            UnityEngine.PlayerHost.Reset();
+        }
     }
 }

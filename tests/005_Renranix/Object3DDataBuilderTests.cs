@@ -18,7 +18,6 @@ namespace Tests.SmartObject
         public Object3DDataBuilderTests()
         {
             PlayerHost.Reset();
-            PvrTool.Install();
         }
 
         public void Dispose()

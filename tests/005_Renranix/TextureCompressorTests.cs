@@ -9,11 +9,6 @@ namespace Tests.SmartObject
     [Collection("Player")]
     public class TextureCompressorTests
     {
-        public TextureCompressorTests()
-        {
-            PvrTool.Install();
-        }
-
         [Theory]
         [InlineData(Platform.Standalone, false, false, TextureFormat.DXT1)]
         [InlineData(Platform.Standalone, true, false, TextureFormat.DXT5)]

@@ -1,6 +1,7 @@
 // Stands in for UnityEngine.Application: a standalone player on this machine (no browser, no store).
 using System;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -27,7 +28,11 @@ namespace UnityEngine
     {
         public delegate void AdvertisingIdentifierCallback(string advertisingId, bool trackingEnabled, string errorMsg);
 
-        private static readonly string root = Path.Combine(Path.GetTempPath(), "UnityPlayer-" + Environment.ProcessId);
+        /// <summary>Where a player kept by the tests saves (see Reset): a folder of this process, deleted at exit.</summary>
+        private static readonly string testRoot = Path.Combine(Path.GetTempPath(), "UnityPlayer-" + Environment.ProcessId);
+
+        /// <summary>The saves, as a Linux player keeps them: one folder per product (the program's name) under the user's config folder.</summary>
+        private static string persistentRoot = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", Assembly.GetEntryAssembly().GetName().Name);
 
         static Application()
         {
@@ -63,26 +68,24 @@ namespace UnityEngine
             get { return SystemLanguage.English; }
         }
 
+        /// <summary>The player's data folder beside the program; the build puts the SDK's CommandLineTools there.</summary>
         public static string dataPath
         {
-            get { return Folder("Data"); }
+            get { return Path.Combine(AppContext.BaseDirectory, "Data"); }
         }
 
         public static string persistentDataPath
         {
-            get { return Folder("PersistentData"); }
-        }
-
-        private static string Folder(string name)
-        {
-            string path = Path.Combine(root, name);
-            Directory.CreateDirectory(path);
-            return path;
+            get
+            {
+                Directory.CreateDirectory(persistentRoot);
+                return persistentRoot;
+            }
         }
 
         internal static void DeleteFolders()
         {
-            if (Directory.Exists(root)) Directory.Delete(root, true);
+            if (Directory.Exists(testRoot)) Directory.Delete(testRoot, true);
         }
 
         /// <summary>No browser: the URL is printed and kept in lastOpenedURL.</summary>
@@ -105,6 +108,7 @@ namespace UnityEngine
             platform = RuntimePlatform.LinuxPlayer;
             installerName = string.Empty;
             lastOpenedURL = null;
+            persistentRoot = testRoot;
             DeleteFolders();
         }
     }
