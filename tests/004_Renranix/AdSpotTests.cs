@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using AdPlatform;
 using Renranix;
+using Renranix.Selvirio;
 using Renranix.Statistics;
 using UnityEngine;
 using Xunit;
@@ -75,6 +77,20 @@ namespace Tests.Sdk
             Assert.False(generic.activeSelf);
             Assert.True((spot.assetBounds.Center - spot.transform.position).magnitude < 1e-4f);
             Assert.True((spot.assetBounds.Size - Vector3.one).magnitude < 1e-4f);
+        }
+
+        [Fact]
+        public void SpotShowsTheChildrenOfItsAsset()
+        {
+            var root = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            GameObject.CreatePrimitive(PrimitiveType.Cube).transform.SetParent(root.transform, false);
+            File.WriteAllBytes(Path.Combine(DataFolder, "files", "child.selvirio"), ServiceLocator.Instance.GetService<ITBSOFileBuilder>().CreateFromGameObject(root, global::Utils.Platform.Standalone));
+            string uid = Guid.NewGuid().ToString();
+            File.WriteAllText(Path.Combine(DataFolder, "spots", uid + ".json"), "{\"uid\": \"" + Guid.NewGuid() + "\", \"id\": 3, \"file_standalone\": \"files/child.selvirio\"}");
+            var spot = CreateSpot(uid, out _);
+
+            Assert.True(Frames.RunUntil(() => spot.BrandedAssetLoaded));
+            Assert.True(spot.Asset.GameObject.transform.GetChild(0).gameObject.activeInHierarchy);
         }
 
         [Fact]

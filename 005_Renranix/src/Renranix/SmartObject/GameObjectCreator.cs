@@ -59,8 +59,8 @@ namespace Renranix.SmartObject
         protected virtual IEnumerable<SchedulerIteration<GameObject>> CreateFromObject3DData(Object3DData objData)
         {
             var go = new GameObject(objData.Name);
-            // The object stays inactive while it is built across frames. Nothing here reactivates
-            // it, so the callback receives it inactive.
+            // The object stays inactive while it is built across frames. A child is activated once
+            // parented, so it wakes with its root; the callback receives the root inactive.
             go.SetActive(false);
             yield return SchedulerIteration<GameObject>.Idle();
 
@@ -93,6 +93,7 @@ namespace Renranix.SmartObject
                     if (r.Interruption == false)
                     {
                         r.Value.transform.SetParent(go.transform, true);
+                        r.Value.SetActive(true);
                         continue;
                     }
 
