@@ -101,20 +101,23 @@ namespace Tests.Utils
             Assert.Equal(new[] { 2, 1 }, result);
         }
 
-        [Fact]
-        public void ParallelExecutorCancelsSiblingsWhenOneFails()
+        [Theory]
+        [InlineData("error", "error bad")]
+        [InlineData("child", "canceled")]
+        [InlineData("parent", "canceled")]
+        public void ParallelExecutorEndsOnceAndStopsTheOthers(string stop, string expected)
         {
-            var slow = Watch(CoroutineEx.Create<int>((c, ct) => Body(c, ct, "ok", 1)));
+            // The quick child fails, or ends without completing (a cancel), or is stopped by its parent.
+            var slow = CoroutineEx.Create<int>((c, ct) => Body(c, ct, "ok", 1));
             var parallel = new ParallelCoroutineExecutor<List<int>>(executor, new List<int>())
                 .Add(slow, (x, r) => r.Add(x))
-                .Add(CoroutineEx.Create<int>((c, ct) => Step(() => throw new InvalidOperationException("bad"))), (x, r) => r.Add(x));
-            Exception error = null;
-            parallel.SubscribeOnError(e => error = e);
-            parallel.Run(executor);
+                .Add(CoroutineEx.Create<int>((c, ct) => Step(() => { if (stop == "error") throw new InvalidOperationException("bad"); })), (x, r) => r.Add(x));
+            Watch(parallel).Run(executor);
+            if (stop == "parent") parallel.CancellationTokenSource.Cancel();
             PlayerHost.Run(0.3f);
-            Assert.Equal("bad", error.Message);
+            Assert.Equal(new[] { expected }, events);
             Assert.True(slow.CancellationTokenSource.IsCancelationRequested);
-            Assert.DoesNotContain("done 1", events);
+            Assert.False(slow.IsComplete);
         }
 
         [Fact]

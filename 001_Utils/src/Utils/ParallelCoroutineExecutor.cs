@@ -45,12 +45,12 @@ namespace Utils
                     coroutine.Run(executor);
                 }
                 // Only polls for cancellation. Completion itself is signalled from the
-                // per-coroutine handlers registered in Add.
+                // per-coroutine handlers registered in Add; a cancel is reported by RunAsync once
+                // this ends without completing.
                 while (coroutines.Count != 0)
                 {
                     if (cancellationToken.IsCancellationRequested)
                     {
-                        DoOnCanceled();
                         yield break;
                     }
                     yield return new WaitForEndOfFrame();
@@ -66,6 +66,8 @@ namespace Utils
         public override void Run(MonoBehaviour executor)
         {
             this.executor = executor;
+            // A cancelled parent stops the children still running.
+            SubscribeOnCanceled(SpecifiOnCanceledHandler);
             base.Run(executor);
         }
 
@@ -90,7 +92,8 @@ namespace Utils
 
         /// <summary>
         /// Unsubscribes before cancelling so the chained cancellations do not re-enter this handler
-        /// while the list is being walked.
+        /// while the list is being walked. The parent's own cancel is raised once, by RunAsync, when
+        /// RunInParallel ends with the list empty.
         /// </summary>
         private void SpecifiOnCanceledHandler()
         {
@@ -100,7 +103,6 @@ namespace Utils
                 coroutine.CancellationTokenSource.Cancel();
             }
             coroutines.Clear();
-            DoOnCanceled();
         }
 
         /// <summary>
