@@ -109,6 +109,17 @@ namespace Tests.SmartObject
             Assert.Throws<ArgumentNullException>(() => loading.MoveNext());
         }
 
+        [Fact]
+        public void BytesOfOneScalarAreRefusedAsNoMap()
+        {
+            Exception error = null;
+            CoroutineEx.Create<GameObject>((c, ct) => new Object3DDataBuilder().GameObjectFromObject3DDataBytes(c, ct, MessagePack.MessagePackSerializer.Serialize(7)))
+                .SubscribeOnError(e => error = e).Run(new GameObject("Runner").AddComponent<CoroutineRunner>());
+
+            Assert.True(Frames.RunUntil(() => error != null));
+            Assert.IsType<MsgPack.SerializationException>(error.InnerException);
+        }
+
         private static void AssertPose(Transform expected, Transform actual)
         {
             Assert.True(Vector3.Distance(expected.position, actual.position) < 1e-4f, actual.name + " position " + actual.position);

@@ -55,10 +55,15 @@ namespace MsgPack.Serialization
         }
 
         /// <summary>
-        /// Reads a map's entries by member name; unknown names are skipped.
+        /// Reads a map's entries by member name; unknown names are skipped. The generated
+        /// serializers come here for anything but an array: any other item than a map is refused.
         /// </summary>
         public static TResult UnpackFromMap<TContext, TResult>(Unpacker unpacker, TContext unpackingContext, Func<TContext, TResult> factory, IDictionary<string, Action<Unpacker, TContext, int, int>> operations)
         {
+            if (!unpacker.IsMapHeader)
+            {
+                throw new SerializationException("Unpacker is not in the map header. The stream may not be map.");
+            }
             int itemsCount = (int)unpacker.ItemsCount;
             for (int i = 0; i < itemsCount; i++)
             {
