@@ -83,7 +83,7 @@ namespace Host
                 {
                     target.SendMessage(words[i], Convert(argument, method));
                 }
-                catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException)
+                catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
                 {
                     Console.Out.WriteLine("Bad argument for " + words[i] + ": " + argument);
                 }

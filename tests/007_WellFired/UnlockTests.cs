@@ -63,6 +63,9 @@ namespace Tests.Sdk
             Assert.False(iap.unlockedFullVersion);
             Assert.NotNull(Find("Button_Start/Image_Lock"));
             Assert.Same(efe.panelList[0], efe.currentPanel);
+            // A word typed at the host for the handler's product is reported as a bad argument.
+            Assert.True(Host.Program.Execute("GameManager PurchaseCompletedHandler x"));
+            Assert.Contains("Bad argument for PurchaseCompletedHandler: x", Log);
 
             // The store completes the purchase: the full version is unlocked and saved.
             IAPManager.StandInPurchasesSucceed = true;
