@@ -97,9 +97,9 @@ public class AnchorsAway : MonoBehaviour
 		aspect = (float)screenWidth/(float)screenHeight;
 
 		string aspectString;
-		// Examples: 1920x1080 gives 1.777... and "1.78", 1024x768 gives "1.33", and 3:2 gives
-		// "1.50".
-		aspectString = aspect.ToString("F2");
+		// Rounded half away from zero, as the cases expect. Examples: 1920x1080 gives 1.777... and
+		// "1.78", 1024x768 gives "1.33", 3:2 gives "1.50" and 800x1280 (0.625) gives "0.63".
+		aspectString = System.Math.Round(aspect, 2, System.MidpointRounding.AwayFromZero).ToString("F2");
 
 		// A ratio with no matching case leaves position and scale unchanged.
 		switch(aspectString.Substring(0,4))

@@ -38,6 +38,11 @@ namespace Tests.Sdk
             Assert.Equal("4:3", anchors.currentRatio);
             Assert.Equal(new Vector2(30, 40), root.GetComponent<RectTransform>().anchoredPosition);
             Assert.Equal(new Vector3(0.5f, 0.5f, 1), root.transform.localScale);
+            anchors.portrait_10_16 = new AnchorsAwayAspect { aspect_position = new Vector3(50, 60, 0) };
+            Screen.SetResolution(800, 1280, false);
+            PlayerHost.Step(1f / 30);
+            Assert.Equal("10:16", anchors.currentRatio);
+            Assert.Equal(new Vector2(50, 60), root.GetComponent<RectTransform>().anchoredPosition);
 
             var fuse = GameObject.Find("Fuse").GetComponent<Fuse>();
             Assert.Same(GameObject.Find("fuse01"), fuse.anchorPoint);
