@@ -1,5 +1,5 @@
-// Stand-in for MsgPack.Cli's built-in serializers: primitives, strings, binary, nullables,
-// arrays, lists and dictionaries; and the proxy for serializers registered later.
+// Stand-in for MsgPack.Cli's built-in serializers: int, float, strings, binary, arrays, lists
+// and dictionaries; and the proxy for serializers registered later.
 using System;
 using System.Collections.Generic;
 
@@ -14,11 +14,7 @@ namespace MsgPack.Serialization
         {
             var type = typeof(T);
             object serializer = null;
-            if (type == typeof(bool)) serializer = Scalar<bool>(context, (p, v) => p.Pack(v), d => d.AsBoolean());
-            else if (type == typeof(byte)) serializer = Scalar<byte>(context, (p, v) => p.Pack((ulong)v), d => checked((byte)d.AsUInt64()));
-            else if (type == typeof(char)) serializer = Scalar<char>(context, (p, v) => p.Pack((ulong)v), d => checked((char)d.AsUInt64()));
-            else if (type == typeof(int)) serializer = Scalar<int>(context, (p, v) => p.Pack((long)v), d => checked((int)d.AsInt64()));
-            else if (type == typeof(uint)) serializer = Scalar<uint>(context, (p, v) => p.Pack((ulong)v), d => checked((uint)d.AsUInt64()));
+            if (type == typeof(int)) serializer = Scalar<int>(context, (p, v) => p.Pack((long)v), d => checked((int)d.AsInt64()));
             else if (type == typeof(float)) serializer = Scalar<float>(context, (p, v) => p.Pack(v), d => d.AsSingle());
             else if (type == typeof(string)) serializer = Scalar<string>(context, (p, v) => p.PackString(v), d => d.AsString());
             else if (type == typeof(byte[])) serializer = Scalar<byte[]>(context, (p, v) => p.PackBinary(v), d => d.AsBinary());
@@ -27,8 +23,7 @@ namespace MsgPack.Serialization
             {
                 var definition = type.GetGenericTypeDefinition();
                 var arguments = type.GetGenericArguments();
-                if (definition == typeof(Nullable<>)) serializer = Make(typeof(NullableSerializer<>), arguments[0], context);
-                else if (definition == typeof(List<>)) serializer = Make(typeof(ListSerializer<>), arguments[0], context);
+                if (definition == typeof(List<>)) serializer = Make(typeof(ListSerializer<>), arguments[0], context);
                 else if (definition == typeof(Dictionary<,>)) serializer = Activator.CreateInstance(typeof(DictionarySerializer<,>).MakeGenericType(arguments), context);
             }
             return (MessagePackSerializer<T>)serializer;
@@ -84,26 +79,6 @@ namespace MsgPack.Serialization
                 throw new SerializationException(typeof(T) + " cannot be read from a collection.");
             }
             return read(unpacker.LastReadData);
-        }
-    }
-
-    internal class NullableSerializer<T> : MessagePackSerializer<T?> where T : struct
-    {
-        private readonly MessagePackSerializer<T> value;
-
-        public NullableSerializer(SerializationContext context) : base(context)
-        {
-            value = context.GetSerializer<T>();
-        }
-
-        protected internal override void PackToCore(Packer packer, T? objectTree)
-        {
-            value.PackTo(packer, objectTree.Value);
-        }
-
-        protected internal override T? UnpackFromCore(Unpacker unpacker)
-        {
-            return value.UnpackFrom(unpacker);
         }
     }
 

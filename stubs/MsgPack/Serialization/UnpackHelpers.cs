@@ -156,30 +156,14 @@ namespace MsgPack.Serialization
             return data.IsNil ? null : data.AsBinary();
         }
 
-        public static bool UnpackBooleanValue(Unpacker unpacker, Type objectType, string memberName)
-        {
-            return ReadScalar(unpacker, memberName).AsBoolean();
-        }
-
         public static int UnpackInt32Value(Unpacker unpacker, Type objectType, string memberName)
         {
             return checked((int)ReadScalar(unpacker, memberName).AsInt64());
         }
 
-        public static uint UnpackUInt32Value(Unpacker unpacker, Type objectType, string memberName)
-        {
-            return checked((uint)ReadScalar(unpacker, memberName).AsUInt64());
-        }
-
         public static float UnpackSingleValue(Unpacker unpacker, Type objectType, string memberName)
         {
             return ReadScalar(unpacker, memberName).AsSingle();
-        }
-
-        public static byte? UnpackNullableByteValue(Unpacker unpacker, Type objectType, string memberName)
-        {
-            var data = ReadNext(unpacker, memberName);
-            return data.IsNil ? default(byte?) : checked((byte)data.AsInt64());
         }
     }
 }
