@@ -39,7 +39,10 @@ namespace Host
             Transform prefabs = new GameObject("Prefabs").transform;
             prefabs.gameObject.SetActive(false);
             GameObject starParticle = Add(prefabs, "StarParticle", typeof(ParticleSystem));
-            GameObject star = Add(prefabs, "Star", typeof(RectTransform), typeof(Image), typeof(Rigidbody2D), typeof(StarForce));
+            GameObject star = Add(prefabs, "Star", typeof(RectTransform), typeof(Image), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(StarForce));
+            // UI units are pixels: the star falls a 100-pixel jar in half a second.
+            star.GetComponent<Rigidbody2D>().gravityScale = 100;
+            star.GetComponent<BoxCollider2D>().size = new Vector2(20, 20);
             star.GetComponent<StarForce>().starParticle = starParticle;
             GameObject bgStar = Add(prefabs, "BG_Star", typeof(SpriteRenderer), typeof(Bg_Starfield));
             GameObject bgTriangle = Add(prefabs, "BGTriangle", typeof(RectTransform), typeof(Image));
@@ -198,8 +201,12 @@ namespace Host
             Add(p, "ImageStripeRewardScreen", typeof(RectTransform), typeof(Image));
             Transform jar = Add(p, "StarJarBase", typeof(RectTransform), typeof(Image)).transform;
             Add(jar, "JarFill", typeof(RectTransform), typeof(Image));
-            Add(jar, "JarFillTop", typeof(RectTransform), typeof(JarFillTop), typeof(Collider2D));
-            Add(p, "StarSpawner", typeof(RectTransform));
+            BoxCollider2D jarTop = Add(jar, "JarFillTop", typeof(RectTransform), typeof(JarFillTop), typeof(BoxCollider2D)).GetComponent<BoxCollider2D>();
+            jarTop.isTrigger = true;
+            jarTop.size = new Vector2(100, 20);
+            // Stars appear at twice the spawner's place (placed there, then parented keeping it as their
+            // local position): 80, above the top of the full jar (the jar spans -50 to 50).
+            Add(p, "StarSpawner", typeof(RectTransform)).transform.localPosition = new Vector3(0, 40, 0);
             Add(p, "StarCounter", typeof(RectTransform), typeof(TextMeshProUGUI));
             Add(p, "GoalMetText", typeof(RectTransform), typeof(TextMeshProUGUI), typeof(Localize)).GetComponent<Localize>().mTerm = "GoalMet";
             Add(p, "GoalMetText2", typeof(RectTransform), typeof(TextMeshProUGUI));

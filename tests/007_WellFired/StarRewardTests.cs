@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -9,8 +9,8 @@ namespace Tests.Sdk
 {
     /// <summary>
     /// The star reward screen: the award picked from the set range is added and saved, stars fall into
-    /// the jar (the stand-in has no physics: each star is handed the jar top's trigger as the engine
-    /// would), and reaching the target shows the reward popup, empties the jar and saves.
+    /// the jar (each counts as it reaches the jar top's trigger), and reaching the target shows the
+    /// reward popup, empties the jar and saves.
     /// </summary>
     [Collection("Player")]
     public class StarRewardTests : SdkTestBase
@@ -18,27 +18,15 @@ namespace Tests.Sdk
         private const string SaveFile = "saveData.txt?tag=";
 
         /// <summary>
-        /// Runs the reward screen until its home button comes back, every falling star hitting the jar
-        /// top; returns how many hit.
+        /// Runs the reward screen until its home button comes back and the last star is gone.
         /// </summary>
-        internal static int FillJar(GlobalFunctions game)
+        internal static void FillJar(GlobalFunctions game)
         {
-            var jarTop = GameObject.Find("JarFillTop").GetComponent<Collider2D>();
-            var hit = 0;
-            for (int frame = 0; frame < 30 * 20 && !game.button_Home_RewardScreen.activeSelf; frame++)
+            var spawner = GameObject.Find("StarSpawner").transform;
+            for (int frame = 0; frame < 30 * 20 && !(game.button_Home_RewardScreen.activeSelf && spawner.childCount == 0); frame++)
             {
                 PlayerHost.Step(1f / 30);
-                // A star hits the jar top once it has started falling (its Start has run).
-                foreach (Transform star in GameObject.Find("StarSpawner").transform.Cast<Transform>().ToList())
-                {
-                    if (star.GetComponent<StarForce>().globalfunctions != null)
-                    {
-                        star.SendMessage("OnTriggerEnter2D", jarTop);
-                        hit++;
-                    }
-                }
             }
-            return hit;
         }
 
         [Theory]
@@ -60,7 +48,8 @@ namespace Tests.Sdk
             Assert.Equal(stars + picked, ES2.Load<int>(SaveFile + "currentStars"));
             Assert.False(game.button_Home_RewardScreen.activeSelf);
 
-            int fallen = FillJar(game);
+            FillJar(game);
+            int fallen = Regex.Matches(Log, "today - collided!").Count;
             bool reached = stars + picked >= 100;
             Assert.Equal(reached ? 100 - stars : picked, fallen);
             Assert.Equal((stars + fallen) / 100f, game.starJarFill.GetComponent<Image>().fillAmount, 3);

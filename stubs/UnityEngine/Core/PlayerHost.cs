@@ -43,7 +43,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>One frame: Start, Update, coroutines, Invoke timers, LateUpdate, OnGUI, end-of-frame coroutines, Destroy.</summary>
+        /// <summary>One frame: Start, 2D physics, Update, coroutines, Invoke timers, LateUpdate, OnGUI, end-of-frame coroutines, Destroy.</summary>
         public static void Step(float deltaTime)
         {
             PlayerLoop.Step(deltaTime);

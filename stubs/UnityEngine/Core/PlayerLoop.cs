@@ -1,6 +1,6 @@
 // Stand-in only (not a Unity API): the player's scene registry and frame loop, which send the
-// lifecycle messages (Awake, OnEnable, Start, Update, LateUpdate, OnGUI, OnDisable, OnDestroy) as Unity does
-// and run coroutines, Invoke timers and Destroy at the end of the frame.
+// lifecycle messages (Awake, OnEnable, Start, Update, LateUpdate, OnGUI, OnDisable, OnDestroy) as Unity does,
+// step 2D physics and run coroutines, Invoke timers and Destroy at the end of the frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,6 +36,7 @@ namespace UnityEngine
                     Call(b, "Start");
                 }
             }
+            Physics2DWorld.Step(deltaTime);
             foreach (MonoBehaviour b in behaviours.ToList())
             {
                 if (!b.destroyed && b.started && b.isActiveAndEnabled) Call(b, "Update");
