@@ -5,6 +5,8 @@
 //   answer <button index>                taps that button of the native alert on screen (Easy Mobile)
 //   rate <Refuse|Postpone|Feedback|Rate> answers the native rating request on screen
 //   quit
+// INSTALLER_NAME in the environment names the store that installed the player: com.android.vending (Google Play),
+// com.android.venezia (Amazon); unset, none.
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -22,6 +24,7 @@ namespace Host
 
         public static void Main(string[] args)
         {
+            Application.installerName = Environment.GetEnvironmentVariable("INSTALLER_NAME") ?? string.Empty;
             PlayerHost.Start();
             Scene.Build(args);
             Console.Out.WriteLine("Player started. Commands: <object path> <method> [argument] | wait <seconds> | answer <button index> | rate <choice> | quit");

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using EasyMobile;
 using UnityEngine;
 using Xunit;
@@ -59,6 +61,17 @@ namespace Tests.Sdk
             Scene.Build(new string[0]);
             PlayerHost.Run(1f);
             GameObject.Find("GameManager").SendMessage(method);
+            Assert.Equal(Expected(url), Application.lastOpenedURL);
+        }
+
+        [Theory]
+        [InlineData("com.android.vending", Play)]
+        [InlineData(null, null)]
+        public void TheHostsInstallerSettingChoosesTheStoreToRateIn(string installer, string url)
+        {
+            Environment.SetEnvironmentVariable("INSTALLER_NAME", installer);
+            Console.SetIn(new StringReader("GameManager RateUs\nquit\n"));
+            Host.Program.Main(new string[0]);
             Assert.Equal(Expected(url), Application.lastOpenedURL);
         }
 
