@@ -47,7 +47,7 @@ namespace AdPlatform
         readonly List<string> sessions = new List<string>();
 
         /// <summary>
-        /// Called with a line for each request, when set.
+        /// Called with a line for each request (with its Game-UID header, if any), when set.
         /// </summary>
         public Action<string> Log;
 
@@ -162,7 +162,8 @@ namespace AdPlatform
                 }
 
                 Log?.Invoke(request.HttpMethod + " " + request.Url.AbsolutePath + " -> " + status
-                    + (body.Length > 0 ? " " + body : ""));
+                    + (body.Length > 0 ? " " + body : "")
+                    + (request.Headers["Game-UID"] != null ? " Game-UID: " + request.Headers["Game-UID"] : ""));
                 response.Close();
             }
             catch (Exception e) when (e is HttpListenerException || e is IOException || e is ObjectDisposedException)

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using DarkTonic.MasterAudio;
+using KafkaBroker;
 using Renranix;
 using TMPro;
 using UIWidgets;
@@ -110,6 +114,22 @@ namespace Tests.Sdk
             var renderer = spot.Asset.GameObject.GetComponent<Renderer>();
             Assert.Same(renderer, util.smartObjectRenderer);
             Assert.All(renderer.sharedMaterials, m => Assert.Equal("Unlit/Transparent", m.shader.name));
+        }
+
+        [Fact]
+        public void TheGamesSettingsResourceNamesTheGameToTheStatisticsAndTheApi()
+        {
+            const string gameUid = "3ce320b9-3948-491c-ae87-bc574679477d";
+            Func<List<ReceivedMessage>> viewability = () => { lock (Broker.Messages) return Broker.Messages.Where(m => m.Topic == "viewability").ToList(); };
+            int sent = viewability().Count;
+            var requests = new List<string>();
+            Platform.Log = line => { lock (requests) requests.Add(line); };
+            Scene.Build(new string[0]);
+
+            Assert.True(Frames.RunUntil(() => viewability().Count > sent));
+            Platform.Log = null;
+            Assert.Equal(gameUid, global::MessagePack.MessagePackSerializer.Deserialize<Dictionary<object, object>>(viewability().Last().Value)["game"]);
+            lock (requests) Assert.Contains(requests, line => line.StartsWith("POST /api/v1/sessions/") && line.EndsWith(" Game-UID: " + gameUid));
         }
     }
 }
