@@ -32,7 +32,7 @@ namespace UnityEngine
         private static readonly string testRoot = Path.Combine(Path.GetTempPath(), "UnityPlayer-" + Environment.ProcessId);
 
         /// <summary>The saves, as a Linux player keeps them: one folder per product (the program's name) under the user's config folder.</summary>
-        private static string persistentRoot = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", Assembly.GetEntryAssembly().GetName().Name);
+        private static string persistentRoot = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity3d", Assembly.GetEntryAssembly().GetName().Name);
 
         static Application()
         {
