@@ -121,6 +121,18 @@ namespace Tests.Utils
         }
 
         [Fact]
+        public void ParallelExecutorCancelledBeforeItsLastChildCompletesOnlyCancels()
+        {
+            // The child completes in the frame after the cancel, before the parent polls its token.
+            var parallel = new ParallelCoroutineExecutor<List<int>>(executor, new List<int>())
+                .Add(CoroutineEx.Create<int>((c, ct) => Step(() => c(1))), (x, r) => r.Add(x));
+            Watch(parallel).Run(executor);
+            parallel.CancellationTokenSource.Cancel();
+            PlayerHost.Run(0.3f);
+            Assert.Equal(new[] { "canceled" }, events);
+        }
+
+        [Fact]
         public void SharedTokenSourceCancelsEveryCoroutine()
         {
             var cts = new CancellationTokenSource();

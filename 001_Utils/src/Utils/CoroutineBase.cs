@@ -210,16 +210,18 @@ namespace Utils
                     catch (OperationCanceledException)
                     {
                         // Cancellation is not an error: isError stays false, so RunAsync raises
-                        // OnCanceled after this loop exits.
-                        IsComplete = false;
+                        // OnCanceled after this loop exits, unless complete was already called.
                         break;
                     }
                     catch (Exception e)
                     {
                         // Any other exception from a step ends the run and goes to OnError; when
-                        // no OnError handler is subscribed, it is logged instead.
-                        IsComplete = false;
-                        DoOnError (e);
+                        // no OnError handler is subscribed, or complete was already called, it is
+                        // logged instead.
+                        if (IsComplete)
+                            Debug.LogException (e);
+                        else
+                            DoOnError (e);
                         break;
                     }
 

@@ -73,7 +73,8 @@ namespace Utils
 
         /// <summary>
         /// Add must be called before Run. fillResult writes a child's output into the shared result
-        /// object, and the last child to finish triggers DoOnComplete.
+        /// object, and the last child to finish triggers DoOnComplete, unless this executor was
+        /// cancelled before its next poll: then RunAsync reports the cancel alone.
         /// </summary>
         public ParallelCoroutineExecutor<T> Add<TInput>(ICoroutine<TInput> coroutine, Action<TInput, T> fillResult)
         {
@@ -82,7 +83,7 @@ namespace Utils
             {
                 fillResult(x, ret);
                 coroutines.Remove(coroutine);
-                if (coroutines.Count == 0)
+                if (coroutines.Count == 0 && !CancellationTokenSource.IsCancelationRequested)
                 {
                     DoOnComplete(ret);
                 }

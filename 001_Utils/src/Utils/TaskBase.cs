@@ -71,6 +71,9 @@ namespace Utils
                 System.Diagnostics.Debug.WriteLine("Previous thread is still active");
                 yield break;
             }
+            // A finished or failed earlier run must not end the polling of this one.
+            this.IsDone = false;
+            this.Exception = null;
             this.thread = new Thread(new ThreadStart(RunInCurrentThread));
             try
             {
