@@ -119,6 +119,37 @@ namespace Tests.SmartObject
             Assert.IsType<MsgPack.SerializationException>(error.InnerException);
         }
 
+        [Fact]
+        public void EmptyMaterialSlotIsSkipped()
+        {
+            var root = new GameObject("Root");
+            root.AddComponent<MeshRenderer>().sharedMaterials = new[] { null, new Material(Shader.Find("Standard")) { name = "Body" } };
+
+            var container = ServiceLocator.Instance.GetService<IPlatformSpecificService<ITBSOCreator>>().Get(Platform.Standalone).CreateFromGameObject(root);
+
+            Assert.Equal("Body", container.Materials[Assert.Single(container.ObjectData.Materials)].Name);
+        }
+
+        [Fact]
+        public void CancelledBuildDeliversNothing()
+        {
+            var root = new GameObject("Root");
+            new GameObject("Child").transform.SetParent(root.transform, false);
+            var container = ServiceLocator.Instance.GetService<IPlatformSpecificService<ITBSOCreator>>().Get(Platform.Standalone).CreateFromGameObject(root);
+            var cts = new CancellationTokenSource();
+            GameObject result = null;
+
+            // StartCoroutine runs the first step, so the build is under way when the token is cancelled.
+            new GameObject("Runner").AddComponent<CoroutineRunner>().StartCoroutine(new GameObjectCreator().CreateFromObject3DDataContainer(go => result = go, cts.Token, container));
+            cts.Cancel();
+            for (int i = 0; i < 30; i++)
+            {
+                PlayerHost.Step(1f / 30);
+            }
+
+            Assert.Null(result);
+        }
+
         private static void AssertPose(Transform expected, Transform actual)
         {
             Assert.True(Vector3.Distance(expected.position, actual.position) < 1e-4f, actual.name + " position " + actual.position);

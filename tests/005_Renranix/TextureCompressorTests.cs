@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Renranix;
 using Renranix.SmartObject;
 using Renranix.TextureCompressor;
 using UnityEngine;
@@ -52,6 +56,38 @@ namespace Tests.SmartObject
 
             // The tool writes rows in the PNG's order with -flip y applied: Unity's bottom row first.
             Assert.Equal(new byte[] { 1, 2, 3, 255, 4, 5, 6, 255, 7, 8, 9, 255, 10, 11, 12, 255 }, compressed.RawBytes);
+        }
+
+        [Fact]
+        public void ToolWritingMuchTextStillFinishes()
+        {
+            // A tool that writes 200 kB of progress text, more than a pipe holds, before it converts.
+            string dir = Path.Combine(Path.GetTempPath(), "PVRTexToolCLI-" + Guid.NewGuid());
+            string tool = Path.Combine(dir, "PVRTexToolCLI.exe");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(tool, "#!/bin/sh\nhead -c 200000 /dev/zero | tr '\\0' . >&2\nexec \"" + Application.dataPath + "/CommandLineTools/PVRTexToolCLI\" \"$@\"\n");
+            File.SetUnixFileMode(tool, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+            ToolsDir.Set(Path.GetRelativePath(Application.dataPath, dir));
+            try
+            {
+                var compressing = Task.Run(() => new TextureCompressorAndroid().GetCompressedTexture(new Texture2D(2, 2)));
+
+                Assert.True(compressing.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Equal(16, compressing.Result.RawBytes.Length);
+            }
+            finally
+            {
+                ToolsDir.Set("CommandLineTools");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private class ToolsDir : RenranixLibConfig
+        {
+            public static void Set(string dir)
+            {
+                commandLineToolsDir = dir;
+            }
         }
     }
 }

@@ -41,17 +41,22 @@ namespace Renranix.SmartObject
                 // Each texture is stored before yielding, so the material pass that follows sees
                 // every texture created so far.
                 unityTextures[t.Key] = t.Value;
+                // Every step checks the token, so a cancel stops the build at the next frame and
+                // onComplete is never called.
+                ct.ThrowIfCancellationRequested();
                 yield return SchedulerIteration<GameObject>.Idle();
             }
 
             foreach (var m in CreateUnityMaterials(obj.Materials, unityTextures))
             {
                 unityMaterials[m.Key] = m.Value;
+                ct.ThrowIfCancellationRequested();
                 yield return SchedulerIteration<GameObject>.Idle();
             }
 
             foreach (var go in CreateFromObject3DData(obj.ObjectData))
             {
+                ct.ThrowIfCancellationRequested();
                 yield return go;
             }            
         }

@@ -125,13 +125,14 @@ namespace Renranix.SmartObject
         /// </summary>
         protected virtual string CalculateTextureHash(Texture2D texture)
         {
-            var sha1 = new SHA1CryptoServiceProvider();
+            using (var sha1 = new SHA1CryptoServiceProvider())
+            {
+                // The hash is taken from the source texture data before compression, so the key does
+                // not depend on the target platform.
+                string hex = System.Convert.ToBase64String(sha1.ComputeHash(texture.GetRawTextureData()));
 
-            // The hash is taken from the source texture data before compression, so the key does
-            // not depend on the target platform.
-            string hex = System.Convert.ToBase64String(sha1.ComputeHash(texture.GetRawTextureData()));
-
-            return hex;
+                return hex;
+            }
         }
 
         protected virtual TextureData CreateTextureData(Texture2D texture, bool normalMap = false)
@@ -156,7 +157,7 @@ namespace Renranix.SmartObject
         /// <summary>
         /// Materials are identified by the decimal string of GetHashCode. The returned IDs keep the
         /// renderer's slot order, and a repeated material yields repeated IDs while the container
-        /// stores it only once.
+        /// stores it only once. An empty slot is skipped.
         /// </summary>
         protected virtual string[] CreateMaterialDatasFromGameObject(GameObject obj)
         {
@@ -169,6 +170,7 @@ namespace Renranix.SmartObject
                 MaterialData m;
                 foreach (Material material in objRenderer.sharedMaterials)
                 {
+                    if (material == null) continue;
                     mat = material;
                     resultMaterialIDs.Add(material.GetHashCode().ToString());
 

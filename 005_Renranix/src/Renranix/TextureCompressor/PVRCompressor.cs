@@ -55,7 +55,7 @@ namespace Renranix.TextureCompressor
 
         /// <summary>
         /// The output file sits next to the input with the suffix "_tmp.pvr" and is deleted even if
-        /// reading it fails. If the tool fails, ReadAllBytes throws and no bytes are returned.
+        /// reading it fails. If the tool fails, StartToolProcess throws and no bytes are returned.
         /// </summary>
         private static byte[] RunPvrConversion(string iFilePath, string commandArgs, bool removeFileHeader = true)
         {
@@ -115,6 +115,7 @@ namespace Renranix.TextureCompressor
             // The PNG is written into Application.dataPath under a random name and removed in the
             // finally block.
             File.WriteAllBytes(tmpTexPath, noCompressResult.EncodeToPNG());
+            if (noCompressResult != texture) Object.DestroyImmediate(noCompressResult);
 
             byte[] result = null;
 
@@ -143,8 +144,8 @@ namespace Renranix.TextureCompressor
         }
 
         /// <summary>
-        /// The tool's output and error streams are redirected but never read. A non-zero exit code
-        /// is checked but not acted on, so failure only shows up when the output file is missing.
+        /// The tool's output and error streams are read while it runs, so a talkative tool never
+        /// blocks on a full pipe. A non-zero exit code throws with the text the tool wrote.
         /// </summary>
         private static void StartToolProcess(string comandLine)
         {
@@ -160,11 +161,15 @@ namespace Renranix.TextureCompressor
 
                 StringBuilder output = new StringBuilder();
                 proc.Start();
+                var errorText = proc.StandardError.ReadToEndAsync();
+                output.Append(proc.StandardOutput.ReadToEnd());
                 proc.WaitForExit();
+                output.Append(errorText.Result);
 
                 bool resultOk = (proc.ExitCode == 0);
                 if (!resultOk)
                 {
+                    throw new System.InvalidOperationException(string.Format("PVRTexToolCLI exited with code {0}: {1}", proc.ExitCode, output));
                 }
             }
         }

@@ -31,7 +31,11 @@ namespace Renranix.TextureCompressor
 
             // Normal maps are converted by ConvertToNormalTexture before compression.
             if (normalMap)
-                result.RawBytes = GetRawBytes(MaterialUtility.MaterialUtility.ConvertToNormalTexture(texture, false), texHasAlpha);
+            {
+                var normalTexture = MaterialUtility.MaterialUtility.ConvertToNormalTexture(texture, false);
+                result.RawBytes = GetRawBytes(normalTexture, texHasAlpha);
+                Object.DestroyImmediate(normalTexture);
+            }
             else
                 result.RawBytes = GetRawBytes(texture, texHasAlpha);
             
@@ -49,7 +53,9 @@ namespace Renranix.TextureCompressor
             // mip chain.
             noCompressResult.Compress(true);
 
-            return noCompressResult.GetRawTextureData();
+            var rawBytes = noCompressResult.GetRawTextureData();
+            Object.DestroyImmediate(noCompressResult);
+            return rawBytes;
         }
     }
 }

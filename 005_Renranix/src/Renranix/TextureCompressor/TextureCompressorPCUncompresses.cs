@@ -39,6 +39,7 @@ namespace Renranix.TextureCompressor
             noCompressResult.Apply();
 
             result.RawBytes = noCompressResult.GetRawTextureData();
+            Object.DestroyImmediate(noCompressResult);
             
             return result;
         }
