@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using KafkaBroker;
 using Renranix.Kafka;
 using Renranix.Kafka.Network;
@@ -38,8 +41,10 @@ namespace Tests.Renranix
             return Encoding.UTF8.GetBytes(text);
         }
 
-        [Fact]
-        public void SentMessageArrivesWithKeyValueAndValidCrc()
+        [Theory]
+        [InlineData("key")]
+        [InlineData(null)]
+        public void SentMessageArrivesWithKeyValueAndValidCrc(string key)
         {
             var producer = CreateProducer();
             var value = new byte[] { 0x81, 0xA1, 0x61, 0x01 };
@@ -47,7 +52,7 @@ namespace Tests.Renranix
             ProduceResult result = null;
             object state = null;
 
-            producer.BeginSend("viewability", Bytes("key"), value, ar =>
+            producer.BeginSend("viewability", key == null ? null : Bytes(key), value, ar =>
             {
                 state = ar.AsyncState;
                 result = producer.EndSend(ar);
@@ -60,7 +65,7 @@ namespace Tests.Renranix
             // The broker keeps only messages whose CRC-32, magic byte and attributes check out.
             var message = Assert.Single(_broker.Messages);
             Assert.Equal("viewability", message.Topic);
-            Assert.Equal(Bytes("key"), message.Key);
+            Assert.Equal(key == null ? null : Bytes(key), message.Key);
             Assert.Equal(value, message.Value);
         }
 
@@ -98,6 +103,58 @@ namespace Tests.Renranix
 
             Assert.False(result.Succeeded);
             Assert.IsType<ConnectionException>(result.Exception);
+        }
+
+        [Fact]
+        public void ConnectWithoutTimeoutsWaitsForABrokerSlowToAccept()
+        {
+            // Its backlog full, the listener drops the first connect attempt; the next comes about 1 s later.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(1);
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var queued = new[] { new TcpClient("127.0.0.1", port), new TcpClient("127.0.0.1", port) };
+            var settings = new ProducerSettings { ClientId = "tests" };
+            settings.Bootstrap.Servers.Add("127.0.0.1:" + port);
+            var producer = new ProducerFactory(settings).Create();
+
+            var sent = producer.BeginSend("viewability", Bytes("k"), Bytes("v"), null, null);
+            Thread.Sleep(500);
+            listener.AcceptTcpClient();
+            listener.AcceptTcpClient();
+            // The metadata request is relayed to the broker, which names itself for the produce request.
+            Task.Run(() =>
+            {
+                var client = listener.AcceptTcpClient().GetStream();
+                var broker = new TcpClient("127.0.0.1", _broker.Port).GetStream();
+                client.CopyToAsync(broker);
+                broker.CopyTo(client);
+            });
+
+            Assert.True(End(producer, sent).Succeeded);
+            listener.Stop();
+        }
+
+        [Fact]
+        public void ProxyThatClosesBeforeTheHeadersEndFailsTheSend()
+        {
+            var proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            Task.Run(() =>
+            {
+                using (var client = proxy.AcceptTcpClient())
+                {
+                    new System.IO.StreamReader(client.GetStream()).ReadLine();
+                    client.GetStream().Write(Bytes("HTTP/1.1 200 Connection established\r\n"));
+                }
+            });
+            var settings = new ProducerSettings { ClientId = "tests" };
+            settings.Bootstrap.Servers.Add("127.0.0.1:" + _broker.Port);
+            var producer = new Producer(settings, 5000, 5000, "127.0.0.1", ((IPEndPoint)proxy.LocalEndpoint).Port);
+
+            var result = End(producer, producer.BeginSend("viewability", Bytes("k"), Bytes("v"), null, null));
+
+            Assert.IsType<ConnectionException>(result.Exception);
+            proxy.Stop();
         }
 
         [Theory]

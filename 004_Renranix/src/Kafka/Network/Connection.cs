@@ -12,8 +12,8 @@ namespace Renranix.Kafka.Network
     /// </summary>
     internal class Connection : ConnectionBase
     {
-        // if neither of ReceiveTimeout and SendTimeout are set this constant will be used for our own implementation of Connect timeout
-        private const int FALLBACK_CONNECT_TIMEOUT = 60;
+        // if neither of ReceiveTimeout and SendTimeout are set this constant (60 seconds, in milliseconds) will be used for our own implementation of Connect timeout
+        private const int FALLBACK_CONNECT_TIMEOUT = 60 * 1000;
 
         #region Fields
 
@@ -95,8 +95,9 @@ namespace Renranix.Kafka.Network
                 while (Regex.IsMatch(response, "^HTTP/1\\.\\d 200"))
                 {
                     // Skips the remaining response headers up to the blank line so later reads
-                    // start at broker data.
-                    while (streamReader.ReadLine() != string.Empty)
+                    // start at broker data. A proxy that closes before that line ends the stream,
+                    // which fails the connect with the ConnectionException below.
+                    while ((streamReader.ReadLine() ?? throw new EndOfStreamException()) != string.Empty)
                     {
                     }
                     return proxyClient;

@@ -188,9 +188,9 @@ namespace Renranix.Kafka.Produce
 
 					// The partition key is the key's CRC32 modulo the partition count at enqueue
 					// time, e.g. CRC 1000 with 3 partitions gives key 1; equal keys land in the
-					// same queue while the count is unchanged. An empty partition list makes this
-					// throw, which fails the whole producer.
-					int partitionKey = (int)(Crc32.Compute(key) % topicMetadata.PartitionMetadata.Length);
+					// same queue while the count is unchanged; a message without a key takes key 0.
+					// An empty partition list makes this throw, which fails the whole producer.
+					int partitionKey = (int)((key == null ? 0 : Crc32.Compute(key)) % topicMetadata.PartitionMetadata.Length);
 
 					Queue<Batch> inQueue;
 					if (!inQueuesByKey.TryGetValue(partitionKey, out inQueue))
@@ -204,7 +204,7 @@ namespace Renranix.Kafka.Produce
 					// Use an estimation for batch size check
 					// This prevents the cost of serializing the message
 					if (batch == null ||
-                        batch.Size + 12 + 22 + value.Length + key.Length > _settings.BatchSize)
+                        batch.Size + 12 + 22 + value.Length + (key == null ? 0 : key.Length) > _settings.BatchSize)
 					{
 						batch = new Batch(partitionKey);
 						inQueue.Enqueue(batch);
@@ -467,7 +467,10 @@ namespace Renranix.Kafka.Produce
 				return;
 			}
 
+			// DequeueBatch changes the out queues under their own lock and Enqueue under the in
+			// queues' lock, so both are held while the queues are drained.
 			List<Batch> allBatches;
+			lock (_outQueuesByKeyByTopic)
 			lock (_inQueuesByKeyByTopic)
 			{
 				allBatches = _outQueuesByKeyByTopic.SelectMany(x => x.Value.SelectMany(y => y.Value.ToList())).ToList();
