@@ -141,6 +141,19 @@ namespace Tests.Renranix
             }
         }
 
+        [Fact]
+        public void TimeVisibleOfACollectorMadeAfterTheGameStartedCountsFromItsStart()
+        {
+            PlayerHost.Run(3f);
+            var spot = CreateSpot();
+            paintedObject = "SOBoundingBox:Content";
+            colorProperty = "_ObjIDColor";
+
+            PlayerHost.Run(2.6f);
+
+            Assert.InRange(spot.StatData.TimeVisible, 1.5f, 2.6f);
+        }
+
         [Theory]
         [InlineData("AdSpotBoundingBox:AdSpot")]
         [InlineData("Content")]

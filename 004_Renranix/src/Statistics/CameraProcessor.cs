@@ -71,7 +71,7 @@ namespace Renranix.Statistics
             }
 
             // A render is still waiting for OnPostRender, so no new item is started until that
-            // clears currentItem.
+            // (or unsubscribing its subscriber) clears currentItem.
             if (currentItem != null)
             {
                 return;
@@ -120,7 +120,11 @@ namespace Renranix.Statistics
 
         private void OnPostRender()
         {
-            currentItem.Subscriber.OnPostRender(this);
+            // An item unsubscribed while its render was pending gets no post-render callback.
+            if (currentItem != null)
+            {
+                currentItem.Subscriber.OnPostRender(this);
+            }
             currentItem = null;
             RenderCamera.enabled = false;
         }
@@ -139,7 +143,7 @@ namespace Renranix.Statistics
 
         public void Unsubscribe(ICameraSubscriber subscriber)
         {
-            if (currentItem == subscriber)
+            if (currentItem != null && currentItem.Subscriber == subscriber)
             {
                 currentItem = null;
             }

@@ -36,6 +36,7 @@ namespace Renranix.Statistics
 		/// </summary>
 		public RenranixStatCollector(Transform owner, ICameraProcessor cameraPorcessor) : base(owner, Shader.Find("Custom/RenranixReplacementShader"))
 		{
+			lastCalcTime = Time.time;
 			cameraPorcessor.Subscribe(this, 1);
 		}
 
@@ -248,8 +249,7 @@ namespace Renranix.Statistics
 			// update timers
 			var currentTime = Time.time;
 			// The time since the previous calculation is the weight used for TimeVisible and
-			// TimeInCenter. On the first call it equals Time.time, because lastCalcTime starts at
-			// 0.
+			// TimeInCenter. On the first call it is the time since the collector was created.
 			lastCalcDeltaTime = currentTime - lastCalcTime;
 			lastCalcTime = currentTime;
 

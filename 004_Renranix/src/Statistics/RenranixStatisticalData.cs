@@ -116,13 +116,13 @@ namespace Renranix.Statistics
 			// result is (10*2+14)/3 ≈ 11.33.
 			AverageDistanceAllTime = (AverageDistanceAllTime * (totalCount - 1) + CurrentDistance) / totalCount;
 
+			// update average data for whole application timeline (a sample where it is not visible counts as 0)
+			AverageOnScreenAreaAllTime = (AverageOnScreenAreaAllTime * (totalCount - 1) + CurrentAreaBoxPixels) / totalCount;
+
 			if (IsVisible)
 			{
 				TimeVisible += deltaTime;
 
-				// update average data for whole application timeline
-				AverageOnScreenAreaAllTime = (AverageOnScreenAreaAllTime * (totalCount - 1) + CurrentAreaBoxPixels) / totalCount;
-			
 				if (IsInCenter)
 				{
 					TimeInCenter += deltaTime;
