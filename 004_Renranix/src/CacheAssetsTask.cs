@@ -90,6 +90,12 @@ namespace Renranix {
 				return unsubscriber;
 			}
 			
+			// A restart after every observer left begins afresh, without the last run's uids,
+			// errors or unsubscribers.
+			result.Clear();
+			errors.Clear();
+			unsubscribers.Clear();
+
 			// Captured by every job callback, so all of them count down one shared counter.
 			int count = preloadingJobs.Count;
 			

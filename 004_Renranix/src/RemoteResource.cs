@@ -151,7 +151,10 @@ namespace Renranix
                     observer.OnProgress(1f);
                 }
                 observers.RemoveAt(index);
-                observer.OnCompleted(resource);
+                if (observer.OnCompleted != null)
+                {
+                    observer.OnCompleted(resource);
+                }
             }
         }
         

@@ -568,10 +568,10 @@ namespace Renranix
                     StopVideo();
 
 
-                // The video display is shown only when the current platform has a video url for
-                // this asset.
+                // The video display is shown only in the video view, and only when the current
+                // platform has a video url for this asset.
                 string url = GetVideoUrl();
-                SetVideoUIEnabled(url != null);
+                SetVideoUIEnabled(currentPreviewMode == PreviewMode.Video && url != null);
             }
             else
             {
@@ -723,7 +723,7 @@ namespace Renranix
             smartTabMessagePanel.SetActive(true);
         }
 
-        void CouponSaved()
+        void CouponSaved(AssetInfo assetInfo)
         {
             var configuration = new SmartTabMessagePanelConfiguration
             {
@@ -737,9 +737,9 @@ namespace Renranix
 
                     if (dl.IsUrlSchemeSupported(renranixAppLinkInfo))
                     {
-                        // The deep link needs the selected asset's Id, so it fails if the
-                        // selection is cleared before the button is pressed.
-                        dl.RunApp(renranixAppLinkInfo, $"module/coupons/details/{selectedAsset.AssetInfo.Id}");
+                        // The deep link opens the coupon's asset, the one selected when the
+                        // coupon was asked for, even if the selection has changed since.
+                        dl.RunApp(renranixAppLinkInfo, $"module/coupons/details/{assetInfo.Id}");
                     }
                     else
                     {
@@ -753,7 +753,7 @@ namespace Renranix
             
             // Runs for both a new coupon and an existing one, since the 409 path also calls this
             // method.
-            MonoBehaviourSingleton<RenranixManager, LoggerFactory>.Instance.SendEngagementData(selectedAsset.AssetInfo, "coupon", GetEngagementActionDuration());
+            MonoBehaviourSingleton<RenranixManager, LoggerFactory>.Instance.SendEngagementData(assetInfo, "coupon", GetEngagementActionDuration());
         }
         
         
@@ -764,6 +764,8 @@ namespace Renranix
 
             ShowMessageWidnow(new SmartTabMessagePanelConfiguration { MessageText = "Saving coupon.." });
             
+            // Kept for the answer, as the selection may change or be cleared while it is on its way.
+            var assetInfo = selectedAsset.AssetInfo;
             var preparedRequest = RenranixNetApi.PrepareRequestForCreateCoupon(new Coupon
             {
                 Asset = selectedAsset.AssetInfo.Id,
@@ -772,7 +774,7 @@ namespace Renranix
             
             RenranixNetApi.OnRequestError(preparedRequest.OnRawRecieve((WWW www) =>
                  {
-                     CouponSaved();
+                     CouponSaved(assetInfo);
                  }),
                  (QueryErrorDetails errorDetails) =>
                  {
@@ -780,7 +782,7 @@ namespace Renranix
                      // successful save.
                      if (errorDetails.ResponseStatusCode == 409)
                      {
-                         CouponSaved();
+                         CouponSaved(assetInfo);
                      }
                      else
                      {

@@ -36,7 +36,7 @@ namespace Renranix
             // Lights are re-collected on every scene load, because the arrays below must match the
             // current scene's lights index for index.
             CollectLights();
-            SceneManager.sceneLoaded += (scene, mode) => CollectLights();
+            SceneManager.sceneLoaded += OnSceneLoaded;
 
             smartTabSkyboxMat = Resources.Load<Material>("Preview3DSkybox");
 
@@ -63,11 +63,16 @@ namespace Renranix
         protected void CollectLights()
         {
             // The saved-state arrays are sized here, so OnPreCull and OnPostRender may index them
-            // with the same i; a light destroyed after collection would make those loops touch a
-            // destroyed object.
+            // with the same i; a light destroyed after collection (e.g. with an unloaded scene) is
+            // skipped by those loops.
             sceneLights = FindObjectsOfType<Light>();
             sceneLightsCullMasks = new int[sceneLights.Length];
             sceneLightsEnbled = new bool[sceneLights.Length];
+        }
+
+        void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+        {
+            CollectLights();
         }
 
         // Override to set preview layer for object and activate it
@@ -75,11 +80,11 @@ namespace Renranix
             base.SetObjectForPreview(obj, bounds);
             if (layer != -1)
             {
-                // Only direct children of objectLocator are re-layered, not deeper descendants or
-                // the locator itself.
-                foreach (Transform item in objectLocator)
+                // The copy and all its descendants are re-layered, not the locator itself.
+                foreach (Transform item in objectLocator.GetComponentsInChildren<Transform>(true))
                 {
-                    item.gameObject.layer = layer;
+                    if (item != objectLocator)
+                        item.gameObject.layer = layer;
                 }
             }
 
@@ -130,7 +135,7 @@ namespace Renranix
                     for (int i = 0; i < sceneLights.Length; i++)
                     {
                         // Skip object of Renranix VM
-                        if (sceneLights[i] == trivLight)
+                        if (sceneLights[i] == trivLight || sceneLights[i] == null)
                             continue;
 
                         // For all light sources of GO-scene
@@ -146,14 +151,14 @@ namespace Renranix
                     for (int i = 0; i < sceneLights.Length; i++)
                     {
                         // Skip object of Renranix VM
-                        if (sceneLights[i] == trivLight)
+                        if (sceneLights[i] == trivLight || sceneLights[i] == null)
                             continue;
 
                         // Disable all light object of GO-scene since we can't add layers
-                        sceneLightsEnbled[i] = sceneLights[i].gameObject.activeInHierarchy;
-                        // activeInHierarchy is saved rather than activeSelf, so a light under an
-                        // inactive parent is later re-enabled on itself; that is harmless only
-                        // while the parent stays inactive.
+                        sceneLightsEnbled[i] = sceneLights[i].gameObject.activeSelf;
+                        // activeSelf is saved rather than activeInHierarchy, so a light under a
+                        // parent that is inactive now, or made inactive later, keeps its own flag
+                        // and lights again when the parent is reactivated.
                         sceneLights[i].gameObject.SetActive(false);
                     }
                     trivLight.gameObject.SetActive(true);
@@ -184,7 +189,7 @@ namespace Renranix
                 for (int i = 0; i < sceneLights.Length; i++)
                 {
                     // Skip object of Renranix VM
-                    if (sceneLights[i] == trivLight)
+                    if (sceneLights[i] == trivLight || sceneLights[i] == null)
                         continue;
 
                     // For all light sources of GO-scene restore cull mask
@@ -196,7 +201,7 @@ namespace Renranix
                 for (int i = 0; i < sceneLights.Length; i++)
                 {
                     // Skip object of Renranix VM
-                    if (sceneLights[i] == trivLight)
+                    if (sceneLights[i] == trivLight || sceneLights[i] == null)
                         continue;
 
                     // Restore enable state
@@ -233,6 +238,7 @@ namespace Renranix
         protected override void OnDestroy() {
             // cam may already be gone when the object is destroyed, so the unsubscribe is guarded.
             base.OnDestroy();
+            SceneManager.sceneLoaded -= OnSceneLoaded;
             if (cam != null) {
                 cam.GetComponent<Utils.CameraCallbacks>().OnPreCullAction -= OnPreCull;
                 cam.GetComponent<Utils.CameraCallbacks>().OnPostRenderAction -= OnPostRender;

@@ -125,6 +125,7 @@ namespace Renranix
             else
             {
                 rt.Release();
+                Destroy(rt);
                 rt = null;
                 rt = CreateNewRenderTexture(width, height);
             }
@@ -164,6 +165,7 @@ namespace Renranix
             if (rt != null)
             {
                 rt.Release();
+                Destroy(rt);
             }
             rt = null;
         }

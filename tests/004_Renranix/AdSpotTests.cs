@@ -146,6 +146,18 @@ namespace Tests.Sdk
         }
 
         [Fact]
+        public void ObserverWithoutCompletionCallbackLeavesTheOthersNotified()
+        {
+            Asset loaded = null;
+            var resource = RenranixManager.Instance.AssetPool.GetAssetObjectForAdSpot(Server.SampleSpotUid);
+            resource.Subscribe(asset => loaded = asset, null);
+            // One that only follows the progress.
+            resource.Subscribe(null, null, progress => { });
+
+            Assert.True(Frames.RunUntil(() => loaded != null));
+        }
+
+        [Fact]
         public void PreloadingReportsProgressAndCompletesWithTheAssetUids()
         {
             var progress = new List<float>();

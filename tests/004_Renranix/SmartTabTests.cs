@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using AdPlatform;
 using Renranix;
+using Renranix.Selvirio;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -148,7 +149,14 @@ namespace Tests.Sdk
         [Fact]
         public void ThreeDToggleShowsACopyOfTheObjectInTheTabsOwnLight()
         {
-            TabWith(Server.SampleSpotUid);
+            // An asset whose object has a child mesh.
+            var root = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            GameObject.CreatePrimitive(PrimitiveType.Cube).transform.SetParent(root.transform, false);
+            File.WriteAllBytes(Path.Combine(DataFolder, "files", "child3d.selvirio"), ServiceLocator.Instance.GetService<ITBSOFileBuilder>().CreateFromGameObject(root, global::Utils.Platform.Standalone));
+            string uid = Guid.NewGuid().ToString();
+            File.WriteAllText(Path.Combine(DataFolder, "spots", uid + ".json"), "{\"uid\": \"" + Guid.NewGuid() + "\", \"id\": 4, "
+                + "\"file_standalone\": \"files/child3d.selvirio\", \"file_icon\": \"files/icon.png\", \"file_image\": \"files/image.png\"}");
+            TabWith(uid);
             Click(Find("WithAssets/panel_Toggles/tgl_3d"));
 
             Assert.True(Find("WithAssets/panel_MainImageBG/img_3DPreview").activeSelf);
@@ -157,7 +165,8 @@ namespace Tests.Sdk
             Assert.True(preview.gameObject.activeSelf);
             var copy = preview.Find("SmartTab3dModelLocator").GetChild(0);
             Assert.EndsWith("_3dPreview", copy.name);
-            Assert.Equal(31, copy.gameObject.layer);
+            Assert.Equal(1, copy.childCount);
+            Assert.All(copy.GetComponentsInChildren<Transform>(true), t => Assert.Equal(31, t.gameObject.layer));
             var camera = preview.Find("SmartTab3dModelCamera").GetComponent<Camera>();
             Assert.Same(camera.targetTexture, Find("WithAssets/panel_MainImageBG/img_3DPreview").GetComponent<RawImage>().texture);
 
@@ -181,18 +190,21 @@ namespace Tests.Sdk
         }
 
         [Fact]
-        public void VideoShowsWhenThePlatformHasAUrlAndPlayHandsItToThePlayer()
+        public void VideoShowsInTheVideoViewWhenThePlatformHasAUrlAndPlayHandsItToThePlayer()
         {
             TabWith(Server.SampleSpotUid, VideoSpotUid);
             var video = Find("WithAssets/panel_MainImageBG/img_VideoDisplay");
+            // The 2D view keeps the video display hidden, url or not.
             Press(Content.Find(VideoAssetUid).gameObject);
             Assert.Equal("Video cube", Label("WithAssets/lbl_Title"));
+            Assert.False(video.activeSelf);
+            Click(Find("WithAssets/panel_Toggles/tgl_Video"));
             Assert.True(video.activeSelf);
             Press(Content.Find(SampleAssetUid).gameObject);
             Assert.False(video.activeSelf);
 
             Press(Content.Find(VideoAssetUid).gameObject);
-            Click(Find("WithAssets/panel_Toggles/tgl_Video"));
+            Assert.True(video.activeSelf);
             Click(Find("WithAssets/panel_MainImageBG/img_VideoDisplay/btn_PlayVideo"));
             Assert.Equal(Platform.HostUrl + "files/video.mp4", Handheld.lastMovieURL);
         }
