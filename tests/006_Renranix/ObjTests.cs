@@ -40,10 +40,15 @@ namespace Tests.Selvirio
             return folder;
         }
 
-        [Fact]
-        public void ParseOBJGivesTheMeshAsWritten()
+        [Theory]
+        [InlineData("\n")]
+        [InlineData("\r\n")]
+        public void ParseOBJGivesTheMeshAsWritten(string newline)
         {
-            Object3DData[] datas = new OBJParser().ParseOBJ(new FileSystem(WriteModelFolder(false)));
+            string folder = WriteModelFolder(false);
+            File.WriteAllText(Path.Combine(folder, "scene.obj"), Obj.Replace("\n", newline));
+            File.WriteAllText(Path.Combine(folder, "scene.mtl"), Mtl.Replace("\n", newline));
+            Object3DData[] datas = new OBJParser().ParseOBJ(new FileSystem(folder));
 
             Mesh3DData mesh = Assert.Single(datas).Mesh;
             Assert.Equal("quad", datas[0].Name);
@@ -58,6 +63,41 @@ namespace Tests.Selvirio
             Assert.Equal(new[] { 0, 2, 1, 0, 3, 2 }, mesh.GetTriangles(0));
             Assert.Equal(36, mesh.GetTriangles(1).Length);
             Assert.Equal(new[] { 4, 6, 5, 4, 7, 6 }, mesh.GetTriangles(1).Take(6));
+        }
+
+        [Fact]
+        public void ParseOBJUsesTheParsersSettings()
+        {
+            PlayerHost.Reset();
+            var parser = new OBJParser { combineMultipleGroups = false, scaleFactor = new Vector3(2, 2, 2) };
+
+            Object3DData[] datas = parser.ParseOBJ(new FileSystem(WriteModelFolder(false)));
+
+            Assert.Equal(new[] { "quad", "cube" }, datas.Select(d => d.Name));
+            Assert.Equal(new Vector3(-2, 2, 0), datas[0].Mesh.Vertices[2]);
+            // The object that served to place the vertices is gone after the frame.
+            PlayerHost.Step(1f / 30);
+            Assert.Null(GameObject.Find("New Game Object"));
+        }
+
+        // Each model is read both ways: parsed to data, and extracted to game objects.
+        [Theory]
+        [InlineData(Obj, false, 1)]         // an OBJ without its MTL: the meshes without materials
+        [InlineData(null, true, 0)]         // no OBJ: nothing
+        [InlineData("v 0 0 0\n", true, 0)]  // an OBJ without faces: nothing
+        public void AModelWithMissingPartsGivesWhatThereIs(string obj, bool withMtl, int meshes)
+        {
+            PlayerHost.Reset();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            if (obj != null) File.WriteAllText(Path.Combine(folder, "scene.obj"), obj);
+            if (withMtl) File.WriteAllText(Path.Combine(folder, "scene.mtl"), Mtl);
+
+            Object3DData[] datas = new OBJParser().ParseOBJ(new FileSystem(folder));
+            GameObject model = new OBJExtractor().ExtractFromFileSystem(new FileSystem(folder));
+
+            Assert.Equal(meshes, datas == null ? 0 : datas.Length);
+            Assert.Equal(meshes, model == null ? 0 : model.transform.childCount);
         }
 
         [Fact]

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Text;
 using Renranix.SmartObject;
 using UnityEngine;
@@ -32,6 +35,19 @@ namespace Tests.Selvirio
 
             unpacked.Version = 2;
             Assert.Null(SmartObjectPacker.GetObjectMetadataData(unpacked));
+        }
+
+        [Fact]
+        public void UnPackModelRefusesOtherTypesAndAWrongLength()
+        {
+            byte[] other;
+            Packer.Compress(new Dictionary<string, string> { { "key", "value" } }, out other);
+            Assert.Throws<SerializationException>(() => SmartObjectPacker.UnPackModel(other));
+
+            byte[] packed;
+            SmartObjectPacker.PackModel(SmartObjectPacker.CreateSmartObjectDataForOBJ(ObjTests.WriteModelFolder(false), new ModelInnerMetaData()), out packed);
+            BitConverter.GetBytes(int.MaxValue).CopyTo(packed, 0);
+            Assert.Throws<SerializationException>(() => SmartObjectPacker.UnPackModel(packed));
         }
     }
 }

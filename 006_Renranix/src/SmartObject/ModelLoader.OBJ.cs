@@ -36,11 +36,14 @@ namespace Renranix.SmartObject
 		{
 			string strOBJ;
 			string strMTL;
-			ExtractBaseFilesData(fs, out strOBJ, out strMTL);
+			// Without an OBJ there is nothing to build; without an MTL the meshes come without
+			// materials.
+			if (!ExtractBaseFilesData(fs, out strOBJ, out strMTL) && strOBJ == null)
+				return null;
 
 			// extract texture informations
 			string[] mtlLines; // result for MTL
-			Dictionary<string, Texture2D> textures = GetTextures(strMTL, out mtlLines, fs);
+			Dictionary<string, Texture2D> textures = GetTextures(strMTL ?? "", out mtlLines, fs);
 
 			// Get the materials from file
 			Dictionary<string, Material> materials = objInstantiator.CreateMaterials(mtlLines, textures);
@@ -51,8 +54,9 @@ namespace Renranix.SmartObject
 			// slot.
 			var gameObjects = objInstantiator.CreateObjects(strOBJ, parentAndScale, materials, null);
 
-			// Only the first created object is returned; the others in the list are dropped.
-			GameObject gameObject = gameObjects[0];
+			// Only the first created object is returned; the others in the list are dropped. None
+			// is created when the OBJ holds no mesh.
+			GameObject gameObject = gameObjects.Length > 0 ? gameObjects[0] : null;
 			return gameObject;
 		}
 
@@ -98,12 +102,10 @@ namespace Renranix.SmartObject
 			if (mtlUsageIndex != -1)
 			{
 				int mtlUsageEnd = strObj.IndexOf('\n', mtlUsageIndex);
-				// A mtllib on the last line with no trailing newline is not found, so the first
-				// MTL in the archive is used.
-				if (mtlUsageEnd != -1)
-				{
-					mtlFile = GetFileName(strObj.Substring(mtlUsageIndex, mtlUsageEnd - mtlUsageIndex), "mtllib");
-				}
+				// A mtllib on the last line ends with the text.
+				if (mtlUsageEnd == -1)
+					mtlUsageEnd = strObj.Length;
+				mtlFile = GetFileName(strObj.Substring(mtlUsageIndex, mtlUsageEnd - mtlUsageIndex), "mtllib");
 			}
 
 

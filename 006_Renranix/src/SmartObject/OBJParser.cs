@@ -41,14 +41,14 @@ namespace Renranix.SmartObject
 		{
 		    string strOBJ, strMTL;
 
-		    // The bool result is ignored. If no OBJ or MTL is found, the strings stay null and
-		    // GetMaterials fails when it splits them.
-		    ExtractBaseFilesData(fs, out strOBJ, out strMTL);
+		    // Without an OBJ there is nothing to parse; without an MTL the meshes come without
+		    // materials.
+		    if(!ExtractBaseFilesData(fs, out strOBJ, out strMTL) && strOBJ == null)
+		        return null;
 
-		    // The OBJ and MTL text is parsed by a new OBJParser with default settings, so any
-		    // fields set on this instance do not apply to the meshes returned here.
-		    var parser = new OBJParser();
-		    var materials = parser.GetMaterials(strMTL);
+		    // The OBJ and MTL text is parsed with the settings of this instance.
+		    var parser = this;
+		    var materials = parser.GetMaterials(strMTL ?? "");
 		    Debug.Log("mats: " + materials.Values.Count);
 		    foreach(var m in materials.Values)
 		    {
@@ -56,8 +56,10 @@ namespace Renranix.SmartObject
 		    }
 		    Debug.Log("------------");
 		    // May return null when the OBJ text has no vertices or faces, cannot be parsed, or
-		    // exceeds maxPoints; the loop below expects an array.
+		    // exceeds maxPoints; then so does this.
 		    var objDatas = parser.GetMesh(strOBJ, materials);
+		    if(objDatas == null)
+		        return null;
 		    foreach(var objData in objDatas)
 		    {
 		        Debug.Log(objData.Name + "    mesh=" + objData.Mesh.Vertices.Length + "   " +objData.Mesh.TrianglesLst.Count);            
@@ -114,17 +116,16 @@ namespace Renranix.SmartObject
 		    string fileName = null;
 		    //look in the fs for a MTL associated with an OBJ in the project
 		    const string tokenmtllib = "mtllib";
-		    // Only the first "mtllib" in the text is used. It is cut at the next '\n', so a mtllib
-		    // on the last line with no newline after it is not seen, and fileName stays null.
+		    // Only the first "mtllib" in the text is used. It is cut at the next '\n', or at the
+		    // end of the text when it is on the last line.
 		    int indexMTLLIB = strObj.IndexOf(tokenmtllib);
 		    if (indexMTLLIB != -1)
 		    {
 		        int vt = strObj.IndexOf('\n', indexMTLLIB);
-		        if (vt != -1)
-		        {
-		            string strLineMTL = strObj.Substring(indexMTLLIB, vt - indexMTLLIB);
-		            fileName = GetFileName(strLineMTL, tokenmtllib);
-		        }
+		        if (vt == -1)
+		            vt = strObj.Length;
+		        string strLineMTL = strObj.Substring(indexMTLLIB, vt - indexMTLLIB);
+		        fileName = GetFileName(strLineMTL, tokenmtllib);
 		    }
 		    
 		    var mtlFiles = fs.GetFileDatasForExtension("mtl");
@@ -573,9 +574,7 @@ namespace Renranix.SmartObject
 		                {
 		                    finVertices[dd] = otm.MultiplyPoint3x4(newVerts[dd]);
 		                }
-		                otrans.position = Vector3.zero;//show the parent's mesh at the center of the world
-		                otrans.rotation = Quaternion.identity;
-		                otrans.localScale = Vector3.one;
+		                GameObject.Destroy(empty);//it only served to build the matrix
 		            }
 		            else
 		            {
@@ -747,9 +746,10 @@ namespace Renranix.SmartObject
 		        float t1 = w2.y - w1.y;
 		        float t2 = w3.y - w1.y;
 		        
-		        // If the triangle's UVs are degenerate (zero UV area), r becomes infinity and the
-		        // tangents of its vertices become NaN.
-		        float r = 1.0f / (s1 * t2 - s2 * t1);
+		        // If the triangle's UVs are degenerate (zero UV area, e.g. no UVs at all), it adds
+		        // nothing to the tangents of its vertices.
+		        float div = s1 * t2 - s2 * t1;
+		        float r = div == 0.0f ? 0.0f : 1.0f / div;
 		        
 		        Vector3 sdir = new Vector3((t2 * x1 - t1 * x2) * r, 
 		            (t2 * y1 - t1 * y2) * r,
@@ -819,7 +819,7 @@ namespace Renranix.SmartObject
 		                // objVertList only while the two counts are equal.
 		                triVerts[q] = verticesCount++;
 		                indexLookup[triVerts[q]] = objUVs[triUVs[q]];
-		                splitLookup[int2] = triUVs[q];
+		                splitLookup[int2] = triVerts[q];
 		            }
 		        }
 		    }
@@ -846,7 +846,7 @@ namespace Renranix.SmartObject
 		    var materials = new List<OBJMaterial>();
 		    for(int i = 0; i < strMTL.Length; i++)
 		    {
-		        string line = strMTL[i];
+		        string line = strMTL[i].TrimEnd('\r');//CRLF files
 		        if(line.Length < 3 || line[0] == '#') continue;
 		
 		        // The "newmtl" check is case-sensitive, while the other keywords below are

@@ -84,14 +84,17 @@ namespace Renranix.SmartObject
         using (BinaryReader br = new BinaryReader(fs))
         {
           int uncompressedLen = br.ReadInt32(); //Read the length of the uncompressed data
-          byte[] buffer = new byte[uncompressedLen]; //create buffer with this length
 
           using (BZip2InputStream bzip = new BZip2InputStream(fs)) //create bzip decompression stream
           {
-            bzip.Read(buffer, 0, uncompressedLen);     //fill the buffer by decompressing the data from file
+            MemoryStream ms2 = new MemoryStream(); //create memStream for the data that is actually there
+            bzip.CopyTo(ms2);                      //fill it by decompressing the data from file
+            if (ms2.Length != uncompressedLen)     //refuse data whose length is not the one written before it
+              throw new SerializationException("Uncompressed length " + ms2.Length + " is not the length written " + uncompressedLen);
+            ms2.Position = 0;
 
-            MemoryStream ms2 = new MemoryStream(buffer); //create memStream from the buffer
             BinaryFormatter bfAll = new BinaryFormatter(); //create formatter
+            bfAll.Binder = new SmartObjectBinder();    //build only the types a smart object holds
             decomp = bfAll.Deserialize(ms2);           //Deserialize object
           } //bzip
         } //br
@@ -111,14 +114,17 @@ namespace Renranix.SmartObject
       using (BinaryReader br = new BinaryReader(stream))
       {
         int uncompressedLen = br.ReadInt32(); //Read the length of the uncompressed data
-        byte[] buffer = new byte[uncompressedLen]; //create buffer with this length
 
         using (BZip2InputStream bzip = new BZip2InputStream(stream)) //create bzip decompression stream
         {
-          bzip.Read(buffer, 0, uncompressedLen);     //fill the buffer by decompressing the data from the stream
+          MemoryStream ms2 = new MemoryStream(); //create memStream for the data that is actually there
+          bzip.CopyTo(ms2);                      //fill it by decompressing the data from the stream
+          if (ms2.Length != uncompressedLen)     //refuse data whose length is not the one written before it
+            throw new SerializationException("Uncompressed length " + ms2.Length + " is not the length written " + uncompressedLen);
+          ms2.Position = 0;
 
-          MemoryStream ms2 = new MemoryStream(buffer); //create memStream from the buffer
           BinaryFormatter bfAll = new BinaryFormatter(); //create formatter
+          bfAll.Binder = new SmartObjectBinder();    //build only the types a smart object holds
           decomp = bfAll.Deserialize(ms2);           //Deserialize object
         } //bzip
       } //br
@@ -142,6 +148,23 @@ namespace Renranix.SmartObject
       return decomp; //return decompressed object
     }
 
+  }
+
+  /// <summary>
+  /// Lets the formatter build only the types that a packed smart object holds
+  /// </summary>
+  internal sealed class SmartObjectBinder : SerializationBinder
+  {
+    private static readonly Type[] allowedTypes = { typeof(SmartObjectSerializedData), typeof(SmartObjectDirectory),
+      typeof(SmartObjectDirectoryRecord), typeof(FileSystem), typeof(FileData) };
+
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+      Type type = allowedTypes.FirstOrDefault(t => t.FullName == typeName);
+      if (type == null)
+        throw new SerializationException("Type not allowed in a smart object: " + typeName);
+      return type;
+    }
   }
 
   /// <summary>
