@@ -574,6 +574,9 @@ namespace Renranix.SmartObject
 		                {
 		                    finVertices[dd] = otm.MultiplyPoint3x4(newVerts[dd]);
 		                }
+		                otrans.position = Vector3.zero;//show the parent's mesh at the center of the world
+		                otrans.rotation = Quaternion.identity;
+		                otrans.localScale = Vector3.one;
 		                GameObject.Destroy(empty);//it only served to build the matrix
 		            }
 		            else
