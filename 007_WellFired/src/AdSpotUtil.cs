@@ -55,15 +55,15 @@ public class AdSpotUtil : MonoBehaviour
     {
         foreach (Transform child in go)
         {
-            // Return, not continue: one shadow or bounding-box child ends processing of all its
-            // remaining siblings at this level.
+            // Shadow and bounding-box children are skipped; their remaining siblings are still
+            // changed.
             if (child.gameObject.name == "ObjShadow(Clone)")
             {          
-                return;
+                continue;
             }
             if (child.gameObject.name.Contains("SOBoundingBox"))
             {
-                return;
+                continue;
             }
 
 
@@ -74,6 +74,11 @@ public class AdSpotUtil : MonoBehaviour
             ChangeAdSpotMaterials2(child, mat);
 
 
+            // A child without a renderer, such as an empty group, has no materials to change.
+            if (child.gameObject.GetComponent<Renderer>() == null)
+            {
+                continue;
+            }
             smartObjectRenderer = child.gameObject.GetComponent<Renderer>();
 
 

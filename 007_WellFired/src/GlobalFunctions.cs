@@ -583,6 +583,8 @@ public class GlobalFunctions : MonoBehaviour {
 	}
 
 	public void SelectPreviousCharacter(){
+		StartCoroutine(DisableChrSelectButtonInteraction());
+
 		MasterAudio.PlaySound ("Swipe01",100,1,0,null);
 
 		//basic list iterator with loop

@@ -21,7 +21,7 @@ public class GoalRewardAnim : MonoBehaviour {
 
 
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 
 		myImageObject = transform.Find ("GoalRewardImage").GetComponent<RectTransform>();
 		myImageObjectImage = transform.Find ("GoalRewardImage").GetComponent<Image>();
@@ -41,8 +41,7 @@ public class GoalRewardAnim : MonoBehaviour {
 
 	void OnEnable(){
 
-		// OnEnable can run before Start on first activation, when the references are still unset;
-		// the tweens then start only on later enables.
+		// Awake sets the references before the first OnEnable, so the first showing animates too.
 		if(myImageObjectImage == default(Image)){
 			return;
 		}
@@ -68,6 +67,8 @@ public class GoalRewardAnim : MonoBehaviour {
 	void OnDisable(){
 
 		CancelInvoke("CreateBackgroundTriangles");
+		// Rewinding puts the image back where the bob started, so the next enable bobs from there.
+		tween1.Rewind();
 		tween1.Kill(false);
 		fadeTween.Kill(false);
 		spinTween.Kill(false);
@@ -94,10 +95,8 @@ public class GoalRewardAnim : MonoBehaviour {
 			bgTriangles[k].transform.localPosition = new Vector3(0,0,0);
 			bgTriangles[k].transform.localScale = new Vector3(100.00f,100.00f,100.00f);
 
-			// Integer division over Count-1 means the first and last triangles both land on 0 and
-			// 360 degrees when it divides evenly, e.g. 5 slots give 90-degree steps. A single slot
-			// divides by zero.
-			bgTriangles[k].transform.localEulerAngles = new Vector3(0, 0, k*(360/(bgTriangles.Count-1)));
+			// The triangles share the full turn evenly, e.g. 5 slots give 72-degree steps.
+			bgTriangles[k].transform.localEulerAngles = new Vector3(0, 0, k*(360f/bgTriangles.Count));
 
 
 			 

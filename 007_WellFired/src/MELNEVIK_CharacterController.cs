@@ -156,8 +156,9 @@ public class MELNEVIK_CharacterController : MonoBehaviour {
         }
 
         print("Doing test anim");
-        // Restarts the jump only when the current animation name contains "jump_01".
-        if (mySkeletonComponent.AnimationName.Contains("jump_01"))
+        // Restarts the jump only when the current animation name contains "jump_01". A reset that
+        // cleared the tracks leaves no current animation, so no name.
+        if (mySkeletonComponent.AnimationName != null && mySkeletonComponent.AnimationName.Contains("jump_01"))
         {
             mySkeletonComponent.state.SetAnimation(0, "jump_01", false);
         }
@@ -658,6 +659,8 @@ public class MELNEVIK_CharacterController : MonoBehaviour {
                 print("PEDO!!!!!!!!!!!!!!!!!!!!!");
                 var pedoSmoke = this.transform.Find("Fart_Particle").GetComponent<ParticlePlayground.PlaygroundParticlesC>();
                 pedoSmoke.loop = false;
+                // Reset_Baby stops the emission, so each fart turns it back on.
+                pedoSmoke.emit = true;
         MasterAudio.PlaySound("Fart_Group");
         mySkeletonComponent.state.AddAnimation(0, "idle_01", true, 0f);
     }
@@ -673,6 +676,7 @@ public class MELNEVIK_CharacterController : MonoBehaviour {
         MasterAudio.PlaySound("Fart_Group");
         var pedoSmoke = this.transform.Find("Fart_Particle").GetComponent<ParticlePlayground.PlaygroundParticlesC>();
         pedoSmoke.loop = false;
+        pedoSmoke.emit = true;
         // Idle is queued on track 1, so it does not cut the finale on track 0.
         mySkeletonComponent.state.AddAnimation(1, "idle_01", true, 0f);
     }

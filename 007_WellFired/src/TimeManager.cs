@@ -116,9 +116,9 @@ public class TimeManager : MonoBehaviour {
         string fromText = inputText_hours.text;
 
         fromText.TrimStart(new Char[] { '0' });
-        // Convert.ToInt32 throws on empty or non-numeric text. Hours have no upper clamp, unlike
-        // minutes and seconds.
-        start_hours = Convert.ToInt32(fromText);
+        // An empty or non-numeric field counts as 0. Hours have no upper clamp, unlike minutes and
+        // seconds.
+        int.TryParse(fromText, out start_hours);
         dataManager.SaveData();
         print("save/load: 13");
         CalculateTotalSeconds();
@@ -129,7 +129,7 @@ public class TimeManager : MonoBehaviour {
         string fromText = inputText_minutes.text;
 
         fromText.TrimStart(new Char[] { '0' });
-        start_minutes = Convert.ToInt32(fromText);
+        int.TryParse(fromText, out start_minutes);
         // Values are clamped to 59, and the field is rewritten so the display matches the stored
         // value.
         if (start_minutes > 59)
@@ -147,7 +147,7 @@ public class TimeManager : MonoBehaviour {
         string fromText = inputText_seconds.text;
     
         fromText.TrimStart(new char[] { '0' });
-        start_seconds = Convert.ToInt32(fromText);   
+        int.TryParse(fromText, out start_seconds);   
         print("start_seconds : " + start_seconds);
 
         if (start_seconds > 59)
@@ -224,14 +224,15 @@ public class TimeManager : MonoBehaviour {
         mainTimerTextComp.text = hours + ":" + mins + ":" + secs;
 
         // The text is set before this check, so the last frame shows 00:00:00 before the timer
-        // stops.
+        // stops. A zero-length run broadcasts here, so its final event still fires.
         if (remaining_total_seconds <= 0)
         {
+            BroadcastTimerEvents();
             allowTimers = false;
             return;
         }
 
-        remaining_total_seconds -= 1 * Time.deltaTime;
+        remaining_total_seconds = Mathf.Max(0, remaining_total_seconds - 1 * Time.deltaTime);
         // Each second drains 1 / start_total_seconds of the circle; at 180 s the fill drops by
         // about 0.0056 per second.
         timerCircle.fillAmount -= 1.0f / start_total_seconds * Time.deltaTime;

@@ -107,6 +107,8 @@ namespace Tests.Sdk
             var spot = spotObject.GetComponent<AdSpot>();
             var util = spotObject.GetComponent<AdSpotUtil>();
             Assert.Contains(spot, RenranixManager.Instance.AdSpots);
+            // an empty group before the asset: nothing to change on it, the asset still changes
+            new GameObject("Group").transform.SetParent(spotObject.transform);
 
             Assert.True(Frames.RunUntil(() => util.msgDone));
             Assert.True(spot.BrandedAssetLoaded);

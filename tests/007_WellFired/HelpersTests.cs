@@ -1,5 +1,6 @@
 using System.Linq;
 using I2.Loc;
+using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -79,14 +80,36 @@ namespace Tests.Sdk
             var popup = GameObject.Find("GoalRewardPopup");
             Assert.Equal(1f, popup.transform.Find("GoalRewardImage").GetComponent<Image>().color.a);
             var triangles = popup.transform.Find("GoalRewardBG").Cast<Transform>().ToList();
-            Assert.Equal(new[] { 0f, 90f, 180f, 270f, 0f }, triangles.Select(t => Mathf.Round(t.localEulerAngles.z) % 360));
+            Assert.Equal(new[] { 0f, 72f, 144f, 216f, 288f }, triangles.Select(t => Mathf.Round(t.localEulerAngles.z) % 360));
             popup.SetActive(false);
             PlayerHost.Step(1f / 30);
             Assert.All(triangles, t => Assert.True(t == null));
         }
 
         [Fact]
-        public void TheRocketsStarfieldFallsAndIsKilledOnReset()
+        public void TheGoalPopupBobsFromItsFirstShowingAndEachHidingPutsTheImageBack()
+        {
+            Scene.Build(new string[0]);
+            // hidden before its first frame, as when the panels' scripts start first
+            var popup = GameObject.Find("GoalRewardPopup");
+            popup.SetActive(false);
+            PlayerHost.Run(1f);
+            var efe = GameObject.Find("EFE_Base").GetComponent<EFE_Base>();
+            efe.OpenPanel(efe.panelList[3]);
+            var image = popup.transform.Find("GoalRewardImage");
+            float rest = image.localPosition.y;
+            for (int i = 0; i < 3; i++)
+            {
+                popup.SetActive(true);
+                PlayerHost.Run(0.3f);
+                Assert.InRange(image.localPosition.y, rest - 50, rest - 1);
+                popup.SetActive(false);
+                Assert.Equal(rest, image.localPosition.y, 3);
+            }
+        }
+
+        [Fact]
+        public void TheRocketsStarfieldFallsIsKilledOnResetAndItsEventsRunAfterIt()
         {
             var game = Boot().GetComponent<GlobalFunctions>();
             game.SelectCharacter(4, "instant");
@@ -105,6 +128,11 @@ namespace Tests.Sdk
             rocket.SendMessage("Reset_Rocket");
             PlayerHost.Run(1f);
             Assert.Null(rocket.transform.Find("BG_Star(Clone)"));
+
+            // the first event after the reset, with no animation on the track, opens the door
+            rocket.SendMessage("IncrementCharacterEvents");
+            Assert.Equal("rocket_door_open", rocket.GetComponent<SkeletonAnimation>().AnimationName);
+            Assert.True(rocket.transform.Find("Astronaut_01").GetComponent<MeshRenderer>().enabled);
         }
 
         [Fact]

@@ -74,6 +74,7 @@ namespace Tests.Sdk
             PlayerHost.Run(5.7f);
             Assert.Equal(9, bomb.currentCharacterEvent);
             Assert.False(time.allowTimers);
+            Assert.Equal("00:00:00", time.mainTimerTextComp.text);
             Assert.Null(Find("TimerText"));
             Assert.Equal("death_01", bomb.mySkeletonComponent.AnimationName);
             Assert.Null(Find("Panel_TimeUp"));
@@ -81,6 +82,19 @@ namespace Tests.Sdk
             Assert.False(bomb.GetComponent<MeshRenderer>().enabled);
             Assert.True(Find("FallingDebris").GetComponent<Rigidbody2D>().simulated);
             Assert.NotNull(Find("Panel_TimeUp"));
+        }
+
+        [Fact]
+        public void ClearedFieldsCountAsZeroAndAZeroLengthRunStillEndsInTheFinale()
+        {
+            var time = Boot(string.Empty, string.Empty, string.Empty);
+            Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { time.start_hours, time.start_minutes, time.start_seconds, time.start_total_seconds });
+            Assert.Equal(0, ES2.Load<int>(File + "minutesInput"));
+
+            Find("Button_Start").SendMessage("ChooseTimerOrUnlocks");
+            PlayerHost.Run(0.5f);
+            Assert.True(time.death_event_complete);
+            Assert.Equal("death_01", Find("Bomb_01").GetComponent<MELNEVIK_CharacterController>().mySkeletonComponent.AnimationName);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for DOTween (Demigiant): tweens of transforms and UI images that run on the player loop, reach
-// their end value when their time has passed, then run their callbacks; ids, loops, eases and Kill as the
-// game calls them.
+// their end value when their time has passed, then run their callbacks; ids, loops, eases, Rewind and Kill as
+// the game calls them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -220,6 +220,17 @@ namespace DG.Tweening
                 return;
             }
             DOTween.Kill(t, complete);
+        }
+
+        /// <summary>Sends the tween back to its start (DOTween also pauses it); a null or killed tween is left alone.</summary>
+        public static void Rewind(this Tween t)
+        {
+            if (t == null || !t.active)
+            {
+                return;
+            }
+            t.elapsed = 0;
+            t.Goto(0);
         }
     }
 }
