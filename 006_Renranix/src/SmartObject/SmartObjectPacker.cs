@@ -77,30 +77,10 @@ namespace Renranix.SmartObject
     /// <param name="nameOfTheFileToLoad">File location on disk</param>
     public static object Decompress(string nameOfTheFileToLoad)
     {
-      object decomp = null;  //Declare decompressedObject
-
       using (FileStream fs = new FileStream(nameOfTheFileToLoad, FileMode.Open))
       {
-        using (BinaryReader br = new BinaryReader(fs))
-        {
-          int uncompressedLen = br.ReadInt32(); //Read the length of the uncompressed data
-
-          using (BZip2InputStream bzip = new BZip2InputStream(fs)) //create bzip decompression stream
-          {
-            MemoryStream ms2 = new MemoryStream(); //create memStream for the data that is actually there
-            bzip.CopyTo(ms2);                      //fill it by decompressing the data from file
-            if (ms2.Length != uncompressedLen)     //refuse data whose length is not the one written before it
-              throw new SerializationException("Uncompressed length " + ms2.Length + " is not the length written " + uncompressedLen);
-            ms2.Position = 0;
-
-            BinaryFormatter bfAll = new BinaryFormatter(); //create formatter
-            bfAll.Binder = new SmartObjectBinder();    //build only the types a smart object holds
-            decomp = bfAll.Deserialize(ms2);           //Deserialize object
-          } //bzip
-        } //br
+        return Decompress(fs); //the file's bytes read as any other stream's
       } //fs
-
-      return decomp; //return decompressed object
     }
 
     /// <summary>
