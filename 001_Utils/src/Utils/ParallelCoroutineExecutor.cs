@@ -67,7 +67,7 @@ namespace Utils
         {
             this.executor = executor;
             // A cancelled parent stops the children still running.
-            SubscribeOnCanceled(SpecifiOnCanceledHandler);
+            SubscribeOnCanceled(SpecificOnCanceledHandler);
             base.Run(executor);
         }
 
@@ -87,7 +87,7 @@ namespace Utils
                 {
                     DoOnComplete(ret);
                 }
-            }).SubscribeOnCanceled(SpecifiOnCanceledHandler).SubscribeOnError(SpecificOnErrorHandler);
+            }).SubscribeOnCanceled(SpecificOnCanceledHandler).SubscribeOnError(SpecificOnErrorHandler);
             return this;
         }
 
@@ -96,11 +96,11 @@ namespace Utils
         /// while the list is being walked. The parent's own cancel is raised once, by RunAsync, when
         /// RunInParallel ends with the list empty.
         /// </summary>
-        private void SpecifiOnCanceledHandler()
+        private void SpecificOnCanceledHandler()
         {
             foreach (var coroutine in coroutines)
             {
-                coroutine.OnCanceled -= SpecifiOnCanceledHandler;
+                coroutine.OnCanceled -= SpecificOnCanceledHandler;
                 coroutine.CancellationTokenSource.Cancel();
             }
             coroutines.Clear();
