@@ -47,8 +47,8 @@ namespace Utils
     /// <summary>
     /// The previous step's result is passed as the last argument.
     /// </summary>
-    public delegate IEnumerator PipedCoroutineDelegate<TPev>(Action onComplete,
-        CancellationToken cancellationToken, TPev previousCoroutineResult);
-    public delegate IEnumerator PipedCoroutineDelegate<T, TPev>(Action<T> onComplete,
-        CancellationToken cancellationToken, TPev previousCoroutineResult);
+    public delegate IEnumerator PipedCoroutineDelegate<TPrev>(Action onComplete,
+        CancellationToken cancellationToken, TPrev previousCoroutineResult);
+    public delegate IEnumerator PipedCoroutineDelegate<T, TPrev>(Action<T> onComplete,
+        CancellationToken cancellationToken, TPrev previousCoroutineResult);
 }
