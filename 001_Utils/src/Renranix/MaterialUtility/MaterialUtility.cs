@@ -98,7 +98,7 @@ namespace Renranix.MaterialUtility
             if (material.HasProperty(ShaderConsts._SmoothnessTextureChannel))
             {
                 SetKeyword(material, "_SMOOTHNESS_TEXTURE_ALBEDO_CHANNEL_A",
-                    (SmoothnessMapChannel)(int)material.GetFloat(ShaderConsts._SmoothnessTextureChannel) == SmoothnessMapChannel.AlbedoAlpha);
+                    (SmoothnessMapChannel)material.GetFloat(ShaderConsts._SmoothnessTextureChannel) == SmoothnessMapChannel.AlbedoAlpha);
             }
         }
 
