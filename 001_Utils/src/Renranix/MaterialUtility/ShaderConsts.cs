@@ -28,12 +28,8 @@ namespace Renranix.MaterialUtility
         public const string _Color              = "_Color";
         [ShaderType(typeof(UnityEngine.Texture2D))]
         public const string _MainTex            = "_MainTex";
-        /// <summary>
-        /// The member is named _Cutout but the property key is "_Cutoff". Change the name only,
-        /// never the string.
-        /// </summary>
         [ShaderType(typeof(float))]
-        public const string _Cutout = "_Cutoff";
+        public const string _Cutoff = "_Cutoff";
         [ShaderType(typeof(UnityEngine.Texture2D))]
         public const string _MetallicGlossMap   = "_MetallicGlossMap";
         [ShaderType(typeof(UnityEngine.Texture2D))]
