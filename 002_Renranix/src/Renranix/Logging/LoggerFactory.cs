@@ -43,15 +43,11 @@ namespace Renranix.Logging
         /// </summary>
         public UnityEngine.ILogger GetLogger(Type type = null)
         {
-            string @namespace = RenranixNamespaceName;
-
             // The prefix already ends with a dot, so a tag follows it directly, e.g.
             // "[Renranix.Misc]: text".
-            var result = new Logger(UnityEngine.Debug.logger.logHandler, currentLoggingSettings, $"{@namespace}.") {
+            return new Logger(UnityEngine.Debug.logger.logHandler, currentLoggingSettings, $"{RenranixNamespaceName}.") {
                 defaultTag = LogTag.Misc.ToString()
             };
-
-            return result;
         }
 
         /// <summary>
