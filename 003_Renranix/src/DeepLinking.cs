@@ -78,8 +78,7 @@ namespace Renranix
 		{
 			using (var UnityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
-				var currentActivity = UnityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
-				return currentActivity;
+				return UnityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
 			}
 		}
 
