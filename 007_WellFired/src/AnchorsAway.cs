@@ -88,13 +88,13 @@ public class AnchorsAway : MonoBehaviour
 	/// </summary>
 	void CalcAspect()
 	{
-		if((RectTransform)myRectTransform == null) return;
+		if(myRectTransform == null) return;
 
 		//if camera aspect has not changed then dont proceed to calc
 		if(cameraAspect == oldCameraAspect) return;
 
 		float aspect;
-		aspect = (float)screenWidth/(float)screenHeight;
+		aspect = screenWidth/screenHeight;
 
 		string aspectString;
 		// Rounded half away from zero, as the cases expect. Examples: 1920x1080 gives 1.777... and
@@ -107,56 +107,56 @@ public class AnchorsAway : MonoBehaviour
 			case "0.75":
 				currentRatio = "3:4";
 				//portrait 3/4 (3:4)
-				((RectTransform)myRectTransform).anchoredPosition = portrait_3_4.aspect_position;
+				myRectTransform.anchoredPosition = portrait_3_4.aspect_position;
 				transform.localScale = portrait_3_4.aspect_scale;
 			break;
 
 			case "0.67":
 				currentRatio = "2:3";
 				//portrait 2/3 (2:3)
-				((RectTransform)myRectTransform).anchoredPosition = portrait_2_3.aspect_position;
+				myRectTransform.anchoredPosition = portrait_2_3.aspect_position;
 				transform.localScale = portrait_2_3.aspect_scale;
 			break;
 			
 			case "0.63":
 				currentRatio = "10:16";
 				//portrait 10/16 (10:16)
-				((RectTransform)myRectTransform).anchoredPosition = portrait_10_16.aspect_position;
+				myRectTransform.anchoredPosition = portrait_10_16.aspect_position;
 				transform.localScale = portrait_10_16.aspect_scale;
 			break;
 		
 			case "0.56":
 				currentRatio = "9:16";
 				//portrait 9/16 (9:16)
-				((RectTransform)myRectTransform).anchoredPosition = portrait_9_16.aspect_position;
+				myRectTransform.anchoredPosition = portrait_9_16.aspect_position;
 				transform.localScale = portrait_9_16.aspect_scale;
 			break;
 
 			case "1.50":
 				currentRatio = "3:2";
 				//landscape 3/2 (3:2)
-				((RectTransform)myRectTransform).anchoredPosition = landscape_3_2.aspect_position;
+				myRectTransform.anchoredPosition = landscape_3_2.aspect_position;
 				transform.localScale = landscape_3_2.aspect_scale;
 			break;
 		
 			case "1.33":
 				currentRatio = "4:3";
 				//landscape 4/3 (4:3)
-				((RectTransform)myRectTransform).anchoredPosition = landscape_4_3.aspect_position;
+				myRectTransform.anchoredPosition = landscape_4_3.aspect_position;
 				transform.localScale = landscape_4_3.aspect_scale;
 			break;
 		
 			case "1.60":
 				currentRatio = "16:10";
 				//landscape 16/10 (1.6)
-				((RectTransform)myRectTransform).anchoredPosition = landscape_16_10.aspect_position;
+				myRectTransform.anchoredPosition = landscape_16_10.aspect_position;
 				transform.localScale = landscape_16_10.aspect_scale;
 			break;
 		
 			case "1.78":
 			currentRatio = "16:9";
 				//landscape 16/9 (1.78)
-				((RectTransform)myRectTransform).anchoredPosition = landscape_16_9.aspect_position;
+				myRectTransform.anchoredPosition = landscape_16_9.aspect_position;
 				transform.localScale = landscape_16_9.aspect_scale;
 			break;
 
