@@ -42,7 +42,7 @@ public class GoalRewardAnim : MonoBehaviour {
 	void OnEnable(){
 
 		// Awake sets the references before the first OnEnable, so the first showing animates too.
-		if(myImageObjectImage == default(Image)){
+		if(myImageObjectImage == null){
 			return;
 		}
 
