@@ -8,7 +8,7 @@ public class GoalRewardAnim : MonoBehaviour {
 
 	private RectTransform myImageObject;
 	private Image myImageObjectImage;
-	private Tween tween1;
+	private Tween bobTween;
 	private Tween fadeTween;
 	private Tween spinTween;
 
@@ -51,7 +51,7 @@ public class GoalRewardAnim : MonoBehaviour {
 		// image can fade in from invisible.
 		myImageObjectImage.color = new Color(255,255,255,0);
 
-		tween1 = myImageObject.DOLocalMoveY(myImageObject.anchoredPosition.y - 50f, 0.5f).SetLoops(-1, LoopType.Yoyo);
+		bobTween = myImageObject.DOLocalMoveY(myImageObject.anchoredPosition.y - 50f, 0.5f).SetLoops(-1, LoopType.Yoyo);
 		fadeTween = myImageObjectImage.DOFade(1, 2f);
 		// LocalAxisAdd with 360 adds a full turn per 15-second loop, so Restart continues the spin
 		// without a visible jump.
@@ -68,8 +68,8 @@ public class GoalRewardAnim : MonoBehaviour {
 
 		CancelInvoke("CreateBackgroundTriangles");
 		// Rewinding puts the image back where the bob started, so the next enable bobs from there.
-		tween1.Rewind();
-		tween1.Kill(false);
+		bobTween.Rewind();
+		bobTween.Kill(false);
 		fadeTween.Kill(false);
 		spinTween.Kill(false);
 
