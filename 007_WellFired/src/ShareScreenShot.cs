@@ -67,12 +67,12 @@ public class ShareScreenShot : MonoBehaviour
 		// The button is disabled at once so a second tap cannot start another capture.
 		myButton.interactable = false;
 		//IOS CUST EVENT------------------------
-		var eventNameCUR = "RewardScreenShareScreenShot";
-		var parameters5 = new Dictionary<string, object>
+		var eventName = "RewardScreenShareScreenShot";
+		var parameters = new Dictionary<string, object>
 		{
 			{ "Shared Screenshot Of Reward Screen", 1 }
 		};
-		UnityEngine.Analytics.Analytics.CustomEvent(eventNameCUR, parameters5);
+		UnityEngine.Analytics.Analytics.CustomEvent(eventName, parameters);
 		//IOS CUST EVENT------------------------
 
 		print("Taking screenshot");

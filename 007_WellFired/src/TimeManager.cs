@@ -167,12 +167,12 @@ public class TimeManager : MonoBehaviour {
     public void StartMainTimer()
     {
         //IOS CUST EVENT------------------------
-        var eventNameStar = "TimerStarted";
+        var eventName = "TimerStarted";
         var parameters = new Dictionary<string, object>
         {
             { "Character Used", globalFunctions.currentCharacter.name }
         };
-        UnityEngine.Analytics.Analytics.CustomEvent(eventNameStar, parameters);
+        UnityEngine.Analytics.Analytics.CustomEvent(eventName, parameters);
         //IOS CUST EVENT------------------------
 
         timerCircleFront.gameObject.active = true; //WE DELIBERATELY DONT USED FILLED OR RADIAL OR SPEED 0 STUFF, FOR SOME REASON THAT SCREWS IT UP, MESSED IN MATERIAL ETC..HENCE THIS HACK SO IT SHOWS UP INSTEAD OF THE OTHER MESSED UP WHITE CIRCLE
