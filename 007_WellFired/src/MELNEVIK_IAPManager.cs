@@ -244,12 +244,12 @@ public class MELNEVIK_IAPManager : MonoBehaviour
 		EasyMobile.MobileNativeShare.ShareTexture2D(coverImage, "coverScreenShot", "Mr Bomb & Friends", "");
 
 		//IOS CUST EVENT------------------------
-		var eventNameShareButton = "ShareButtonInHelpMenuPressed";
-		var parameters2 = new Dictionary<string, object>
+		var eventName = "ShareButtonInHelpMenuPressed";
+		var parameters = new Dictionary<string, object>
 		{
 			{ "Share Button Pressed", 1 }
 		};
-		UnityEngine.Analytics.Analytics.CustomEvent(eventNameShareButton, parameters2);
+		UnityEngine.Analytics.Analytics.CustomEvent(eventName, parameters);
 		//IOS CUST EVENT------------------------
 	}
 
