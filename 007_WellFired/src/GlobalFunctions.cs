@@ -813,8 +813,7 @@ public class GlobalFunctions : MonoBehaviour {
 
 	public void OpenSettingsPanel(){
 		// Settings open only through the parental gate coroutine.
-		IEnumerator iEnumerator = iap_manager.OpenParentalGate(5);
-		StartCoroutine(iEnumerator);
+		StartCoroutine(iap_manager.OpenParentalGate(5));
 	}
 
 	public IEnumerator OpenSettingsPanel_2() {
