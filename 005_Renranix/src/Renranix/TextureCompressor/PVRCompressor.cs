@@ -39,7 +39,7 @@ namespace Renranix.TextureCompressor
             result.Height = texture.height;
 
             // Normal maps always take the diffuse path, even when they contain alpha.
-            bool texHasAlpha = !normalMap && TextureCompressorUtils.TextureHasAplpha(texture);
+            bool texHasAlpha = !normalMap && TextureCompressorUtils.TextureHasAlpha(texture);
 
             result.Format = texHasAlpha ? compressorInfo.AlphaFormat : compressorInfo.DiffuseFormat;
 

@@ -25,7 +25,7 @@ namespace Renranix.TextureCompressor
             result.Height = texture.height;
 
             // Normal maps are always sent down the alpha path, which gives DXT5.
-            bool texHasAlpha = normalMap || TextureCompressorUtils.TextureHasAplpha(texture);
+            bool texHasAlpha = normalMap || TextureCompressorUtils.TextureHasAlpha(texture);
 
             result.Format = texHasAlpha ? compressorInfo.AlphaFormat : compressorInfo.DiffuseFormat;
 

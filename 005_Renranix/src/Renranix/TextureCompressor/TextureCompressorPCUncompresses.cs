@@ -24,7 +24,7 @@ namespace Renranix.TextureCompressor
             result.Width = texture.width;
             result.Height = texture.height;
 
-            bool texHasAlpha = TextureCompressorUtils.TextureHasAplpha(texture);
+            bool texHasAlpha = TextureCompressorUtils.TextureHasAlpha(texture);
 
             // The normalMap flag is ignored here, so normal maps are handled like any other
             // texture.

@@ -8,7 +8,7 @@ namespace Renranix.TextureCompressor
         /// Returns true as soon as any pixel has alpha below 1. An opaque texture scans every
         /// pixel. GetPixels requires the texture to be readable.
         /// </summary>
-        public static bool TextureHasAplpha(Texture2D texture)
+        public static bool TextureHasAlpha(Texture2D texture)
         {
             Color[] texturePixels = texture.GetPixels();
 
