@@ -135,11 +135,11 @@ namespace Renranix.SmartObject
         {
             foreach (var m in materialsData)
             {
-                yield return new KeyValuePair<string, Material>(m.Key, CreatUnityMaterial(m.Value, unityTextures));
+                yield return new KeyValuePair<string, Material>(m.Key, CreateUnityMaterial(m.Value, unityTextures));
             }
         }
 
-        protected virtual Material CreatUnityMaterial(MaterialData matData, Dictionary<string, Texture2D> unityTextures)
+        protected virtual Material CreateUnityMaterial(MaterialData matData, Dictionary<string, Texture2D> unityTextures)
         {
             Material unityMaterial = null;
 
