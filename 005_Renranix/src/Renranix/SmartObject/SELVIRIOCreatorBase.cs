@@ -201,31 +201,31 @@ namespace Renranix.SmartObject
             
             foreach (var constField in shaderConsts)
             {
-                var shaderProertyName = (string)constField.GetValue(null);
+                var shaderPropertyName = (string)constField.GetValue(null);
 
                 var fieldType = ((ShaderType)System.Attribute.GetCustomAttribute(constField, typeof(ShaderType))).Type;
 
-                if (fieldType == typeof(float) && mat.HasProperty(shaderProertyName))
-                    materialdata.ShaderFloats.Add(shaderProertyName, mat.GetFloat(shaderProertyName));
+                if (fieldType == typeof(float) && mat.HasProperty(shaderPropertyName))
+                    materialdata.ShaderFloats.Add(shaderPropertyName, mat.GetFloat(shaderPropertyName));
 
-                else if (fieldType == typeof(int) && mat.HasProperty(shaderProertyName))
-                    materialdata.ShaderInts.Add(shaderProertyName, mat.GetInt(shaderProertyName));
+                else if (fieldType == typeof(int) && mat.HasProperty(shaderPropertyName))
+                    materialdata.ShaderInts.Add(shaderPropertyName, mat.GetInt(shaderPropertyName));
 
-                else if (fieldType == typeof(Vector4) && mat.HasProperty(shaderProertyName))
-                    materialdata.ShaderVector4s.Add(shaderProertyName, mat.GetVector(shaderProertyName));
+                else if (fieldType == typeof(Vector4) && mat.HasProperty(shaderPropertyName))
+                    materialdata.ShaderVector4s.Add(shaderPropertyName, mat.GetVector(shaderPropertyName));
 
-                else if (fieldType == typeof(Color) && mat.HasProperty(shaderProertyName))
-                    materialdata.ShaderColors.Add(shaderProertyName, mat.GetColor(shaderProertyName));
+                else if (fieldType == typeof(Color) && mat.HasProperty(shaderPropertyName))
+                    materialdata.ShaderColors.Add(shaderPropertyName, mat.GetColor(shaderPropertyName));
 
-                else if (fieldType == typeof(Texture2D) && mat.HasProperty(shaderProertyName))
+                else if (fieldType == typeof(Texture2D) && mat.HasProperty(shaderPropertyName))
                 {
-                    var tex = (Texture2D)mat.GetTexture(shaderProertyName);
+                    var tex = (Texture2D)mat.GetTexture(shaderPropertyName);
                     if (tex != null)
                     {
                         // The normal-map flag is decided by the constant's field name, not by its
                         // value, so only the field named _BumpMap is compressed as a normal map.
                         TextureData tData = CreateTextureData(tex, constField.Name == "_BumpMap");
-                        materialdata.ShaderTexturesHashes.Add(shaderProertyName, tData.ByteHash);
+                        materialdata.ShaderTexturesHashes.Add(shaderPropertyName, tData.ByteHash);
 
                         // A texture is compressed even when its hash is already present. The
                         // duplicate result is simply not stored.
