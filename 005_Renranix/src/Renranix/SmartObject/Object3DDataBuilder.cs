@@ -9,13 +9,13 @@ namespace Renranix.SmartObject
         public const int CurrentSelvirioFileVersion = 1;
         private ISerializer serializer = null;
         private IGameObjectCreator gameObjectCreator = null;
-        private IPlatformSpecificService<ITBSOCreator> selviRioCreator = null;
+        private IPlatformSpecificService<ITBSOCreator> selvirioCreator = null;
 
         public Object3DDataBuilder()
         {
             serializer = ServiceLocator.Instance.GetService<ISerializer>();
             gameObjectCreator = ServiceLocator.Instance.GetService<IGameObjectCreator>();
-            selviRioCreator = ServiceLocator.Instance.GetService<IPlatformSpecificService<ITBSOCreator>>();
+            selvirioCreator = ServiceLocator.Instance.GetService<IPlatformSpecificService<ITBSOCreator>>();
         }
 
         public IEnumerator GameObjectFromObject3DDataBytes(Action<UnityEngine.GameObject> onComplete, CancellationToken ct, byte[] bytes)
@@ -50,7 +50,7 @@ namespace Renranix.SmartObject
         {
             // The creator is picked per target platform, so the same scene object can serialize to
             // different bytes for each platform.
-            var objData = selviRioCreator.Get(platform).CreateFromGameObject(obj);
+            var objData = selvirioCreator.Get(platform).CreateFromGameObject(obj);
             return serializer.Serialize(objData);
         }
     }
