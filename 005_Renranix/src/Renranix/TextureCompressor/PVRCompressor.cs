@@ -147,7 +147,7 @@ namespace Renranix.TextureCompressor
         /// The tool's output and error streams are read while it runs, so a talkative tool never
         /// blocks on a full pipe. A non-zero exit code throws with the text the tool wrote.
         /// </summary>
-        private static void StartToolProcess(string comandLine)
+        private static void StartToolProcess(string commandLine)
         {
             using (Process proc = new Process())
             {
@@ -156,7 +156,7 @@ namespace Renranix.TextureCompressor
                 toolConfig.RedirectStandardOutput = true;
                 toolConfig.RedirectStandardError = true;
                 toolConfig.CreateNoWindow = true;
-                toolConfig.Arguments = comandLine;
+                toolConfig.Arguments = commandLine;
                 proc.StartInfo = toolConfig;
 
                 StringBuilder output = new StringBuilder();
