@@ -81,9 +81,9 @@ namespace Renranix.TextureCompressor
             if (removeFileHeader)
             {
                 int originalHeaderSize = 52;
-                int dataSize = System.BitConverter.ToInt32(conversionResult, 48);
+                int metadataSize = System.BitConverter.ToInt32(conversionResult, 48);
 
-                int dataFrom = originalHeaderSize + dataSize;
+                int dataFrom = originalHeaderSize + metadataSize;
 
                 byte[] noHeaderBytes = new byte[conversionResult.Length - dataFrom];
 
