@@ -60,9 +60,7 @@ namespace Renranix.SmartObject
 
         public static int[] GetTriangles(this Mesh3DData meshData, int subMeshIdx)
         {
-            var result = meshData.TrianglesLst[subMeshIdx];
-
-            return result;
+            return meshData.TrianglesLst[subMeshIdx];
         }
     }
 }
