@@ -129,9 +129,7 @@ namespace Renranix.SmartObject
             {
                 // The hash is taken from the source texture data before compression, so the key does
                 // not depend on the target platform.
-                string hex = System.Convert.ToBase64String(sha1.ComputeHash(texture.GetRawTextureData()));
-
-                return hex;
+                return System.Convert.ToBase64String(sha1.ComputeHash(texture.GetRawTextureData()));
             }
         }
 
@@ -166,18 +164,16 @@ namespace Renranix.SmartObject
             Renderer objRenderer = obj.GetComponent<Renderer>();
             if (objRenderer != null)
             {
-                Material mat;
                 MaterialData m;
                 foreach (Material material in objRenderer.sharedMaterials)
                 {
                     if (material == null) continue;
-                    mat = material;
                     resultMaterialIDs.Add(material.GetHashCode().ToString());
 
-                    if (!ResultContainer.Materials.ContainsKey(mat.GetHashCode().ToString()))
+                    if (!ResultContainer.Materials.ContainsKey(material.GetHashCode().ToString()))
                     {
-                        m = CreateMaterialDataFromMaterial(mat);
-                        ResultContainer.Materials.Add(mat.GetHashCode().ToString(), m);
+                        m = CreateMaterialDataFromMaterial(material);
+                        ResultContainer.Materials.Add(material.GetHashCode().ToString(), m);
                     }
 
                 }
