@@ -39,7 +39,7 @@ namespace Renranix.TextureCompressor
             result.Height = texture.height;
 
             // Normal maps always take the diffuse path, even when they contain alpha.
-            bool texHasAlpha = !normalMap && TextureCompressorUtils.TextureHasAplpha(texture);
+            bool texHasAlpha = !normalMap && TextureCompressorUtils.TextureHasAlpha(texture);
 
             result.Format = texHasAlpha ? compressorInfo.AlphaFormat : compressorInfo.DiffuseFormat;
 
@@ -81,9 +81,9 @@ namespace Renranix.TextureCompressor
             if (removeFileHeader)
             {
                 int originalHeaderSize = 52;
-                int dataSize = System.BitConverter.ToInt32(conversionResult, 48);
+                int metadataSize = System.BitConverter.ToInt32(conversionResult, 48);
 
-                int dataFrom = originalHeaderSize + dataSize;
+                int dataFrom = originalHeaderSize + metadataSize;
 
                 byte[] noHeaderBytes = new byte[conversionResult.Length - dataFrom];
 
@@ -147,7 +147,7 @@ namespace Renranix.TextureCompressor
         /// The tool's output and error streams are read while it runs, so a talkative tool never
         /// blocks on a full pipe. A non-zero exit code throws with the text the tool wrote.
         /// </summary>
-        private static void StartToolProcess(string comandLine)
+        private static void StartToolProcess(string commandLine)
         {
             using (Process proc = new Process())
             {
@@ -156,7 +156,7 @@ namespace Renranix.TextureCompressor
                 toolConfig.RedirectStandardOutput = true;
                 toolConfig.RedirectStandardError = true;
                 toolConfig.CreateNoWindow = true;
-                toolConfig.Arguments = comandLine;
+                toolConfig.Arguments = commandLine;
                 proc.StartInfo = toolConfig;
 
                 StringBuilder output = new StringBuilder();
