@@ -40,7 +40,7 @@ namespace Renranix.Utils
     }
 
     private const int CompressionLevel = 1;
-    private const bool IsStringOwner = false;
+    private const bool IsStreamOwner = false;
 
     public Dictionary<string, byte[]> DecompressFlatZipFile(IO.Stream stream)
     {
@@ -184,7 +184,7 @@ namespace Renranix.Utils
 
       using (GZipInputStream inStreamWrapper = new GZipInputStream(inStream))
       {
-        inStreamWrapper.IsStreamOwner = IsStringOwner; // Do not allow the inStreamWrapper to close the inStream;
+        inStreamWrapper.IsStreamOwner = IsStreamOwner; // Do not allow the inStreamWrapper to close the inStream;
         StreamUtils.Copy(inStreamWrapper, outStream, new byte[4096]);
       }
     }
@@ -211,7 +211,7 @@ namespace Renranix.Utils
       using (GZipOutputStream outStreamWrapper = new GZipOutputStream(outStream))
       {
         outStreamWrapper.SetLevel(level);
-        outStreamWrapper.IsStreamOwner = IsStringOwner; // Do not allow the outStreamWrapper to close the outStream
+        outStreamWrapper.IsStreamOwner = IsStreamOwner; // Do not allow the outStreamWrapper to close the outStream
         StreamUtils.Copy(inStream, outStreamWrapper, new byte[4096]);
       }
     }
