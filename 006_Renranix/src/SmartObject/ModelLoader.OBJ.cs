@@ -24,9 +24,9 @@ namespace Renranix.SmartObject
 			objInstantiator = new OBJInstantiator();
 		}
 
-		public OBJExtractor(OBJInstantiator instaniator)
+		public OBJExtractor(OBJInstantiator instantiator)
 		{
-			objInstantiator = instaniator;
+			objInstantiator = instantiator;
 		}
 
 
