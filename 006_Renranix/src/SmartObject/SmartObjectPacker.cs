@@ -205,8 +205,8 @@ namespace Renranix.SmartObject
       directory.AddRecord(new SmartObjectDirectoryRecord("3dfile", 0, "obj", "extension of main 3D file"));
 
       string strJSON = JsonUtility.ToJson(innerMetaData);
-      FileData jasonFile = new FileData(strJSON, fileMetaData, IDMetaData);
-      vfs.AddFile(jasonFile);
+      FileData jsonFile = new FileData(strJSON, fileMetaData, IDMetaData);
+      vfs.AddFile(jsonFile);
 
       // Populate the fields
       soBuildData.Version = 1.0M;
