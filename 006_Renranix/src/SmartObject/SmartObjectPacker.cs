@@ -118,14 +118,10 @@ namespace Renranix.SmartObject
     /// <param name="bytes">Bytes of object</param>
     public static object Decompress(byte[] bytes)
     {
-      object decomp;
-
       using (Stream stream = new MemoryStream(bytes))
       {
-        decomp = Decompress(stream); // Decompress from stream
+        return Decompress(stream); // Decompress from stream
       }
-
-      return decomp; //return decompressed object
     }
 
   }
@@ -179,9 +175,7 @@ namespace Renranix.SmartObject
     {
       using (Stream stream = new MemoryStream(inputData))
       {
-        object smartObjData = Packer.Decompress(stream);
-        SmartObjectSerializedData sodd = (SmartObjectSerializedData)smartObjData;
-        return sodd;
+        return (SmartObjectSerializedData)Packer.Decompress(stream);
       }
     }
 
@@ -242,8 +236,7 @@ namespace Renranix.SmartObject
       if (innerFile != null)
       {
         string strJSON = Encoding.ASCII.GetString(innerFile.data);
-        ModelInnerMetaData metadata = JsonUtility.FromJson<ModelInnerMetaData>(strJSON);
-        return metadata;
+        return JsonUtility.FromJson<ModelInnerMetaData>(strJSON);
       }
 
       return null;
