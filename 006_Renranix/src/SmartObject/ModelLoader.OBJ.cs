@@ -56,8 +56,7 @@ namespace Renranix.SmartObject
 
 			// Only the first created object is returned; the others in the list are dropped. None
 			// is created when the OBJ holds no mesh.
-			GameObject gameObject = gameObjects.Length > 0 ? gameObjects[0] : null;
-			return gameObject;
+			return gameObjects.Length > 0 ? gameObjects[0] : null;
 		}
 
 		public bool ExtractBaseFilesData(FileSystem fs, out string strOBJ, out string strMTL)
@@ -127,8 +126,7 @@ namespace Renranix.SmartObject
 
 			LogWarning("Can not find MTL file used in OBJ in archive, using first MTL from archive !  (expected mtl file:" + mtlFile + ", using file:" + mtlDatas[0].name + ")");
 
-			var mtlDataFile2 = mtlDatas[0];
-			return mtlDataFile2;
+			return mtlDatas[0];
 		}
 
 		/// <summary>
@@ -161,12 +159,10 @@ namespace Renranix.SmartObject
 					var textFileName = GetFileName(line, "map_Kd");
 					if (textFileName != "")
 					{
-						var textName = textFileName;
-
-						FileData fileData = fs.GetFileDatasForFullPath(textName);
+						FileData fileData = fs.GetFileDatasForFullPath(textFileName);
 						if (fileData == null)
 						{
-							LogWarning("Can not find texture " + textName + " in the archive.");
+							LogWarning("Can not find texture " + textFileName + " in the archive.");
 							continue;
 						}
 
