@@ -52,15 +52,11 @@ namespace Renranix.Selvirio
       selvirioFile.Platform = platform;
       selvirioFile.RawData = zipCompressor.Compress(selvirioFile.RawData);
 
-      byte[] byteArray;
-
       using (MemoryStream stream = new MemoryStream())
       {
         SELVIRIOFile.WriteToStream(stream, selvirioFile);
-        byteArray = stream.ToArray();
+        return stream.ToArray();
       }
-
-      return byteArray;
     }
 
     /// <summary>
