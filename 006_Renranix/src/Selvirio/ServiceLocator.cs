@@ -48,7 +48,7 @@ namespace Renranix.Selvirio
 
         Dictionary<int, Func<IObject3DDataBuilder>> services = new Dictionary<int, Func<IObject3DDataBuilder>>()
         {
-          { 1, () => { return new SmartObject.Object3DDataBuilder(); } },
+          { SmartObject.Object3DDataBuilder.CurrentSelvirioFileVersion, () => { return new SmartObject.Object3DDataBuilder(); } },
         };
 
         var loadedAssemblies = AppDomain.CurrentDomain.GetAssemblies();
