@@ -44,7 +44,7 @@ namespace Renranix.Selvirio
 
                     selvirioFile.Version = binaryReader.ReadInt32();
                     // Only versions 1 and lower are accepted, so a newer file is rejected.
-                    if (selvirioFile.Version > 1)
+                    if (selvirioFile.Version > SELVIRIOFileBuilder.CurrentSelvirioFileVersion)
                     {
                         throw new Exception("Unexpected selvirio file version: " + selvirioFile.Version);
                     }
