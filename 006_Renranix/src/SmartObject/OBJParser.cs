@@ -47,8 +47,7 @@ namespace Renranix.SmartObject
 		        return null;
 
 		    // The OBJ and MTL text is parsed with the settings of this instance.
-		    var parser = this;
-		    var materials = parser.GetMaterials(strMTL ?? "");
+		    var materials = GetMaterials(strMTL ?? "");
 		    Debug.Log("mats: " + materials.Values.Count);
 		    foreach(var m in materials.Values)
 		    {
@@ -57,7 +56,7 @@ namespace Renranix.SmartObject
 		    Debug.Log("------------");
 		    // May return null when the OBJ text has no vertices or faces, cannot be parsed, or
 		    // exceeds maxPoints; then so does this.
-		    var objDatas = parser.GetMesh(strOBJ, materials);
+		    var objDatas = GetMesh(strOBJ, materials);
 		    if(objDatas == null)
 		        return null;
 		    foreach(var objData in objDatas)
