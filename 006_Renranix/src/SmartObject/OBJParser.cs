@@ -164,8 +164,8 @@ namespace Renranix.SmartObject
 		    int estVertexCount = 0;//these can be estimated to get array sized for better speed
 		    int estUVCount = 0;
 		    int estNormalCount = 0;
-		    bool hasUVs = false;
-		    bool hasNormals = false;
+		    bool afterGroupMarker = false;
+		    bool inFaceRun = false;
 		    int faceStart = 0;
 		    int groupCount = 0;
 		
@@ -192,9 +192,8 @@ namespace Renranix.SmartObject
 	            if(c1 == 'f' && c2 == ' ')
 	            {
 	            
-	                // faceStart is updated only at the first face of a run. hasNormals is reused
-	                // here to mean "already inside a face run".
-	                if(!hasNormals) {
+	                // faceStart is updated only at the first face of a run.
+	                if(!inFaceRun) {
 	                    faceStart = is_v;
 	                }
 	                
@@ -202,18 +201,18 @@ namespace Renranix.SmartObject
 	                
 	                // A run of faces that follows a group marker counts as a new group. Example:
 	                // "g a, f, f, g b, f" adds limiters 0 and 2, so groupCount is 2.
-	                if(hasUVs && !hasNormals) 
+	                if(afterGroupMarker && !inFaceRun) 
 	                {
 	                    groupCount++;
 	                    faceLimiter.Add(faceStart);
-	                    hasUVs = false;
+	                    afterGroupMarker = false;
 	                }
-	                hasNormals = true;
+	                inFaceRun = true;
 	            } 
 	            else if((c1 == 'o' && c2 == ' ') || (c1 == 'g' && c2 == ' ') || (c1 == 'u' && c2 == 's'))
 	            {
-	                hasUVs = true;
-	                hasNormals = false;
+	                afterGroupMarker = true;
+	                inFaceRun = false;
 	            }
 	            else if(c1 == 'v' && c2 == ' ') estVertexCount++;
 	            else if(c1 == 'v' && c2 == 't') estUVCount++;
