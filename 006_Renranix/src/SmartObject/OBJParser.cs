@@ -169,7 +169,7 @@ namespace Renranix.SmartObject
 		    int faceStart = 0;
 		    int groupCount = 0;
 		
-		    int is_v=0;//see http://en.wikipedia.org/wiki/Wavefront_.obj_file for details
+		    int faceCount=0;//see http://en.wikipedia.org/wiki/Wavefront_.obj_file for details
 	 
 	    
 		    //*******estimate array sizes based on some (possibly fragile) assumptions about the file format
@@ -194,10 +194,10 @@ namespace Renranix.SmartObject
 	            
 	                // faceStart is updated only at the first face of a run.
 	                if(!inFaceRun) {
-	                    faceStart = is_v;
+	                    faceStart = faceCount;
 	                }
 	                
-	                is_v++;
+	                faceCount++;
 	                
 	                // A run of faces that follows a group marker counts as a new group. Example:
 	                // "g a, f, f, g b, f" adds limiters 0 and 2, so groupCount is 2.
@@ -230,7 +230,7 @@ namespace Renranix.SmartObject
 	            Debug.LogError("No vertices found in file");
 	            return null;
 	        }
-	        if(is_v == 0)
+	        if(faceCount == 0)
 	        {
 	            Debug.LogError("No face data found in file");
 	            return null;
@@ -266,7 +266,7 @@ namespace Renranix.SmartObject
 			int multiplexMtlCount = 0;
 			// These counters are reset so the second pass can reuse them as running face and group
 			// indices, and compare against faceLimiter.
-			groupCount = is_v = 0;
+			groupCount = faceCount = 0;
 	
 	        try
 	        {
@@ -384,7 +384,7 @@ namespace Renranix.SmartObject
 		                // When the face count reaches the next limiter from the first pass, the
 		                // current group's range is closed and the per-group material and name
 		                // counters are reset.
-		                if(++is_v == faceLimiter[groupHandle+1])
+		                if(++faceCount == faceLimiter[groupHandle+1])
 		                {
 		                    faceGroups[++groupHandle] = faceData.Count;
 		                    multiMtlCount = 0;
