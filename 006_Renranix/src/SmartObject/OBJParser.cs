@@ -120,10 +120,10 @@ namespace Renranix.SmartObject
 		    int indexMTLLIB = strObj.IndexOf(tokenmtllib);
 		    if (indexMTLLIB != -1)
 		    {
-		        int vt = strObj.IndexOf('\n', indexMTLLIB);
-		        if (vt == -1)
-		            vt = strObj.Length;
-		        string strLineMTL = strObj.Substring(indexMTLLIB, vt - indexMTLLIB);
+		        int lineEnd = strObj.IndexOf('\n', indexMTLLIB);
+		        if (lineEnd == -1)
+		            lineEnd = strObj.Length;
+		        string strLineMTL = strObj.Substring(indexMTLLIB, lineEnd - indexMTLLIB);
 		        fileName = GetFileName(strLineMTL, tokenmtllib);
 		    }
 		    
