@@ -11,7 +11,7 @@ namespace Renranix.Selvirio
     public interface ITBSOFileBuilder
     {
         byte[] CreateFromGameObject(GameObject obj, Platform platform);
-        byte[] CreateFromGameObject(GameObject obj, Platform platform, int Version);
+        byte[] CreateFromGameObject(GameObject obj, Platform platform, int version);
         /// <summary>
         /// An IEnumerator, so it can run as a Unity coroutine. The result is passed to onComplete
         /// instead of being returned.
