@@ -42,7 +42,7 @@ namespace Renranix.VirtualFileSystem {
         public FileData(string content, string name, UInt64 idx) {
             this.name = name;
             this.idx = idx;
-            this.path = ( null );
+            this.path = null;
             this.data = System.Text.Encoding.ASCII.GetBytes(content);
         }
 
