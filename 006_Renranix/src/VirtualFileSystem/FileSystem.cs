@@ -32,13 +32,13 @@ namespace Renranix.VirtualFileSystem
             // and throws.
             this.rootFolder = rootFolder.Substring(dir.Length);
             logger.Log("this.rootFolder=" + this.rootFolder);
-            List<string> pathesList = new List<string>(10);
+            List<string> pathsList = new List<string>(10);
             // Depth-first: subfolder contents are listed before the files directly in each folder.
-            ScanFilesFromDir(rootFolder, pathesList);
+            ScanFilesFromDir(rootFolder, pathsList);
 
-            this.filesList = new List<FileData>(pathesList.Count);
+            this.filesList = new List<FileData>(pathsList.Count);
 
-            foreach (string path in pathesList) {
+            foreach (string path in pathsList) {
                 logger.Log(path);
                 // Each entry's path becomes its folder relative to rootFolder, so two files with
                 // the same name in different subfolders stay distinct.
@@ -108,12 +108,12 @@ namespace Renranix.VirtualFileSystem
             return null;
         }
 
-        protected void ScanFilesFromDir(string dir, List<string> filePathesList) {
+        protected void ScanFilesFromDir(string dir, List<string> filePathsList) {
             foreach (string subdir in System.IO.Directory.GetDirectories(dir)) {
-                ScanFilesFromDir(subdir, filePathesList);
+                ScanFilesFromDir(subdir, filePathsList);
             }
             foreach (string filepath in System.IO.Directory.GetFiles(dir)) {
-                filePathesList.Add(filepath);
+                filePathsList.Add(filepath);
             }
         }
 
