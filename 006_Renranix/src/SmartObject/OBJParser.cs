@@ -796,11 +796,11 @@ namespace Renranix.SmartObject
 		    // new vertex.
 		    var splitLookup = new Dictionary<Int2, int>();
 		    Int2 int2 = new Int2();
-		    Vector2 foo = Vector2.zero;
+		    Vector2 knownUV = Vector2.zero;
 		    int vert = 0;
 		    for(int q = 0; q < triData.Count; q++)
 		    {
-		        if (!indexLookup.TryGetValue(triVerts[q], out foo))
+		        if (!indexLookup.TryGetValue(triVerts[q], out knownUV))
 		        {
 		            // The first UV seen for a vertex becomes its canonical UV. Only corners with a
 		            // different UV are split.
