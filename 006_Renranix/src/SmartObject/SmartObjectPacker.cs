@@ -187,7 +187,7 @@ namespace Renranix.SmartObject
       ulong IDMetaData = 1;
       string fileMetaData = "metaData.json";
 
-      // Create virual file system
+      // Create virtual file system
       FileSystem vfs = new FileSystem(folderPath);
 
       // Create the serialized data structure
