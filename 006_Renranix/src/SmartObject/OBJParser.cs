@@ -47,8 +47,7 @@ namespace Renranix.SmartObject
 		        return null;
 
 		    // The OBJ and MTL text is parsed with the settings of this instance.
-		    var parser = this;
-		    var materials = parser.GetMaterials(strMTL ?? "");
+		    var materials = GetMaterials(strMTL ?? "");
 		    Debug.Log("mats: " + materials.Values.Count);
 		    foreach(var m in materials.Values)
 		    {
@@ -57,7 +56,7 @@ namespace Renranix.SmartObject
 		    Debug.Log("------------");
 		    // May return null when the OBJ text has no vertices or faces, cannot be parsed, or
 		    // exceeds maxPoints; then so does this.
-		    var objDatas = parser.GetMesh(strOBJ, materials);
+		    var objDatas = GetMesh(strOBJ, materials);
 		    if(objDatas == null)
 		        return null;
 		    foreach(var objData in objDatas)
@@ -121,10 +120,10 @@ namespace Renranix.SmartObject
 		    int indexMTLLIB = strObj.IndexOf(tokenmtllib);
 		    if (indexMTLLIB != -1)
 		    {
-		        int vt = strObj.IndexOf('\n', indexMTLLIB);
-		        if (vt == -1)
-		            vt = strObj.Length;
-		        string strLineMTL = strObj.Substring(indexMTLLIB, vt - indexMTLLIB);
+		        int lineEnd = strObj.IndexOf('\n', indexMTLLIB);
+		        if (lineEnd == -1)
+		            lineEnd = strObj.Length;
+		        string strLineMTL = strObj.Substring(indexMTLLIB, lineEnd - indexMTLLIB);
 		        fileName = GetFileName(strLineMTL, tokenmtllib);
 		    }
 		    
@@ -165,12 +164,12 @@ namespace Renranix.SmartObject
 		    int estVertexCount = 0;//these can be estimated to get array sized for better speed
 		    int estUVCount = 0;
 		    int estNormalCount = 0;
-		    bool hasUVs = false;
-		    bool hasNormals = false;
+		    bool afterGroupMarker = false;
+		    bool inFaceRun = false;
 		    int faceStart = 0;
 		    int groupCount = 0;
 		
-		    int is_v=0;//see http://en.wikipedia.org/wiki/Wavefront_.obj_file for details
+		    int faceCount=0;//see http://en.wikipedia.org/wiki/Wavefront_.obj_file for details
 	 
 	    
 		    //*******estimate array sizes based on some (possibly fragile) assumptions about the file format
@@ -193,28 +192,27 @@ namespace Renranix.SmartObject
 	            if(c1 == 'f' && c2 == ' ')
 	            {
 	            
-	                // faceStart is updated only at the first face of a run. hasNormals is reused
-	                // here to mean "already inside a face run".
-	                if(!hasNormals) {
-	                    faceStart = is_v;
+	                // faceStart is updated only at the first face of a run.
+	                if(!inFaceRun) {
+	                    faceStart = faceCount;
 	                }
 	                
-	                is_v++;
+	                faceCount++;
 	                
 	                // A run of faces that follows a group marker counts as a new group. Example:
 	                // "g a, f, f, g b, f" adds limiters 0 and 2, so groupCount is 2.
-	                if(hasUVs && !hasNormals) 
+	                if(afterGroupMarker && !inFaceRun) 
 	                {
 	                    groupCount++;
 	                    faceLimiter.Add(faceStart);
-	                    hasUVs = false;
+	                    afterGroupMarker = false;
 	                }
-	                hasNormals = true;
+	                inFaceRun = true;
 	            } 
 	            else if((c1 == 'o' && c2 == ' ') || (c1 == 'g' && c2 == ' ') || (c1 == 'u' && c2 == 's'))
 	            {
-	                hasUVs = true;
-	                hasNormals = false;
+	                afterGroupMarker = true;
+	                inFaceRun = false;
 	            }
 	            else if(c1 == 'v' && c2 == ' ') estVertexCount++;
 	            else if(c1 == 'v' && c2 == 't') estUVCount++;
@@ -232,7 +230,7 @@ namespace Renranix.SmartObject
 	            Debug.LogError("No vertices found in file");
 	            return null;
 	        }
-	        if(is_v == 0)
+	        if(faceCount == 0)
 	        {
 	            Debug.LogError("No face data found in file");
 	            return null;
@@ -268,7 +266,7 @@ namespace Renranix.SmartObject
 			int multiplexMtlCount = 0;
 			// These counters are reset so the second pass can reuse them as running face and group
 			// indices, and compare against faceLimiter.
-			groupCount = is_v = 0;
+			groupCount = faceCount = 0;
 	
 	        try
 	        {
@@ -386,7 +384,7 @@ namespace Renranix.SmartObject
 		                // When the face count reaches the next limiter from the first pass, the
 		                // current group's range is closed and the per-group material and name
 		                // counters are reset.
-		                if(++is_v == faceLimiter[groupHandle+1])
+		                if(++faceCount == faceLimiter[groupHandle+1])
 		                {
 		                    faceGroups[++groupHandle] = faceData.Count;
 		                    multiMtlCount = 0;
@@ -798,11 +796,11 @@ namespace Renranix.SmartObject
 		    // new vertex.
 		    var splitLookup = new Dictionary<Int2, int>();
 		    Int2 int2 = new Int2();
-		    Vector2 foo = Vector2.zero;
+		    Vector2 knownUV = Vector2.zero;
 		    int vert = 0;
 		    for(int q = 0; q < triData.Count; q++)
 		    {
-		        if (!indexLookup.TryGetValue(triVerts[q], out foo))
+		        if (!indexLookup.TryGetValue(triVerts[q], out knownUV))
 		        {
 		            // The first UV seen for a vertex becomes its canonical UV. Only corners with a
 		            // different UV are split.

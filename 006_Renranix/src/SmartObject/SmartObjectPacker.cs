@@ -118,14 +118,10 @@ namespace Renranix.SmartObject
     /// <param name="bytes">Bytes of object</param>
     public static object Decompress(byte[] bytes)
     {
-      object decomp;
-
       using (Stream stream = new MemoryStream(bytes))
       {
-        decomp = Decompress(stream); // Decompress from stream
+        return Decompress(stream); // Decompress from stream
       }
-
-      return decomp; //return decompressed object
     }
 
   }
@@ -179,9 +175,7 @@ namespace Renranix.SmartObject
     {
       using (Stream stream = new MemoryStream(inputData))
       {
-        object smartObjData = Packer.Decompress(stream);
-        SmartObjectSerializedData sodd = (SmartObjectSerializedData)smartObjData;
-        return sodd;
+        return (SmartObjectSerializedData)Packer.Decompress(stream);
       }
     }
 
@@ -193,7 +187,7 @@ namespace Renranix.SmartObject
       ulong IDMetaData = 1;
       string fileMetaData = "metaData.json";
 
-      // Create virual file system
+      // Create virtual file system
       FileSystem vfs = new FileSystem(folderPath);
 
       // Create the serialized data structure
@@ -205,8 +199,8 @@ namespace Renranix.SmartObject
       directory.AddRecord(new SmartObjectDirectoryRecord("3dfile", 0, "obj", "extension of main 3D file"));
 
       string strJSON = JsonUtility.ToJson(innerMetaData);
-      FileData jasonFile = new FileData(strJSON, fileMetaData, IDMetaData);
-      vfs.AddFile(jasonFile);
+      FileData jsonFile = new FileData(strJSON, fileMetaData, IDMetaData);
+      vfs.AddFile(jsonFile);
 
       // Populate the fields
       soBuildData.Version = 1.0M;
@@ -242,8 +236,7 @@ namespace Renranix.SmartObject
       if (innerFile != null)
       {
         string strJSON = Encoding.ASCII.GetString(innerFile.data);
-        ModelInnerMetaData metadata = JsonUtility.FromJson<ModelInnerMetaData>(strJSON);
-        return metadata;
+        return JsonUtility.FromJson<ModelInnerMetaData>(strJSON);
       }
 
       return null;
