@@ -17,13 +17,13 @@ namespace Renranix
         public AdSpotHostRemoteResource(ICoroutine<AssetInfo> loading, AssetPool assetPool)
             : base(() => loading.Run(assetPool.Executor), loading.CancellationTokenSource)
         {
-            loading.SubscribeOnComplete(assetInfo => assetPool.RequestObject(assetInfo).Subscribe(OnResourceLoaded, Interupt))
+            loading.SubscribeOnComplete(assetInfo => assetPool.RequestObject(assetInfo).Subscribe(OnResourceLoaded, Interrupt))
                 .SubscribeOnError(e =>
                 {
                     logger.LogException(e);
-                    Interupt(e.Message, true);
+                    Interrupt(e.Message, true);
                 })
-                .SubscribeOnCanceled(() => Interupt("Asset info request ended without an asset", false));
+                .SubscribeOnCanceled(() => Interrupt("Asset info request ended without an asset", false));
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Renranix
                     .SubscribeOnError(e =>
                     {
                         logger.LogException(e);
-                        remoteResource.Interupt(e.Message, true);
+                        remoteResource.Interrupt(e.Message, true);
                         // Failed or canceled loads are dropped from the pool so the next request
                         // starts a fresh download instead of reusing a dead resource.
                         objectsPool.Remove(uid);
@@ -72,7 +72,7 @@ namespace Renranix
                     .SubscribeOnCanceled(() =>
                     {
                         logger.LogFormat(LogTag.Ad, LogType.Log, "Resource loading canceled: {0} ({1})", assetInfo.Title, assetInfo.Uid);
-                        remoteResource.Interupt("Resource loading canceled", false);
+                        remoteResource.Interrupt("Resource loading canceled", false);
                         objectsPool.Remove(uid);
                     });
 
@@ -120,42 +120,42 @@ namespace Renranix
             return CacheAssetsForAdSpots(adSpotUids);
         }
 
-        public void CacheAssetsForAdSpots(IEnumerable<string> adSpotUids, Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null)
+        public void CacheAssetsForAdSpots(IEnumerable<string> adSpotUids, Action onComplete, OnInterruptedHandler onInterrupt, Action<float> onProgress = null)
         {
-            // The callback forms need onComplete; onInterupt and onProgress are passed on as
+            // The callback forms need onComplete; onInterrupt and onProgress are passed on as
             // given.
             if (onComplete == null)
                 throw new ArgumentNullException("onComplete");
 
             CacheAssetsForAdSpots(adSpotUids)
-                .Subscribe(ret => onComplete(), onInterupt, onProgress);
+                .Subscribe(ret => onComplete(), onInterrupt, onProgress);
         }
 
-        public void CacheAssetsForAdSpots(IEnumerable<SyncedAdSpotInfo> adSpotsInfo, Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null)
+        public void CacheAssetsForAdSpots(IEnumerable<SyncedAdSpotInfo> adSpotsInfo, Action onComplete, OnInterruptedHandler onInterrupt, Action<float> onProgress = null)
         {
             if (onComplete == null)
                 throw new ArgumentNullException("onComplete");
 
             CacheAssetsForAdSpots(adSpotsInfo.Select(x => x.AdSpotUid))
-                .Subscribe(ret => onComplete(), onInterupt, onProgress);
+                .Subscribe(ret => onComplete(), onInterrupt, onProgress);
         }
 
-        public void CacheAssetsForScene(string sceneName, Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null)
+        public void CacheAssetsForScene(string sceneName, Action onComplete, OnInterruptedHandler onInterrupt, Action<float> onProgress = null)
         {
             if (onComplete == null)
                 throw new ArgumentNullException("onComplete");
 
             CacheAssetsForScene(sceneName)
-                .Subscribe(ret => onComplete(), onInterupt, onProgress);
+                .Subscribe(ret => onComplete(), onInterrupt, onProgress);
         }
 
-        public void CacheAssetsForGame(Action onComplete, OnInterruptedHandler onInterupt, Action<float> onProgress = null)
+        public void CacheAssetsForGame(Action onComplete, OnInterruptedHandler onInterrupt, Action<float> onProgress = null)
         {
             if (onComplete == null)
                 throw new ArgumentNullException("onComplete");
 
             CacheAssetsForGame()
-                .Subscribe(ret => onComplete(), onInterupt, onProgress);
+                .Subscribe(ret => onComplete(), onInterrupt, onProgress);
         }
 
         public IEnumerable<Guid> GetSpotsByAsset(AssetInfo assetInfo)

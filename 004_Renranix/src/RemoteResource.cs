@@ -14,12 +14,12 @@ namespace Renranix
     {
         class InterruptionInfo
         {
-            public string ErrorMesage { get; private set; }
+            public string ErrorMessage { get; private set; }
             public bool IsError { get; private set; }
 
-            public InterruptionInfo(string errorMesage, bool isError)
+            public InterruptionInfo(string errorMessage, bool isError)
             {
-                ErrorMesage = errorMesage;
+                ErrorMessage = errorMessage;
                 IsError = isError;
             }
         }
@@ -75,7 +75,7 @@ namespace Renranix
         /// The interruption is stored so later subscribers replay it. Progress is forced to 1
         /// before the interrupted callback, and all pending observers are dropped afterwards.
         /// </summary>
-        public void Interupt(string reason, bool error)
+        public void Interrupt(string reason, bool error)
         {
             interruptionInfo = new InterruptionInfo(reason, error);
             //Inform all pending observers
@@ -118,7 +118,7 @@ namespace Renranix
             else if (interruptionInfo != null)
             {
                 //Already interrupted
-                Interupt(interruptionInfo.ErrorMesage, interruptionInfo.IsError);
+                Interrupt(interruptionInfo.ErrorMessage, interruptionInfo.IsError);
                 unsubscriber = new DummyUnsubscriber();
             }
             else
@@ -138,9 +138,9 @@ namespace Renranix
         }
 
         //Called by resource proccesing methods
-        public void OnResourceLoaded(T recievedResource)
+        public void OnResourceLoaded(T receivedResource)
         {
-            this.resource = recievedResource;
+            this.resource = receivedResource;
             while (observers.Count > 0)
             {
                 int index = observers.Count - 1;
