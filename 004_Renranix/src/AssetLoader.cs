@@ -82,14 +82,14 @@ namespace Renranix
 
         private static IEnumerator DownloadImage(Action<Texture2D> onComplete, CancellationToken ct, string url)
         {
-            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawRecieve(www => onComplete(www.texture)),
+            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawReceive(www => onComplete(www.texture)),
                 errorDetails => { errorDetails.LogError("Unable to download texture"); });
             return request.Send();
         }
 
         private static IEnumerator DownloadBytes(Action<byte[]> onComplete, CancellationToken ct, string url)
         {
-            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawRecieve(www => onComplete(www.bytes)),
+            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawReceive(www => onComplete(www.bytes)),
                 errorDetails => { errorDetails.LogError("Unable to download resource"); });
             return request.Send();
         }

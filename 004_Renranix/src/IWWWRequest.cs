@@ -15,7 +15,7 @@ namespace Renranix
 
         IWWWRequest SetJsonPostData(object data);
 
-        IWWWRequest OnRawRecieve(Action<WWW> onReceive);
+        IWWWRequest OnRawReceive(Action<WWW> onReceive);
 
         IWWWRequest OnRequestErrorRaw(Action<WWW> onError);
 

@@ -772,7 +772,7 @@ namespace Renranix
                 Session = gameSession.Uid,
             });
             
-            RenranixNetApi.OnRequestError(preparedRequest.OnRawRecieve((WWW www) =>
+            RenranixNetApi.OnRequestError(preparedRequest.OnRawReceive((WWW www) =>
                  {
                      CouponSaved(assetInfo);
                  }),

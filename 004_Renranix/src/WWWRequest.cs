@@ -44,7 +44,7 @@ namespace Renranix
             return this;
         }
 
-        public IWWWRequest OnRawRecieve(Action<WWW> onReceive)
+        public IWWWRequest OnRawReceive(Action<WWW> onReceive)
         {
             this.onReceive += onReceive;
             return this;

@@ -18,7 +18,7 @@ namespace Renranix
         /// </summary>
         public static IWWWRequest DeserializeOnReceive<T>(this IWWWRequest request, Action<T> onReceive, Action<Exception, string> onDeserializeError)
         {
-            return request.OnRawRecieve(www =>
+            return request.OnRawReceive(www =>
             {
                 T result;
                 try
