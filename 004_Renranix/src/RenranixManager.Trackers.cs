@@ -36,14 +36,14 @@ namespace Renranix
 
 		private void InitPackages(SessionInfo gameSession)
 		{
-			var producerSetttings = new ProducerSettings();
-            producerSetttings.Bootstrap.Servers.AddRange(SDKConfig.KafkaServers);
-            producerSetttings.ClientId = "renranix_unity_sdk";
+			var producerSettings = new ProducerSettings();
+            producerSettings.Bootstrap.Servers.AddRange(SDKConfig.KafkaServers);
+            producerSettings.ClientId = "renranix_unity_sdk";
 
 			// Keeps only the first letter of Sex, in lower case. Null or empty values become null.
 			var sex = string.IsNullOrEmpty(gameSession.Sex) ? (char?)null : char.ToLower(gameSession.Sex[0]);
             // Create StatApi client
-            statApiClient = new StatApiClient(producerSetttings, new StaticData
+            statApiClient = new StatApiClient(producerSettings, new StaticData
 			{
 				Age = gameSession.Age != null ? (byte?) gameSession.Age.Value : null,
 				Browser = null,
