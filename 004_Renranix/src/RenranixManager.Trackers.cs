@@ -38,7 +38,7 @@ namespace Renranix
 		{
 			var producerSettings = new ProducerSettings();
             producerSettings.Bootstrap.Servers.AddRange(SDKConfig.KafkaServers);
-            producerSettings.ClientId = "renranix_unity_sdk";
+            producerSettings.ClientId = SDKConfig.KafkaClientId;
 
 			// Keeps only the first letter of Sex, in lower case. Null or empty values become null.
 			var sex = string.IsNullOrEmpty(gameSession.Sex) ? (char?)null : char.ToLower(gameSession.Sex[0]);
