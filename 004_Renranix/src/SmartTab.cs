@@ -68,7 +68,7 @@ namespace Renranix
         [SerializeField]
         private SmartTabMessagePanel smartTabMessagePanel = null;
 
-        private Vector2 pannelMoveSpeed = Vector2.zero;
+        private Vector2 panelMoveSpeed = Vector2.zero;
         private bool glowEnabled = false;
         private PreviewMode currentPreviewMode = PreviewMode.TwoD;
         private bool smartTabEnabled = true;
@@ -115,8 +115,8 @@ namespace Renranix
         CanvasGroup cuponButton;
         CanvasGroup whereToBuyButton;
 
-        Vector2 pannelRealSize;
-        Vector2 pannelTargetPos;
+        Vector2 panelRealSize;
+        Vector2 panelTargetPos;
 
         int devScreenHeight;
 
@@ -155,8 +155,8 @@ namespace Renranix
 
             // Size in parent units after scaling; the closed position depends on it, so it must be
             // recomputed after every rescale.
-            pannelRealSize = rectTransform.rect.size * rectTransform.localScale.x;
-            rectTransform.anchoredPosition = GetPanelTargetPostion();
+            panelRealSize = rectTransform.rect.size * rectTransform.localScale.x;
+            rectTransform.anchoredPosition = GetPanelTargetPosition();
 
             // Remembers the height this layout was built for, so Update rescales only when the
             // screen height changes.
@@ -166,10 +166,10 @@ namespace Renranix
         }
 
 
-        Vector2 GetPanelTargetPostion()
+        Vector2 GetPanelTargetPosition()
         {
             // A closed panel sits exactly its own width off screen to the left.
-            return IsOpened ? Vector2.zero : new Vector2(-pannelRealSize.x, 0);
+            return IsOpened ? Vector2.zero : new Vector2(-panelRealSize.x, 0);
         }
 
 
@@ -247,7 +247,7 @@ namespace Renranix
         void Update()
         {
             // Unscaled time keeps the slide moving while the game is paused with timeScale 0.
-            rectTransform.anchoredPosition = Vector2.SmoothDamp(rectTransform.anchoredPosition, GetPanelTargetPostion(), ref pannelMoveSpeed, 0.1f, float.PositiveInfinity, Time.unscaledDeltaTime);
+            rectTransform.anchoredPosition = Vector2.SmoothDamp(rectTransform.anchoredPosition, GetPanelTargetPosition(), ref panelMoveSpeed, 0.1f, float.PositiveInfinity, Time.unscaledDeltaTime);
 
             GlowPulseUpdate();
             
