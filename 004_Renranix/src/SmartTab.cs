@@ -717,7 +717,7 @@ namespace Renranix
         }
         
         
-        void ShowMessageWidnow(SmartTabMessagePanelConfiguration configuration)
+        void ShowMessageWindow(SmartTabMessagePanelConfiguration configuration)
         {
             smartTabMessagePanel.Configure(configuration);
             smartTabMessagePanel.SetActive(true);
@@ -749,7 +749,7 @@ namespace Renranix
                 Btn2Action = () => smartTabMessagePanel.SetActive(false)
             };
             
-            ShowMessageWidnow(configuration);
+            ShowMessageWindow(configuration);
             
             // Runs for both a new coupon and an existing one, since the 409 path also calls this
             // method.
@@ -762,7 +762,7 @@ namespace Renranix
             if (selectedAsset == null)
                 return;
 
-            ShowMessageWidnow(new SmartTabMessagePanelConfiguration { MessageText = "Saving coupon.." });
+            ShowMessageWindow(new SmartTabMessagePanelConfiguration { MessageText = "Saving coupon.." });
             
             // Kept for the answer, as the selection may change or be cleared while it is on its way.
             var assetInfo = selectedAsset.AssetInfo;
@@ -786,7 +786,7 @@ namespace Renranix
                      }
                      else
                      {
-                         ShowMessageWidnow(new SmartTabMessagePanelConfiguration
+                         ShowMessageWindow(new SmartTabMessagePanelConfiguration
                          {
                              MessageText = CouponErrorMessage,
                              Btn2Text =  "Close",
