@@ -238,7 +238,7 @@ namespace Renranix
             var previewRect3dImage = previewRect3dImagePosition.rect;
             // The 3D render texture is sized in real screen pixels and rounded up, so the texture
             // is never smaller than the image showing it.
-            float canvasScale = (float)Screen.height / canvas.GetComponent<CanvasScaler>().referenceResolution.y;
+            float canvasScale = Screen.height / canvas.GetComponent<CanvasScaler>().referenceResolution.y;
 
             return new Vector2(Mathf.CeilToInt(previewRect3dImage.width * canvasScale), Mathf.CeilToInt(previewRect3dImage.height * canvasScale));
         }
