@@ -234,8 +234,8 @@ namespace Renranix
 
         Vector2 GetSizeOf3dPreview()
         {
-            var previewRect3dImagePosition = preview3DImage.GetComponent<RectTransform>();
-            var previewRect3dImage = previewRect3dImagePosition.rect;
+            var previewRect3dImageTransform = preview3DImage.GetComponent<RectTransform>();
+            var previewRect3dImage = previewRect3dImageTransform.rect;
             // The 3D render texture is sized in real screen pixels and rounded up, so the texture
             // is never smaller than the image showing it.
             float canvasScale = Screen.height / canvas.GetComponent<CanvasScaler>().referenceResolution.y;
