@@ -63,12 +63,10 @@ namespace Renranix
             var go = Object.Instantiate<GameObject>(obj);
             go.name += "_3dPreview";
 
-            MeshRenderer r;
             foreach (MeshRenderer mr in go.GetComponentsInChildren<MeshRenderer>())
             {
-                r = mr as MeshRenderer;
-                r.receiveShadows = false;
-                r.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                mr.receiveShadows = false;
+                mr.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
             }
             go.transform.SetParent(objectLocator.transform, false);
             go.transform.localPosition = Vector3.zero;
