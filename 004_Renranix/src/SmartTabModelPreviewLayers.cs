@@ -16,12 +16,12 @@ namespace Renranix
         private Light trivLight;
         private Light[] sceneLights;
         int[] sceneLightsCullMasks;
-        bool[] sceneLightsEnbled;
+        bool[] sceneLightsEnabled;
         Material sceneSkybox;
         UnityEngine.Rendering.AmbientMode sceneAmbientMode;
         float sceneAmbientIntensity;
         UnityEngine.Rendering.DefaultReflectionMode sceneReflectionMode;
-        float sceneReflectionIntencity;
+        float sceneReflectionIntensity;
         Light sceneSun;
         Material smartTabSkyboxMat;
 
@@ -67,7 +67,7 @@ namespace Renranix
             // skipped by those loops.
             sceneLights = FindObjectsOfType<Light>();
             sceneLightsCullMasks = new int[sceneLights.Length];
-            sceneLightsEnbled = new bool[sceneLights.Length];
+            sceneLightsEnabled = new bool[sceneLights.Length];
         }
 
         void OnSceneLoaded(Scene scene, LoadSceneMode mode)
@@ -155,7 +155,7 @@ namespace Renranix
                             continue;
 
                         // Disable all light object of GO-scene since we can't add layers
-                        sceneLightsEnbled[i] = sceneLights[i].gameObject.activeSelf;
+                        sceneLightsEnabled[i] = sceneLights[i].gameObject.activeSelf;
                         // activeSelf is saved rather than activeInHierarchy, so a light under a
                         // parent that is inactive now, or made inactive later, keeps its own flag
                         // and lights again when the parent is reactivated.
@@ -205,7 +205,7 @@ namespace Renranix
                         continue;
 
                     // Restore enable state
-                    sceneLights[i].gameObject.SetActive(sceneLightsEnbled[i]);
+                    sceneLights[i].gameObject.SetActive(sceneLightsEnabled[i]);
                 }
                 trivLight.gameObject.SetActive(false);
             }
@@ -220,7 +220,7 @@ namespace Renranix
             sceneAmbientMode = RenderSettings.ambientMode;
             sceneAmbientIntensity = RenderSettings.ambientIntensity;
             sceneReflectionMode = RenderSettings.defaultReflectionMode;
-            sceneReflectionIntencity = RenderSettings.reflectionIntensity;
+            sceneReflectionIntensity = RenderSettings.reflectionIntensity;
             sceneSun = RenderSettings.sun;
         }
 
@@ -230,7 +230,7 @@ namespace Renranix
             RenderSettings.ambientMode = sceneAmbientMode;
             RenderSettings.ambientIntensity = sceneAmbientIntensity;
             RenderSettings.defaultReflectionMode = sceneReflectionMode;
-            RenderSettings.reflectionIntensity = sceneReflectionIntencity;
+            RenderSettings.reflectionIntensity = sceneReflectionIntensity;
             RenderSettings.sun = sceneSun;
         }
 
