@@ -13,7 +13,7 @@ namespace Renranix
         readonly UnityEngine.ILogger logger = Logging.LoggerFactory.Get(typeof(SmartTabModelPreviewLayers));
         int layer = -1;
 
-        private Light trivLight;
+        private Light previewLight;
         private Light[] sceneLights;
         int[] sceneLightsCullMasks;
         bool[] sceneLightsEnabled;
@@ -27,11 +27,11 @@ namespace Renranix
 
         protected override void Init() {
 		    // Create and settups light of our branch
-            trivLight = new GameObject("RenranixLight", typeof(Light)).GetComponent<Light>();
-            trivLight.type = LightType.Directional;
-            trivLight.shadows = LightShadows.None;
-            trivLight.transform.SetParent(transform);
-            trivLight.transform.localRotation = Quaternion.Euler(45, -45, 0);
+            previewLight = new GameObject("RenranixLight", typeof(Light)).GetComponent<Light>();
+            previewLight.type = LightType.Directional;
+            previewLight.shadows = LightShadows.None;
+            previewLight.transform.SetParent(transform);
+            previewLight.transform.localRotation = Quaternion.Euler(45, -45, 0);
 
             // Lights are re-collected on every scene load, because the arrays below must match the
             // current scene's lights index for index.
@@ -47,12 +47,12 @@ namespace Renranix
 			{
 				// Set cam and light cull masks to ignore every layer but our
 				cam.cullingMask = 1 << layer;
-				trivLight.cullingMask = 1 << layer;
+				previewLight.cullingMask = 1 << layer;
 			}
 			else
 			{
                 // disable global lights so it doesn't burden performance
-                trivLight.gameObject.SetActive(false);
+                previewLight.gameObject.SetActive(false);
             }
 
             // register pre-render and post-render callbacks
@@ -128,14 +128,14 @@ namespace Renranix
                 RenderSettings.ambientIntensity = 1f;
                 RenderSettings.defaultReflectionMode = UnityEngine.Rendering.DefaultReflectionMode.Custom;
                 RenderSettings.reflectionIntensity = 0f;
-                RenderSettings.sun = trivLight;
+                RenderSettings.sun = previewLight;
 
                 if (layer != -1)
                 {
                     for (int i = 0; i < sceneLights.Length; i++)
                     {
                         // Skip object of Renranix VM
-                        if (sceneLights[i] == trivLight || sceneLights[i] == null)
+                        if (sceneLights[i] == previewLight || sceneLights[i] == null)
                             continue;
 
                         // For all light sources of GO-scene
@@ -151,7 +151,7 @@ namespace Renranix
                     for (int i = 0; i < sceneLights.Length; i++)
                     {
                         // Skip object of Renranix VM
-                        if (sceneLights[i] == trivLight || sceneLights[i] == null)
+                        if (sceneLights[i] == previewLight || sceneLights[i] == null)
                             continue;
 
                         // Disable all light object of GO-scene since we can't add layers
@@ -161,7 +161,7 @@ namespace Renranix
                         // and lights again when the parent is reactivated.
                         sceneLights[i].gameObject.SetActive(false);
                     }
-                    trivLight.gameObject.SetActive(true);
+                    previewLight.gameObject.SetActive(true);
                 }
 
                 // Enable 3dPreview-mesh
@@ -189,7 +189,7 @@ namespace Renranix
                 for (int i = 0; i < sceneLights.Length; i++)
                 {
                     // Skip object of Renranix VM
-                    if (sceneLights[i] == trivLight || sceneLights[i] == null)
+                    if (sceneLights[i] == previewLight || sceneLights[i] == null)
                         continue;
 
                     // For all light sources of GO-scene restore cull mask
@@ -201,13 +201,13 @@ namespace Renranix
                 for (int i = 0; i < sceneLights.Length; i++)
                 {
                     // Skip object of Renranix VM
-                    if (sceneLights[i] == trivLight || sceneLights[i] == null)
+                    if (sceneLights[i] == previewLight || sceneLights[i] == null)
                         continue;
 
                     // Restore enable state
                     sceneLights[i].gameObject.SetActive(sceneLightsEnabled[i]);
                 }
-                trivLight.gameObject.SetActive(false);
+                previewLight.gameObject.SetActive(false);
             }
 
             // Disable 3dPreview-mesh if possible
