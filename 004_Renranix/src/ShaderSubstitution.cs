@@ -45,7 +45,7 @@ namespace Renranix
         static string defaultSubstitutionShaderName = prefix + "Standart";
 
         //originShaderName => substShaderData ( (int)?  (string)?)
-        static Dictionary<string, ShaderDescription> shadersSubstitutions1 = new Dictionary<string, ShaderDescription>
+        static Dictionary<string, ShaderDescription> shadersSubstitutionsByName = new Dictionary<string, ShaderDescription>
         {
             { "Standard", new ShaderDescription(1 )},
             {"Standard (Specular setup)", new ShaderDescription(1, prefix+ "StandartSpecular")}, 
@@ -53,7 +53,7 @@ namespace Renranix
 
         };
         //originShaderType => substShaderData
-        static Dictionary<int, ShaderDescription> shadersSubstitutions2 = new Dictionary<int, ShaderDescription>
+        static Dictionary<int, ShaderDescription> shadersSubstitutionsByMode = new Dictionary<int, ShaderDescription>
         {
             { 0, new ShaderDescription(defaultSubstitutionShaderName) },
             { 1, new ShaderDescription(prefix + "CutOut") },
@@ -106,33 +106,33 @@ namespace Renranix
             
             bool special = false;
 
-            ShaderDescription shader1;
+            ShaderDescription nameSubstitution;
             // With type 1, a _Mode value in the table wins, e.g. _Mode 2 selects Transparent.
             // Otherwise the entry's own name is used, and failing that the default.
-            if (shadersSubstitutions1.TryGetValue(srcShaderName, out shader1))
+            if (shadersSubstitutionsByName.TryGetValue(srcShaderName, out nameSubstitution))
             {
-                if (shader1.type == 1)
+                if (nameSubstitution.type == 1)
                 {
                     string property = "_Mode";
                     if (mat.HasProperty(property))
                     {
                         float shaderMode = mat.GetFloat(property);
-                        ShaderDescription shader2;
+                        ShaderDescription modeSubstitution;
                         // The float is truncated, so 2.7 is looked up as 2.
-                        if (shadersSubstitutions2.TryGetValue((int)shaderMode, out shader2))
+                        if (shadersSubstitutionsByMode.TryGetValue((int)shaderMode, out modeSubstitution))
                         {
-                            if (shader2.shaderName != null)
+                            if (modeSubstitution.shaderName != null)
                             {
-                                substShaderName = shader2.shaderName;
+                                substShaderName = modeSubstitution.shaderName;
                                 special = true;
                             }
                         }
                     }
                 }
 
-                if (shader1.shaderName != null && !special)
+                if (nameSubstitution.shaderName != null && !special)
                 {
-                    substShaderName = shader1.shaderName;
+                    substShaderName = nameSubstitution.shaderName;
                 }
             }
 
