@@ -54,7 +54,7 @@ namespace Renranix
             Vector3 position = objectLocator.GetChild(0).transform.position;
             Quaternion rotation = objectLocator.GetChild(0).transform.rotation;
             Vector3 scale = objectLocator.GetChild(0).transform.lossyScale;
-            Matrix4x4 mat = Matrix4x4.TRS(position, rotation, scale);
+            Matrix4x4 matrix = Matrix4x4.TRS(position, rotation, scale);
 
             List<ShaderData> origin_ShaderData = GetShadersForObject(objectLocator.GetChild(0).gameObject);
 
@@ -62,22 +62,22 @@ namespace Renranix
             int arrayLength = originalMaterials.Length;
 
             int idx;
-            Material mat1;
+            Material material;
             foreach (ShaderData s in origin_ShaderData)
             {
                 idx = s.originalIdx;
                 // Skips indices beyond either the submesh count or the material count.
                 if (idx < originalMatsNum && idx < arrayLength)
                 {
-                    mat1 = originalMaterials[idx];
+                    material = originalMaterials[idx];
 
                     // The shader is swapped only for this draw and restored right after. The order
                     // is set, SetPass, draw, then restore.
-                    mat1.shader = s.shaderSubstitution;
-                    mat1.SetPass(0);
-                    Graphics.DrawMeshNow(originMesh, mat, idx);
+                    material.shader = s.shaderSubstitution;
+                    material.SetPass(0);
+                    Graphics.DrawMeshNow(originMesh, matrix, idx);
 
-                    mat1.shader = s.shaderOriginal;
+                    material.shader = s.shaderOriginal;
                 }
             }
         }
