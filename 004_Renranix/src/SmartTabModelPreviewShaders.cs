@@ -124,8 +124,7 @@ namespace Renranix
                 st.originalIdx = i;
                 st.shaderOriginal = orign.shader;
 
-                Shader subst = ShaderSubstitution.GetReplacementShader(orign);
-                st.shaderSubstitution = subst;
+                st.shaderSubstitution = ShaderSubstitution.GetReplacementShader(orign);
 
                 subtArr.Add(st);
             }
