@@ -96,7 +96,7 @@ namespace Renranix
 
         private static IEnumerator RequestAssetIdForAdspot(Action<AssetInfo> onComplete, CancellationToken ct, string adSpotUid)
         {
-            var www = RenranixNetApi.OnRequestError(
+            var request = RenranixNetApi.OnRequestError(
                       RenranixNetApi.PrepareRequestForAdSpotAsset(adSpotUid)
                         .DeserializeOnReceive<AssetInfo>(
                             asset => { onComplete(asset); },
@@ -120,7 +120,7 @@ namespace Renranix
                           throw new Exception($"AdSpot({adSpotUid}) asset request error. {Environment.NewLine}{errorDetails.ToString()}");
                       }
                   });
-            return www.Send();
+            return request.Send();
         }
     }
 }
