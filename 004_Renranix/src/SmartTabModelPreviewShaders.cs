@@ -56,14 +56,14 @@ namespace Renranix
             Vector3 scale = objectLocator.GetChild(0).transform.lossyScale;
             Matrix4x4 matrix = Matrix4x4.TRS(position, rotation, scale);
 
-            List<ShaderData> origin_ShaderData = GetShadersForObject(objectLocator.GetChild(0).gameObject);
+            List<ShaderData> shadersData = GetShadersForObject(objectLocator.GetChild(0).gameObject);
 
             int originalMatsNum = originMesh.subMeshCount;
             int arrayLength = originalMaterials.Length;
 
             int idx;
             Material material;
-            foreach (ShaderData s in origin_ShaderData)
+            foreach (ShaderData s in shadersData)
             {
                 idx = s.originalIdx;
                 // Skips indices beyond either the submesh count or the material count.
@@ -114,26 +114,26 @@ namespace Renranix
             Renderer rend = objectLocator.GetChild(0).GetComponent<Renderer>();
             Material[] origMats = rend.materials;
 
-            List<ShaderData> subtArr = new List<ShaderData>(origMats.Length);
+            List<ShaderData> substitutions = new List<ShaderData>(origMats.Length);
 
             for (int i = 0; i < origMats.Length; i++)
             {
-                Material orign = origMats[i];
+                Material originalMaterial = origMats[i];
 
                 ShaderData st = new ShaderData();
                 st.originalIdx = i;
-                st.shaderOriginal = orign.shader;
+                st.shaderOriginal = originalMaterial.shader;
 
-                st.shaderSubstitution = ShaderSubstitution.GetReplacementShader(orign);
+                st.shaderSubstitution = ShaderSubstitution.GetReplacementShader(originalMaterial);
 
-                subtArr.Add(st);
+                substitutions.Add(st);
             }
 
             // Submeshes are drawn in the substitute's render-queue order, so opaque passes come
             // before transparent ones.
-            subtArr.Sort((a, b) => a.renderQueue.CompareTo(b.renderQueue));
+            substitutions.Sort((a, b) => a.renderQueue.CompareTo(b.renderQueue));
 
-            return subtArr;
+            return substitutions;
         }
     }
 }
