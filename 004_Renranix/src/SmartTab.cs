@@ -886,7 +886,7 @@ namespace Renranix
                 case PreviewMode.Video:
                     videoPlayer.gameObject.SetActive(true);
                     btnPlayVideo.SetActive(true);
-                    SetVideoUIEnabled(!(GetVideoUrl() == null));
+                    SetVideoUIEnabled(GetVideoUrl() != null);
                     break;
             }
         }
