@@ -82,21 +82,21 @@ namespace Renranix
 
         private static IEnumerator DownloadImage(Action<Texture2D> onComplete, CancellationToken ct, string url)
         {
-            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawRecieve(www => onComplete(www.texture)),
+            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawReceive(www => onComplete(www.texture)),
                 errorDetails => { errorDetails.LogError("Unable to download texture"); });
             return request.Send();
         }
 
         private static IEnumerator DownloadBytes(Action<byte[]> onComplete, CancellationToken ct, string url)
         {
-            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawRecieve(www => onComplete(www.bytes)),
+            var request = RenranixNetApi.OnRequestError(WWWRequest.Make(url).OnRawReceive(www => onComplete(www.bytes)),
                 errorDetails => { errorDetails.LogError("Unable to download resource"); });
             return request.Send();
         }
 
         private static IEnumerator RequestAssetIdForAdspot(Action<AssetInfo> onComplete, CancellationToken ct, string adSpotUid)
         {
-            var www = RenranixNetApi.OnRequestError(
+            var request = RenranixNetApi.OnRequestError(
                       RenranixNetApi.PrepareRequestForAdSpotAsset(adSpotUid)
                         .DeserializeOnReceive<AssetInfo>(
                             asset => { onComplete(asset); },
@@ -120,7 +120,7 @@ namespace Renranix
                           throw new Exception($"AdSpot({adSpotUid}) asset request error. {Environment.NewLine}{errorDetails.ToString()}");
                       }
                   });
-            return www.Send();
+            return request.Send();
         }
     }
 }

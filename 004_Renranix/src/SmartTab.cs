@@ -68,7 +68,7 @@ namespace Renranix
         [SerializeField]
         private SmartTabMessagePanel smartTabMessagePanel = null;
 
-        private Vector2 pannelMoveSpeed = Vector2.zero;
+        private Vector2 panelMoveSpeed = Vector2.zero;
         private bool glowEnabled = false;
         private PreviewMode currentPreviewMode = PreviewMode.TwoD;
         private bool smartTabEnabled = true;
@@ -115,8 +115,8 @@ namespace Renranix
         CanvasGroup cuponButton;
         CanvasGroup whereToBuyButton;
 
-        Vector2 pannelRealSize;
-        Vector2 pannelTargetPos;
+        Vector2 panelRealSize;
+        Vector2 panelTargetPos;
 
         int devScreenHeight;
 
@@ -155,8 +155,8 @@ namespace Renranix
 
             // Size in parent units after scaling; the closed position depends on it, so it must be
             // recomputed after every rescale.
-            pannelRealSize = rectTransform.rect.size * rectTransform.localScale.x;
-            rectTransform.anchoredPosition = GetPanelTargetPostion();
+            panelRealSize = rectTransform.rect.size * rectTransform.localScale.x;
+            rectTransform.anchoredPosition = GetPanelTargetPosition();
 
             // Remembers the height this layout was built for, so Update rescales only when the
             // screen height changes.
@@ -166,10 +166,10 @@ namespace Renranix
         }
 
 
-        Vector2 GetPanelTargetPostion()
+        Vector2 GetPanelTargetPosition()
         {
             // A closed panel sits exactly its own width off screen to the left.
-            return IsOpened ? Vector2.zero : new Vector2(-pannelRealSize.x, 0);
+            return IsOpened ? Vector2.zero : new Vector2(-panelRealSize.x, 0);
         }
 
 
@@ -234,11 +234,11 @@ namespace Renranix
 
         Vector2 GetSizeOf3dPreview()
         {
-            var previewRect3dImagePosition = preview3DImage.GetComponent<RectTransform>();
-            var previewRect3dImage = previewRect3dImagePosition.rect;
+            var previewRect3dImageTransform = preview3DImage.GetComponent<RectTransform>();
+            var previewRect3dImage = previewRect3dImageTransform.rect;
             // The 3D render texture is sized in real screen pixels and rounded up, so the texture
             // is never smaller than the image showing it.
-            float canvasScale = (float)Screen.height / canvas.GetComponent<CanvasScaler>().referenceResolution.y;
+            float canvasScale = Screen.height / canvas.GetComponent<CanvasScaler>().referenceResolution.y;
 
             return new Vector2(Mathf.CeilToInt(previewRect3dImage.width * canvasScale), Mathf.CeilToInt(previewRect3dImage.height * canvasScale));
         }
@@ -247,7 +247,7 @@ namespace Renranix
         void Update()
         {
             // Unscaled time keeps the slide moving while the game is paused with timeScale 0.
-            rectTransform.anchoredPosition = Vector2.SmoothDamp(rectTransform.anchoredPosition, GetPanelTargetPostion(), ref pannelMoveSpeed, 0.1f, float.PositiveInfinity, Time.unscaledDeltaTime);
+            rectTransform.anchoredPosition = Vector2.SmoothDamp(rectTransform.anchoredPosition, GetPanelTargetPosition(), ref panelMoveSpeed, 0.1f, float.PositiveInfinity, Time.unscaledDeltaTime);
 
             GlowPulseUpdate();
             
@@ -717,7 +717,7 @@ namespace Renranix
         }
         
         
-        void ShowMessageWidnow(SmartTabMessagePanelConfiguration configuration)
+        void ShowMessageWindow(SmartTabMessagePanelConfiguration configuration)
         {
             smartTabMessagePanel.Configure(configuration);
             smartTabMessagePanel.SetActive(true);
@@ -749,7 +749,7 @@ namespace Renranix
                 Btn2Action = () => smartTabMessagePanel.SetActive(false)
             };
             
-            ShowMessageWidnow(configuration);
+            ShowMessageWindow(configuration);
             
             // Runs for both a new coupon and an existing one, since the 409 path also calls this
             // method.
@@ -762,7 +762,7 @@ namespace Renranix
             if (selectedAsset == null)
                 return;
 
-            ShowMessageWidnow(new SmartTabMessagePanelConfiguration { MessageText = "Saving coupon.." });
+            ShowMessageWindow(new SmartTabMessagePanelConfiguration { MessageText = "Saving coupon.." });
             
             // Kept for the answer, as the selection may change or be cleared while it is on its way.
             var assetInfo = selectedAsset.AssetInfo;
@@ -772,7 +772,7 @@ namespace Renranix
                 Session = gameSession.Uid,
             });
             
-            RenranixNetApi.OnRequestError(preparedRequest.OnRawRecieve((WWW www) =>
+            RenranixNetApi.OnRequestError(preparedRequest.OnRawReceive((WWW www) =>
                  {
                      CouponSaved(assetInfo);
                  }),
@@ -786,7 +786,7 @@ namespace Renranix
                      }
                      else
                      {
-                         ShowMessageWidnow(new SmartTabMessagePanelConfiguration
+                         ShowMessageWindow(new SmartTabMessagePanelConfiguration
                          {
                              MessageText = CouponErrorMessage,
                              Btn2Text =  "Close",
@@ -886,7 +886,7 @@ namespace Renranix
                 case PreviewMode.Video:
                     videoPlayer.gameObject.SetActive(true);
                     btnPlayVideo.SetActive(true);
-                    SetVideoUIEnabled(!(GetVideoUrl() == null));
+                    SetVideoUIEnabled(GetVideoUrl() != null);
                     break;
             }
         }

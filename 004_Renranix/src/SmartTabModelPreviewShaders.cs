@@ -54,30 +54,30 @@ namespace Renranix
             Vector3 position = objectLocator.GetChild(0).transform.position;
             Quaternion rotation = objectLocator.GetChild(0).transform.rotation;
             Vector3 scale = objectLocator.GetChild(0).transform.lossyScale;
-            Matrix4x4 mat = Matrix4x4.TRS(position, rotation, scale);
+            Matrix4x4 matrix = Matrix4x4.TRS(position, rotation, scale);
 
-            List<ShaderData> origin_ShaderData = GetShadersForObject(objectLocator.GetChild(0).gameObject);
+            List<ShaderData> shadersData = GetShadersForObject(objectLocator.GetChild(0).gameObject);
 
             int originalMatsNum = originMesh.subMeshCount;
             int arrayLength = originalMaterials.Length;
 
             int idx;
-            Material mat1;
-            foreach (ShaderData s in origin_ShaderData)
+            Material material;
+            foreach (ShaderData s in shadersData)
             {
                 idx = s.originalIdx;
                 // Skips indices beyond either the submesh count or the material count.
                 if (idx < originalMatsNum && idx < arrayLength)
                 {
-                    mat1 = originalMaterials[idx];
+                    material = originalMaterials[idx];
 
                     // The shader is swapped only for this draw and restored right after. The order
                     // is set, SetPass, draw, then restore.
-                    mat1.shader = s.shaderSubstitution;
-                    mat1.SetPass(0);
-                    Graphics.DrawMeshNow(originMesh, mat, idx);
+                    material.shader = s.shaderSubstitution;
+                    material.SetPass(0);
+                    Graphics.DrawMeshNow(originMesh, matrix, idx);
 
-                    mat1.shader = s.shaderOriginal;
+                    material.shader = s.shaderOriginal;
                 }
             }
         }
@@ -114,27 +114,26 @@ namespace Renranix
             Renderer rend = objectLocator.GetChild(0).GetComponent<Renderer>();
             Material[] origMats = rend.materials;
 
-            List<ShaderData> subtArr = new List<ShaderData>(origMats.Length);
+            List<ShaderData> substitutions = new List<ShaderData>(origMats.Length);
 
             for (int i = 0; i < origMats.Length; i++)
             {
-                Material orign = origMats[i];
+                Material originalMaterial = origMats[i];
 
                 ShaderData st = new ShaderData();
                 st.originalIdx = i;
-                st.shaderOriginal = orign.shader;
+                st.shaderOriginal = originalMaterial.shader;
 
-                Shader subst = ShaderSubstitution.GetReplacementShader(orign);
-                st.shaderSubstitution = subst;
+                st.shaderSubstitution = ShaderSubstitution.GetReplacementShader(originalMaterial);
 
-                subtArr.Add(st);
+                substitutions.Add(st);
             }
 
             // Submeshes are drawn in the substitute's render-queue order, so opaque passes come
             // before transparent ones.
-            subtArr.Sort((a, b) => a.renderQueue.CompareTo(b.renderQueue));
+            substitutions.Sort((a, b) => a.renderQueue.CompareTo(b.renderQueue));
 
-            return subtArr;
+            return substitutions;
         }
     }
 }
