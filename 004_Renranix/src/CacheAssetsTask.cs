@@ -158,7 +158,7 @@ namespace Renranix {
 
 		#region Logging
 
-		private static ILogger logger = LoggerFactory.Get(typeof(Unsubscriber));
+		private static ILogger logger = LoggerFactory.Get(typeof(CacheAssetsTask));
 
 		#endregion
 	}
