@@ -45,7 +45,7 @@ namespace Renranix.Kafka.Produce
             get { return _boundAsyncResults.ToList(); }
         }
 
-        public int PartitoinId { get; private set; }
+        public int PartitionId { get; private set; }
         public int NodeId { get; private set; }
 
         public int Retry { get; private set; }
@@ -109,7 +109,7 @@ namespace Renranix.Kafka.Produce
 
         public void Assign(int partitionId, int nodeId)
         {
-            PartitoinId = partitionId;
+            PartitionId = partitionId;
             NodeId = nodeId;
         }
     }

@@ -6,7 +6,7 @@ namespace Renranix.Kafka.Produce
     {
         public ProduceResult(Batch batch)
         {
-            this.PartitionId = batch.PartitoinId;
+            this.PartitionId = batch.PartitionId;
             this.NodeId      = batch.NodeId;
             this.ErrorCode   = batch.ErrorCode;
             this.Exception   = batch.Exception;

@@ -389,7 +389,7 @@ namespace Renranix.Kafka.Produce
 							continue;
 						}
 
-						foreach (TopicProduceResponseEntry topic in responseMessage.Message.Enrtries)
+						foreach (TopicProduceResponseEntry topic in responseMessage.Message.Entries)
 						{
 							foreach (TopicProduceResponsePartitionEntry partition in topic.Partitions)
 							{

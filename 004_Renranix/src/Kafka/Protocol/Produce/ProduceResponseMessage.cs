@@ -8,12 +8,12 @@ namespace Renranix.Kafka.Protocol.Produce
     /// </summary>
     internal class ProduceResponseMessage
     {
-        public ProduceResponseMessage(IEnumerable<TopicProduceResponseEntry> enrtries, int throttleTime)
+        public ProduceResponseMessage(IEnumerable<TopicProduceResponseEntry> entries, int throttleTime)
         {
-            Enrtries = enrtries.ToArray();
+            Entries = entries.ToArray();
             ThrottleTime = throttleTime;
         }
-        public TopicProduceResponseEntry[] Enrtries { get; set; }
+        public TopicProduceResponseEntry[] Entries { get; set; }
         public int ThrottleTime { get; set; }
     }
 }
