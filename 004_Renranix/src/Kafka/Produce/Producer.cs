@@ -6,6 +6,7 @@ using Renranix.Kafka.Network;
 using Renranix.Kafka.Protocol;
 using Renranix.Kafka.Protocol.Metadata;
 using Renranix.Kafka.Protocol.Produce;
+using Renranix.Kafka.Protocol.Serialization;
 using Renranix.Kafka.ThirdParty;
 
 namespace Renranix.Kafka.Produce
@@ -204,7 +205,7 @@ namespace Renranix.Kafka.Produce
 					// Use an estimation for batch size check
 					// This prevents the cost of serializing the message
 					if (batch == null ||
-                        batch.Size + 12 + 22 + value.Length + (key == null ? 0 : key.Length) > _settings.BatchSize)
+                        batch.Size + MessageSet.OverheadPerMessage + MessageSerializer.MessageOverhead + value.Length + (key == null ? 0 : key.Length) > _settings.BatchSize)
 					{
 						batch = new Batch(partitionKey);
 						inQueue.Enqueue(batch);
