@@ -5,14 +5,25 @@ namespace Renranix.Kafka.Protocol
         /// <summary>
         /// Broker error codes that justify resending the same request.
         /// </summary>
-        public static short[] Retriable = {2, 3, 5, 6, 7, 14, 15, 16, 19, 20};
+        public static short[] Retriable =
+        {
+            (short)ErrorCode.CorruptMessage, (short)ErrorCode.UnknownTopicOrPartition,
+            (short)ErrorCode.LeaderNotAvailable, (short)ErrorCode.NotLeaderForPartition,
+            (short)ErrorCode.RequestTimedOut, (short)ErrorCode.GroupLoadInProgress,
+            (short)ErrorCode.GroupCoordinatorNotAvailable, (short)ErrorCode.NotCoordinatorForGroup,
+            (short)ErrorCode.NotEnoughReplicas, (short)ErrorCode.NotEnoughReplicasAfterAppend
+        };
         /// <summary>
         /// Codes in this set are not treated as failures.
         /// </summary>
-        public static short[] Ignored = {9};
+        public static short[] Ignored = {(short)ErrorCode.ReplicaNotAvailable};
         /// <summary>
         /// Codes meaning cached metadata is out of date and should be refreshed before retrying.
         /// </summary>
-        public static short[] StaleMetadata = {3, 5, 6};
+        public static short[] StaleMetadata =
+        {
+            (short)ErrorCode.UnknownTopicOrPartition, (short)ErrorCode.LeaderNotAvailable,
+            (short)ErrorCode.NotLeaderForPartition
+        };
     }
 }
