@@ -36,6 +36,6 @@ namespace Renranix.Kafka.Produce
         /// Success requires both no exception and a zero error code; a result built only from an
         /// exception or only from an error code leaves the other at its default.
         /// </summary>
-        public bool Succeeded { get { return this.Exception == null && this.ErrorCode == (short)0; } }
+        public bool Succeeded { get { return this.Exception == null && this.ErrorCode == 0; } }
     }
 }
