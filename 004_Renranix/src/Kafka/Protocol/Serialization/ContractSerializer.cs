@@ -13,34 +13,32 @@ namespace Renranix.Kafka.Protocol.Serialization
         {
             // Fields are read as node id, host, port, then rack; C# evaluates the arguments left
             // to right, which gives this order.
-            var broker = new Broker
+            return new Broker
                 (
                     PrimitivesConverter.ToInt32(reader),
                     PrimitivesConverter.ToString(reader),
                     PrimitivesConverter.ToInt32(reader),
                     PrimitivesConverter.ToString(reader)
                 );
-            return broker;
         }
 
         public static TopicMetadata DeserializeTopicMetadata(BinaryReader reader)
         {
             // Fields are read as error code, name, internal flag, then the nested partition array.
-            var meta = new TopicMetadata
+            return new TopicMetadata
                 (
                     PrimitivesConverter.ToInt16(reader),
                     PrimitivesConverter.ToString(reader),
                     PrimitivesConverter.ToBool(reader),
                     PrimitivesConverter.ToArray(reader, DeserializePartitionMetadata)
                 );
-            return meta;
         }
 
         public static PartitionMetadata DeserializePartitionMetadata(BinaryReader reader)
         {
             // Fields are read as error code, partition id and leader, then the replica ids and the
             // in-sync replica ids.
-            var meta = new PartitionMetadata
+            return new PartitionMetadata
                 (
                     PrimitivesConverter.ToInt16(reader),
                     PrimitivesConverter.ToInt32(reader),
@@ -48,7 +46,6 @@ namespace Renranix.Kafka.Protocol.Serialization
                     PrimitivesConverter.ToArray(reader, PrimitivesConverter.ToInt32),
                     PrimitivesConverter.ToArray(reader, PrimitivesConverter.ToInt32)
                 );
-            return meta;
         }
 
         public static void Serialize(TopicProduceData data, ByteWriter byteWriter)
