@@ -128,37 +128,37 @@ namespace Renranix.Kafka.Network
 
             try
             {
-                var socket_result = client.BeginConnect(host, port, null, null);
+                var connectResult = client.BeginConnect(host, port, null, null);
 
-                int timeouts;
+                int connectTimeout;
 
                 // Connect wait in milliseconds: one set timeout is used as is, both are averaged,
                 // e.g. 3000 and 5000 give 4000.
                 if (_sendTimeout == 0 && _receiveTimeout == 0)
                 {
-                    timeouts = FALLBACK_CONNECT_TIMEOUT;
+                    connectTimeout = FALLBACK_CONNECT_TIMEOUT;
                 }
                 else if (_receiveTimeout == 0)
                 {
-                    timeouts = _sendTimeout;
+                    connectTimeout = _sendTimeout;
                 }
                 else if (_sendTimeout == 0)
                 {
-                    timeouts = _receiveTimeout;
+                    connectTimeout = _receiveTimeout;
                 }
                 else
                 {
-                    timeouts = (_sendTimeout + _receiveTimeout) / 2;
+                    connectTimeout = (_sendTimeout + _receiveTimeout) / 2;
                 }
 
-                var isSuccess = socket_result.AsyncWaitHandle.WaitOne(timeouts);
+                var isSuccess = connectResult.AsyncWaitHandle.WaitOne(connectTimeout);
                 if (!isSuccess)
                 {
                     throw new ConnectionException(string.Format("Couldn't establish a connection to {0}:{1}.", host, port));
                 }
 
                 // EndConnect rethrows any connect error, such as a refused connection.
-                client.EndConnect(socket_result);
+                client.EndConnect(connectResult);
             }
             catch (Exception)
             {
