@@ -216,7 +216,7 @@ namespace Renranix.Kafka.Network
         /// Must return a connected client; it is called once per connection until the client is
         /// replaced.
         /// </summary>
-        protected abstract TcpClient CreateClient(string _host, int _port);
+        protected abstract TcpClient CreateClient(string host, int port);
 
         private TcpClient GetClient()
         {
