@@ -582,7 +582,7 @@ namespace Renranix.Kafka.Produce
 		{
 			lock (_inQueuesByKeyByTopic)
 			{
-				List<KeyValuePair<object[], Queue<Batch>>> inQueuesToBeremovedByTopicByKey = new List<KeyValuePair<object[], Queue<Batch>>>();
+				List<KeyValuePair<object[], Queue<Batch>>> inQueuesToBeRemovedByTopicByKey = new List<KeyValuePair<object[], Queue<Batch>>>();
 				string[] topics = _inQueuesByKeyByTopic.Keys.ToArray();
 				foreach(string topic in topics)
 				{
@@ -623,16 +623,16 @@ namespace Renranix.Kafka.Produce
 								// Emptied in queues are collected and removed after the loop,
 								// since the dictionaries being enumerated cannot be changed inside
 								// it.
-								inQueuesToBeremovedByTopicByKey.Add(new KeyValuePair<object[], Queue<Batch>>(new object[] { currentTopic, inQueuesByKeyPair.Key }, inQueue));
+								inQueuesToBeRemovedByTopicByKey.Add(new KeyValuePair<object[], Queue<Batch>>(new object[] { currentTopic, inQueuesByKeyPair.Key }, inQueue));
 							}
 						}
 					}
 				}
 				
-				foreach (KeyValuePair<object[], Queue<Batch>> inQueuesToBeremovedByTopicByKeyPair in inQueuesToBeremovedByTopicByKey)
+				foreach (KeyValuePair<object[], Queue<Batch>> inQueuesToBeRemovedByTopicByKeyPair in inQueuesToBeRemovedByTopicByKey)
 				{
-					string topic = (string) inQueuesToBeremovedByTopicByKeyPair.Key[0];
-					int key = (int) inQueuesToBeremovedByTopicByKeyPair.Key[1];
+					string topic = (string) inQueuesToBeRemovedByTopicByKeyPair.Key[0];
+					int key = (int) inQueuesToBeRemovedByTopicByKeyPair.Key[1];
 					_inQueuesByKeyByTopic[topic].Remove(key);
 
 					if(_inQueuesByKeyByTopic[topic].Count == 0)
