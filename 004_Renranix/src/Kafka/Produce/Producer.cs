@@ -258,7 +258,7 @@ namespace Renranix.Kafka.Produce
 		{
 			do
 			{
-				// Only one thread at a time can transmit message bachches
+				// Only one thread at a time can transmit message batches
 				if (Interlocked.Exchange(ref _thereAreInFlightTransmissions, 1) == 1)
 				{
 					break;
