@@ -20,12 +20,12 @@ namespace Renranix.Statistics
         private static readonly ILogger logger = LoggerFactory.Get(typeof(RenranixStatCollector));
         private readonly List<AdSpotSusbcription> registeredAdSpots = new List<AdSpotSusbcription>();
         private readonly Dictionary<int, GameObject> objectBoxes = new Dictionary<int, GameObject>();
-        private readonly ICameraProcessor cameraPorcessor;
+        private readonly ICameraProcessor cameraProcessor;
 
-        public AdSpotTracker(Transform owner, ICameraProcessor cameraPorcessor)
+        public AdSpotTracker(Transform owner, ICameraProcessor cameraProcessor)
             : base(owner, Shader.Find("Custom/RenranixAdSpotTracker"))
         {
-            this.cameraPorcessor = cameraPorcessor;
+            this.cameraProcessor = cameraProcessor;
         }
 
         public void RegisterAdSpot(AdSpot adSpot, Action onBecameVisible)
@@ -41,7 +41,7 @@ namespace Renranix.Statistics
             // when the list empties again.
             if (registeredAdSpots.Count == 0)
             {
-                cameraPorcessor.Subscribe(this, 0.15f);
+                cameraProcessor.Subscribe(this, 0.15f);
             }
 
             registeredAdSpots.Add(new AdSpotSusbcription { AdSpot = adSpot, OnBecameVisible = onBecameVisible });
@@ -98,7 +98,7 @@ namespace Renranix.Statistics
 
             if (registeredAdSpots.Count == 0)
             {
-                cameraPorcessor.Unsubscribe(this);
+                cameraProcessor.Unsubscribe(this);
             }
 
             var adSpotId = adSpot.GetInstanceID();

@@ -34,10 +34,10 @@ namespace Renranix.Statistics
 		/// Subscribes with priority 1 to the camera processor, so the render pass calls back into
 		/// OnBeforeColorCalculation and OnAfterColorCalculation.
 		/// </summary>
-		public RenranixStatCollector(Transform owner, ICameraProcessor cameraPorcessor) : base(owner, Shader.Find("Custom/RenranixReplacementShader"))
+		public RenranixStatCollector(Transform owner, ICameraProcessor cameraProcessor) : base(owner, Shader.Find("Custom/RenranixReplacementShader"))
 		{
 			lastCalcTime = Time.time;
-			cameraPorcessor.Subscribe(this, 1);
+			cameraProcessor.Subscribe(this, 1);
 		}
 
 		#endregion
