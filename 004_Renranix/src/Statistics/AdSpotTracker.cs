@@ -18,7 +18,7 @@ namespace Renranix.Statistics
         private const string ShaderIsAssetPropertyName = "_IsAsset";
         private const string ShaderIsAdSpotPropertyName = "_IsAdSpot";
         private static readonly ILogger logger = LoggerFactory.Get(typeof(RenranixStatCollector));
-        private readonly List<AdSpotSusbcription> registeredAdSpots = new List<AdSpotSusbcription>();
+        private readonly List<AdSpotSubscription> registeredAdSpots = new List<AdSpotSubscription>();
         private readonly Dictionary<int, GameObject> objectBoxes = new Dictionary<int, GameObject>();
         private readonly ICameraProcessor cameraProcessor;
 
@@ -44,7 +44,7 @@ namespace Renranix.Statistics
                 cameraProcessor.Subscribe(this, 0.15f);
             }
 
-            registeredAdSpots.Add(new AdSpotSusbcription { AdSpot = adSpot, OnBecameVisible = onBecameVisible });
+            registeredAdSpots.Add(new AdSpotSubscription { AdSpot = adSpot, OnBecameVisible = onBecameVisible });
 
             var adSpotId = adSpot.GetInstanceID();
             // The bounds cube starts hidden and is shown only around the offscreen render, so the
@@ -181,7 +181,7 @@ namespace Renranix.Statistics
             ToggleBoundingObjects(false);
         }
 
-        private class AdSpotSusbcription
+        private class AdSpotSubscription
         {
             public AdSpot AdSpot { get; set; }
             public Action OnBecameVisible { get; set; }
