@@ -14,7 +14,7 @@ namespace Renranix.Statistics
 	{
 		#region fields
 
-		private const string ShaderIdColorPorpertyName = "_ObjIDColor";
+		private const string ShaderIdColorPropertyName = "_ObjIDColor";
 		private float lastCalcTime;
 		private float lastCalcDeltaTime;
 		private float lastDataSendingTime;
@@ -91,7 +91,7 @@ namespace Renranix.Statistics
 				var boundingBoxObjColor = GetUniqColor(boundingBox.GetInstanceID());
 
 				// setup material of object box with corresponding unique color
-				boundingBox.SetMaterialProperty(mat => mat.SetColor(ShaderIdColorPorpertyName, boundingBoxObjColor), logger);
+				boundingBox.SetMaterialProperty(mat => mat.SetColor(ShaderIdColorPropertyName, boundingBoxObjColor), logger);
 			}
 			else
 			{
@@ -125,8 +125,8 @@ namespace Renranix.Statistics
 
 			var id = adSpot.GetInstanceID();
 			var boundingBox = objectBoxes[id];
-			var boundigBoxId = boundingBox.GetInstanceID();
-			RemoveColorForObject(boundigBoxId);
+			var boundingBoxId = boundingBox.GetInstanceID();
+			RemoveColorForObject(boundingBoxId);
 			UnityEngine.Object.DestroyImmediate(boundingBox);
 
 			objectBoxes.Remove(id);
@@ -182,9 +182,9 @@ namespace Renranix.Statistics
 
 			// Below 6 pixels the spot counts as not visible, which keeps stray edge pixels out of
 			// the averages.
-			const int PixelsMinTrashHold = 6;
+			const int PixelsMinThreshold = 6;
 
-			if (boundingBoxArea >= PixelsMinTrashHold)
+			if (boundingBoxArea >= PixelsMinThreshold)
 			{
 				// This is the fraction of the render texture covered by the box. For example, 640
 				// pixels of a 128x80 texture gives 0.0625.
