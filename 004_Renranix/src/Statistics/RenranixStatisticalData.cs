@@ -43,8 +43,8 @@ namespace Renranix.Statistics
 		protected float currentAverageAreaObj;
 		protected float currentAverageVisiblePart;
 		protected float currentPeriodDuration;
-		protected ulong numOfTotalMeasurments;
-		protected ulong numOfMeasurmentsForPeriod;
+		protected ulong numOfTotalMeasurements;
+		protected ulong numOfMeasurementsForPeriod;
 
 		/// <summary>
 		/// On screen area (average) whole game session for the current adSpot. (will be useful if user connected from mobile device and wish to see statistical data).
@@ -110,7 +110,7 @@ namespace Renranix.Statistics
 			ulong periodCount;
 
 			// update main counter (till application end)
-			totalCount = ++numOfTotalMeasurments;
+			totalCount = ++numOfTotalMeasurements;
 			
 			// This is a running mean. With 3 samples averaging 10 and a new value of 14, the
 			// result is (10*2+14)/3 ≈ 11.33.
@@ -130,7 +130,7 @@ namespace Renranix.Statistics
 			}
 
 			// update main counter (for current time period data)
-			periodCount = numOfMeasurmentsForPeriod++;
+			periodCount = numOfMeasurementsForPeriod++;
 
 			// update statistics for current time interval
 			currentAverageAreaObj		= (currentAverageAreaObj * periodCount + CurrentAreaObjPixels) / (periodCount + 1);
@@ -150,7 +150,7 @@ namespace Renranix.Statistics
 			// reset period data
 			currentAverageAreaObj			= 0;
 			currentAverageVisiblePart		= 0;
-			numOfMeasurmentsForPeriod		= 0;
+			numOfMeasurementsForPeriod		= 0;
             currentPeriodDuration = 0;
 		}
 	}
