@@ -41,7 +41,7 @@ namespace Renranix.Statistics
             // when the list empties again.
             if (registeredAdSpots.Count == 0)
             {
-                cameraProcessor.Subscribe(this, 0.15f);
+                cameraProcessor.Subscribe(this, SDKConfig.AdSpotTrackerFrequencySeconds);
             }
 
             registeredAdSpots.Add(new AdSpotSubscription { AdSpot = adSpot, OnBecameVisible = onBecameVisible });

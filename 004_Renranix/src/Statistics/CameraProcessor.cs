@@ -48,12 +48,12 @@ namespace Renranix.Statistics
 
             // A 128x64 target keeps pixel readback and counting cheap; the stored width and height
             // must match it.
-            var renderTexture = RenranixStatisticsUtils.CreateRenderTexture(128, 64);
+            var renderTexture = RenranixStatisticsUtils.CreateRenderTexture(SDKConfig.RenderTextureWidth, SDKConfig.RenderTextureHeight);
             var camera = RenranixStatisticsUtils.CreateTrtivverCamera(renderTexture, parent);
             var processor = camera.gameObject.AddComponent<CameraProcessor>();
             processor.renranixCamera = camera;
-            processor.renderTextureWidth = 128;
-            processor.renderTextureHeight = 64;
+            processor.renderTextureWidth = SDKConfig.RenderTextureWidth;
+            processor.renderTextureHeight = SDKConfig.RenderTextureHeight;
             return processor;
         }
 

@@ -37,7 +37,7 @@ namespace Renranix.Statistics
 		public RenranixStatCollector(Transform owner, ICameraProcessor cameraProcessor) : base(owner, Shader.Find("Custom/RenranixReplacementShader"))
 		{
 			lastCalcTime = Time.time;
-			cameraProcessor.Subscribe(this, 1);
+			cameraProcessor.Subscribe(this, SDKConfig.StatCalculationFrequencySeconds);
 		}
 
 		#endregion
@@ -259,7 +259,7 @@ namespace Renranix.Statistics
 		protected override void OnAfterColorCalculation(ICameraProcessorInfo info)
 		{
 			// calc interval for sending data
-			const float sendingInterval = 5f;
+			const float sendingInterval = SDKConfig.StatDataSendingFrequencySeconds;
 			var currentTime = Time.time;
 			var deltaSendingTime = currentTime - lastDataSendingTime;
 
