@@ -23,7 +23,7 @@ namespace Renranix.Statistics
         private readonly ICameraProcessor cameraProcessor;
 
         public AdSpotTracker(Transform owner, ICameraProcessor cameraProcessor)
-            : base(owner, Shader.Find("Custom/RenranixAdSpotTracker"))
+            : base(owner, Shader.Find(SDKConfig.RenranixAdSpotTrackerShaderName))
         {
             this.cameraProcessor = cameraProcessor;
         }

@@ -34,7 +34,7 @@ namespace Renranix.Statistics
 		/// Subscribes with priority 1 to the camera processor, so the render pass calls back into
 		/// OnBeforeColorCalculation and OnAfterColorCalculation.
 		/// </summary>
-		public RenranixStatCollector(Transform owner, ICameraProcessor cameraProcessor) : base(owner, Shader.Find("Custom/RenranixReplacementShader"))
+		public RenranixStatCollector(Transform owner, ICameraProcessor cameraProcessor) : base(owner, Shader.Find(SDKConfig.RenranixStatCalculationShaderName))
 		{
 			lastCalcTime = Time.time;
 			cameraProcessor.Subscribe(this, SDKConfig.StatCalculationFrequencySeconds);
