@@ -31,7 +31,7 @@ namespace Renranix.Statistics
 
 
 		/// <summary>
-		/// Subscribes with priority 1 to the camera processor, so the render pass calls back into
+		/// Subscribes to the camera processor once a second, so the render pass calls back into
 		/// OnBeforeColorCalculation and OnAfterColorCalculation.
 		/// </summary>
 		public RenranixStatCollector(Transform owner, ICameraProcessor cameraProcessor) : base(owner, Shader.Find(SDKConfig.RenranixStatCalculationShaderName))
