@@ -2,9 +2,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Rendering;
 
-using UnityEngine;
-using System.Linq;
-
 namespace Renranix.Statistics
 {
     internal static class RenranixStatisticsUtils
