@@ -17,9 +17,7 @@ namespace Renranix.Statistics
             var blueChannel		= (byte)(id >> 16);
             var alphaChannel	= (byte)(id >> 24);
 
-            var colorComparableWithRenderTexturePixel = new Color32(redChannel, greenChannel, blueChannel, alphaChannel);
-
-            return colorComparableWithRenderTexturePixel;
+            return new Color32(redChannel, greenChannel, blueChannel, alphaChannel);
         }
 
         public static bool IsColors32Match(Color32 c1, Color32 c2)
