@@ -69,12 +69,12 @@ namespace Renranix.Statistics
             Object.DestroyImmediate(boundingBox.GetComponent<Collider>());
             var renderer = boundingBox.GetComponent<Renderer>();
 
-            var triangles = boundingBox.GetComponent<MeshFilter>().mesh;
+            var mesh = boundingBox.GetComponent<MeshFilter>().mesh;
             if (invertNormals)
             {
                 // Reversing the index order flips the triangle winding, so back faces render
                 // instead of front faces.
-                triangles.triangles = triangles.triangles.Reverse().ToArray(); // invert normals
+                mesh.triangles = mesh.triangles.Reverse().ToArray(); // invert normals
             }
 
             // no shadows for bounding box please :-)
