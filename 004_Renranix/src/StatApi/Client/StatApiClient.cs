@@ -56,16 +56,16 @@ namespace Renranix.StatApi.Client
             }, staticData, Logging.LoggerFactory.Get(typeof(StatApiClient))) { }
 
         public void Send(ViewabilityData data) {
-			var obj = new ViewabilityObject();
-			FillCommonFields(obj, data);
-			obj.viewability = data.Viewability;
-			obj.tick_size = data.TickSize;
+			var viewabilityObject = new ViewabilityObject();
+			FillCommonFields(viewabilityObject, data);
+			viewabilityObject.viewability = data.Viewability;
+			viewabilityObject.tick_size = data.TickSize;
 
             byte[] bytes = null;
             using (var ms = new System.IO.MemoryStream())
             {
                 MessagePackSerializer<ViewabilityObject> serializer = MessagePackSerializer.Get<ViewabilityObject>(serializationContext);
-                serializer.Pack(ms, obj);
+                serializer.Pack(ms, viewabilityObject);
 
                 bytes = ms.ToArray();
             }
@@ -81,17 +81,17 @@ namespace Renranix.StatApi.Client
 
         public void Send(EngagementData data)
         {
-			var obj = new EngagementObject();
-			FillCommonFields(obj, data);
-			obj.action = data.Action;
-			obj.duration = data.Duration;
-			obj.price = data.Price;
+			var engagementObject = new EngagementObject();
+			FillCommonFields(engagementObject, data);
+			engagementObject.action = data.Action;
+			engagementObject.duration = data.Duration;
+			engagementObject.price = data.Price;
 
             byte[] bytes = null;
             using (var ms = new System.IO.MemoryStream())
             {
                 MessagePackSerializer<EngagementObject> serializer = MessagePackSerializer.Get<EngagementObject>(serializationContext);
-                serializer.Pack(ms, obj);
+                serializer.Pack(ms, engagementObject);
 
                 bytes = ms.ToArray();
             }
@@ -162,31 +162,31 @@ namespace Renranix.StatApi.Client
         }
 
         static private DateTime UnixEpoch = new DateTime(1970, 1, 1);
-        private void FillCommonFields(BaseObject obj, BaseData data)
+        private void FillCommonFields(BaseObject statObject, BaseData data)
         {
-            obj.developer = ConvertGuidToString(StaticData.Developer);
-            obj.advertiser = ConvertGuidToString(data.Advertiser);
-            obj.campaign = ConvertGuidToString(data.Campaign);
-            obj.game = ConvertGuidToString(StaticData.Game);
-            obj.spot = ConvertGuidToString(data.Spot);
-            obj.asset = ConvertGuidToString(data.Asset);
-            obj.sex = StaticData.Sex;
-            obj.age = StaticData.Age;
-            obj.browser = StaticData.Browser;
-            obj.browser_ver = StaticData.BrowserVer;
-            obj.os = StaticData.Os;
-            obj.os_ver = StaticData.OsVer;
-            obj.mobile = StaticData.Mobile;
-            obj.desktop = !StaticData.Mobile;
-            obj.country = StaticData.Country;
-            obj.ip_addr = data.IpAddr;
+            statObject.developer = ConvertGuidToString(StaticData.Developer);
+            statObject.advertiser = ConvertGuidToString(data.Advertiser);
+            statObject.campaign = ConvertGuidToString(data.Campaign);
+            statObject.game = ConvertGuidToString(StaticData.Game);
+            statObject.spot = ConvertGuidToString(data.Spot);
+            statObject.asset = ConvertGuidToString(data.Asset);
+            statObject.sex = StaticData.Sex;
+            statObject.age = StaticData.Age;
+            statObject.browser = StaticData.Browser;
+            statObject.browser_ver = StaticData.BrowserVer;
+            statObject.os = StaticData.Os;
+            statObject.os_ver = StaticData.OsVer;
+            statObject.mobile = StaticData.Mobile;
+            statObject.desktop = !StaticData.Mobile;
+            statObject.country = StaticData.Country;
+            statObject.ip_addr = data.IpAddr;
             // Seconds since 1970-01-01, e.g. 1970-01-02 00:00 gives 86400. Kind is ignored, so
             // Created should already be UTC; the int cast overflows after 2038-01-19.
-            obj.created = (int)(data.Created - UnixEpoch).TotalSeconds;
-            obj.session = ConvertGuidToString(data.Session);
-            obj.device_id = StaticData.DeviceId;
-            obj.version = StaticData.Version;
-            obj.generic = data.Generic;
+            statObject.created = (int)(data.Created - UnixEpoch).TotalSeconds;
+            statObject.session = ConvertGuidToString(data.Session);
+            statObject.device_id = StaticData.DeviceId;
+            statObject.version = StaticData.Version;
+            statObject.generic = data.Generic;
         }
 
         private string ConvertGuidToString(Guid guid)
