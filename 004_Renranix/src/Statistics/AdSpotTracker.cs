@@ -129,9 +129,9 @@ namespace Renranix.Statistics
 
         private void ToggleBoundingObjects(bool active)
         {
-            foreach (var obj in objectBoxes.Values)
+            foreach (var boundingBox in objectBoxes.Values)
             {
-                obj.SetActive(active);
+                boundingBox.SetActive(active);
             }
         }
 
