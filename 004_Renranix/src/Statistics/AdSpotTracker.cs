@@ -18,14 +18,14 @@ namespace Renranix.Statistics
         private const string ShaderIsAssetPropertyName = "_IsAsset";
         private const string ShaderIsAdSpotPropertyName = "_IsAdSpot";
         private static readonly ILogger logger = LoggerFactory.Get(typeof(RenranixStatCollector));
-        private readonly List<AdSpotSusbcription> registeredAdSpots = new List<AdSpotSusbcription>();
+        private readonly List<AdSpotSubscription> registeredAdSpots = new List<AdSpotSubscription>();
         private readonly Dictionary<int, GameObject> objectBoxes = new Dictionary<int, GameObject>();
-        private readonly ICameraProcessor cameraPorcessor;
+        private readonly ICameraProcessor cameraProcessor;
 
-        public AdSpotTracker(Transform owner, ICameraProcessor cameraPorcessor)
-            : base(owner, Shader.Find("Custom/RenranixAdSpotTracker"))
+        public AdSpotTracker(Transform owner, ICameraProcessor cameraProcessor)
+            : base(owner, Shader.Find(SDKConfig.RenranixAdSpotTrackerShaderName))
         {
-            this.cameraPorcessor = cameraPorcessor;
+            this.cameraProcessor = cameraProcessor;
         }
 
         public void RegisterAdSpot(AdSpot adSpot, Action onBecameVisible)
@@ -41,10 +41,10 @@ namespace Renranix.Statistics
             // when the list empties again.
             if (registeredAdSpots.Count == 0)
             {
-                cameraPorcessor.Subscribe(this, 0.15f);
+                cameraProcessor.Subscribe(this, SDKConfig.AdSpotTrackerFrequencySeconds);
             }
 
-            registeredAdSpots.Add(new AdSpotSusbcription { AdSpot = adSpot, OnBecameVisible = onBecameVisible });
+            registeredAdSpots.Add(new AdSpotSubscription { AdSpot = adSpot, OnBecameVisible = onBecameVisible });
 
             var adSpotId = adSpot.GetInstanceID();
             // The bounds cube starts hidden and is shown only around the offscreen render, so the
@@ -98,7 +98,7 @@ namespace Renranix.Statistics
 
             if (registeredAdSpots.Count == 0)
             {
-                cameraPorcessor.Unsubscribe(this);
+                cameraProcessor.Unsubscribe(this);
             }
 
             var adSpotId = adSpot.GetInstanceID();
@@ -129,9 +129,9 @@ namespace Renranix.Statistics
 
         private void ToggleBoundingObjects(bool active)
         {
-            foreach (var obj in objectBoxes.Values)
+            foreach (var boundingBox in objectBoxes.Values)
             {
-                obj.SetActive(active);
+                boundingBox.SetActive(active);
             }
         }
 
@@ -181,7 +181,7 @@ namespace Renranix.Statistics
             ToggleBoundingObjects(false);
         }
 
-        private class AdSpotSusbcription
+        private class AdSpotSubscription
         {
             public AdSpot AdSpot { get; set; }
             public Action OnBecameVisible { get; set; }

@@ -2,9 +2,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Rendering;
 
-using UnityEngine;
-using System.Linq;
-
 namespace Renranix.Statistics
 {
     internal static class RenranixStatisticsUtils
@@ -20,9 +17,7 @@ namespace Renranix.Statistics
             var blueChannel		= (byte)(id >> 16);
             var alphaChannel	= (byte)(id >> 24);
 
-            var colorComparableWithRenderTexturePixel = new Color32(redChannel, greenChannel, blueChannel, alphaChannel);
-
-            return colorComparableWithRenderTexturePixel;
+            return new Color32(redChannel, greenChannel, blueChannel, alphaChannel);
         }
 
         public static bool IsColors32Match(Color32 c1, Color32 c2)
@@ -74,12 +69,12 @@ namespace Renranix.Statistics
             Object.DestroyImmediate(boundingBox.GetComponent<Collider>());
             var renderer = boundingBox.GetComponent<Renderer>();
 
-            var triangles = boundingBox.GetComponent<MeshFilter>().mesh;
+            var mesh = boundingBox.GetComponent<MeshFilter>().mesh;
             if (invertNormals)
             {
                 // Reversing the index order flips the triangle winding, so back faces render
                 // instead of front faces.
-                triangles.triangles = triangles.triangles.Reverse().ToArray(); // invert normals
+                mesh.triangles = mesh.triangles.Reverse().ToArray(); // invert normals
             }
 
             // no shadows for bounding box please :-)

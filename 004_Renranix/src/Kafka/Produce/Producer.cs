@@ -6,6 +6,7 @@ using Renranix.Kafka.Network;
 using Renranix.Kafka.Protocol;
 using Renranix.Kafka.Protocol.Metadata;
 using Renranix.Kafka.Protocol.Produce;
+using Renranix.Kafka.Protocol.Serialization;
 using Renranix.Kafka.ThirdParty;
 
 namespace Renranix.Kafka.Produce
@@ -204,7 +205,7 @@ namespace Renranix.Kafka.Produce
 					// Use an estimation for batch size check
 					// This prevents the cost of serializing the message
 					if (batch == null ||
-                        batch.Size + 12 + 22 + value.Length + (key == null ? 0 : key.Length) > _settings.BatchSize)
+                        batch.Size + MessageSet.OverheadPerMessage + MessageSerializer.MessageOverhead + value.Length + (key == null ? 0 : key.Length) > _settings.BatchSize)
 					{
 						batch = new Batch(partitionKey);
 						inQueue.Enqueue(batch);
@@ -257,7 +258,7 @@ namespace Renranix.Kafka.Produce
 		{
 			do
 			{
-				// Only one thread at a time can transmit message bachches
+				// Only one thread at a time can transmit message batches
 				if (Interlocked.Exchange(ref _thereAreInFlightTransmissions, 1) == 1)
 				{
 					break;
@@ -389,7 +390,7 @@ namespace Renranix.Kafka.Produce
 							continue;
 						}
 
-						foreach (TopicProduceResponseEntry topic in responseMessage.Message.Enrtries)
+						foreach (TopicProduceResponseEntry topic in responseMessage.Message.Entries)
 						{
 							foreach (TopicProduceResponsePartitionEntry partition in topic.Partitions)
 							{
@@ -581,7 +582,7 @@ namespace Renranix.Kafka.Produce
 		{
 			lock (_inQueuesByKeyByTopic)
 			{
-				List<KeyValuePair<object[], Queue<Batch>>> inQueuesToBeremovedByTopicByKey = new List<KeyValuePair<object[], Queue<Batch>>>();
+				List<KeyValuePair<object[], Queue<Batch>>> inQueuesToBeRemovedByTopicByKey = new List<KeyValuePair<object[], Queue<Batch>>>();
 				string[] topics = _inQueuesByKeyByTopic.Keys.ToArray();
 				foreach(string topic in topics)
 				{
@@ -622,16 +623,16 @@ namespace Renranix.Kafka.Produce
 								// Emptied in queues are collected and removed after the loop,
 								// since the dictionaries being enumerated cannot be changed inside
 								// it.
-								inQueuesToBeremovedByTopicByKey.Add(new KeyValuePair<object[], Queue<Batch>>(new object[] { currentTopic, inQueuesByKeyPair.Key }, inQueue));
+								inQueuesToBeRemovedByTopicByKey.Add(new KeyValuePair<object[], Queue<Batch>>(new object[] { currentTopic, inQueuesByKeyPair.Key }, inQueue));
 							}
 						}
 					}
 				}
 				
-				foreach (KeyValuePair<object[], Queue<Batch>> inQueuesToBeremovedByTopicByKeyPair in inQueuesToBeremovedByTopicByKey)
+				foreach (KeyValuePair<object[], Queue<Batch>> inQueuesToBeRemovedByTopicByKeyPair in inQueuesToBeRemovedByTopicByKey)
 				{
-					string topic = (string) inQueuesToBeremovedByTopicByKeyPair.Key[0];
-					int key = (int) inQueuesToBeremovedByTopicByKeyPair.Key[1];
+					string topic = (string) inQueuesToBeRemovedByTopicByKeyPair.Key[0];
+					int key = (int) inQueuesToBeRemovedByTopicByKeyPair.Key[1];
 					_inQueuesByKeyByTopic[topic].Remove(key);
 
 					if(_inQueuesByKeyByTopic[topic].Count == 0)
