@@ -49,7 +49,7 @@ namespace Renranix.Statistics
             // A 128x64 target keeps pixel readback and counting cheap; the stored width and height
             // must match it.
             var renderTexture = RenranixStatisticsUtils.CreateRenderTexture(SDKConfig.RenderTextureWidth, SDKConfig.RenderTextureHeight);
-            var camera = RenranixStatisticsUtils.CreateTrtivverCamera(renderTexture, parent);
+            var camera = RenranixStatisticsUtils.CreateAreaCalcCamera(renderTexture, parent);
             var processor = camera.gameObject.AddComponent<CameraProcessor>();
             processor.renranixCamera = camera;
             processor.renderTextureWidth = SDKConfig.RenderTextureWidth;

@@ -25,7 +25,7 @@ namespace Renranix.Statistics
             return c1.r == c2.r && c1.g == c2.g && c1.b == c2.b && c1.a == c2.a;
         }
 
-        public static Camera CreateTrtivverCamera(RenderTexture rTex, Transform parent)
+        public static Camera CreateAreaCalcCamera(RenderTexture rTex, Transform parent)
         {
             var cameraObject = new GameObject("RenranixAreaCalcCamera");
             var camera = cameraObject.AddComponent<Camera>();
